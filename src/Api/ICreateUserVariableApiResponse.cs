@@ -1,0 +1,34 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+
+namespace Mivaza.Net.Api
+{
+    /// <summary>
+    /// Represents a response of type <see cref="object"/>.
+    /// </summary>
+    public partial interface ICreateUserVariableApiResponse : Mivaza.Net.Client.IApiResponse
+    {
+        /// <summary>
+        /// Returns true if the response type is empty (Status code 201).
+        /// </summary>
+        bool IsCreated { get; }
+
+
+        /// <summary>
+        /// Returns true if the response type is empty (Status code 204).
+        /// </summary>
+        bool IsNoContent { get; }
+
+
+        /// <summary>
+        /// Returns true if the response type is empty (Status code 400).
+        /// </summary>
+        bool IsBadRequest { get; }
+
+
+        /// <summary>
+        /// Returns true if the response type is empty (Status code 404).
+        /// </summary>
+        bool IsNotFound { get; }
+    }
+}

@@ -1,0 +1,5 @@
+namespace Mivaza.Net.Api;
+/// <summary>
+/// Success is 204 with no body; 423 means the issue is locked.
+/// </summary>
+public interface IIssueDeleteIssueAttachmentApiResponse : Mivaza.Net.Client.IApiResponse { public bool IsNoContent { get; } public bool IsNotFound { get; } public bool IsLocked { get; }  }

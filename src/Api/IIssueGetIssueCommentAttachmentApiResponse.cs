@@ -1,0 +1,6 @@
+using Mivaza.Net.Model;
+namespace Mivaza.Net.Api;
+/// <summary>
+/// Only 200 carries the comment Attachment; 404 leaves nothing to read.
+/// </summary>
+public interface IIssueGetIssueCommentAttachmentApiResponse : Mivaza.Net.Client.IApiResponse, Mivaza.Net.Client.IOk<Mivaza.Net.Model.Attachment> { public bool IsOk { get; } public bool IsNotFound { get; }  }

@@ -1,0 +1,5 @@
+namespace Mivaza.Net.Api;
+/// <summary>
+/// Locking returns no body, so only 204 signals success.
+/// </summary>
+public interface IIssueLockIssueApiResponse : Mivaza.Net.Client.IApiResponse { public bool IsNoContent { get; } public bool IsForbidden { get; } public bool IsNotFound { get; }  }

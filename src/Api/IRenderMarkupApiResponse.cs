@@ -1,0 +1,20 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+using System.Text.Json;
+namespace Mivaza.Net.Api;
+
+/// <summary>
+/// API response object
+/// </summary>
+public partial interface IRenderMarkupApiResponse : IApiResponse, IOk<string?>
+{
+    /// <summary>
+    /// Returns <c>true</c> if Success
+    /// </summary>
+    bool IsOk { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if Input validation failed
+    /// </summary>
+    bool IsUnprocessableContent { get; }
+}

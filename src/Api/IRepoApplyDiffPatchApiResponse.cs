@@ -1,0 +1,25 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+using System.Text.Json;
+namespace Mivaza.Net.Api;
+
+/// <summary>
+/// API response object
+/// </summary>
+public partial interface IRepoApplyDiffPatchApiResponse : IApiResponse, IOk<FileResponse?>
+{
+    /// <summary>
+    /// Returns <c>true</c> if Success
+    /// </summary>
+    bool IsOk { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if Not Found
+    /// </summary>
+    bool IsNotFound { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if Repo is locked
+    /// </summary>
+    bool IsLocked { get; }
+}

@@ -1,0 +1,26 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+using System.Collections.Generic;
+using System.Text.Json;
+namespace Mivaza.Net.Api;
+
+/// <summary>
+/// API response object
+/// </summary>
+public partial interface IRepoCreatePullReviewRequestsApiResponse : IApiResponse, ICreated<List<PullReview>?>
+{
+    /// <summary>
+    /// Returns <c>true</c> if Represents pull reviews
+    /// </summary>
+    bool IsCreated { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if Not Found
+    /// </summary>
+    bool IsNotFound { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if All review comments must be resolved before approval
+    /// </summary>
+    bool IsUnprocessableContent { get; }
+}

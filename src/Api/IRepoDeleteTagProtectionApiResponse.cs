@@ -1,0 +1,20 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+using System.Text.Json;
+namespace Mivaza.Net.Api;
+
+/// <summary>
+/// API response object
+/// </summary>
+public partial interface IRepoDeleteTagProtectionApiResponse : IApiResponse
+{
+    /// <summary>
+    /// Returns <c>true</c> if Success
+    /// </summary>
+    bool IsNoContent { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if The tag protection does not exist.
+    /// </summary>
+    bool IsNotFound { get; }
+}

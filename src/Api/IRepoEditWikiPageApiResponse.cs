@@ -1,0 +1,35 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+using System.Text.Json;
+namespace Mivaza.Net.Api;
+
+/// <summary>
+/// API response object
+/// </summary>
+public partial interface IRepoEditWikiPageApiResponse : IApiResponse, IOk<WikiPage?>
+{
+    /// <summary>
+    /// Returns <c>true</c> if Returned when wiki page was successfully edited
+    /// </summary>
+    bool IsOk { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if Returned when the wiki page already exists
+    /// </summary>
+    bool IsBadRequest { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if Returned when user has no permit to edit the wiki
+    /// </summary>
+    bool IsForbidden { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if Returned when the wiki page does not exist
+    /// </summary>
+    bool IsNotFound { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if Returned when the repo is archived
+    /// </summary>
+    bool IsLocked { get; }
+}

@@ -1,0 +1,20 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+using System.Text.Json;
+namespace Mivaza.Net.Api;
+
+/// <summary>
+/// API response object
+/// </summary>
+public partial interface IRepoGetIssueConfigApiResponse : IApiResponse, IOk<IssueConfig?>
+{
+    /// <summary>
+    /// Returns <c>true</c> if Returns the issue config
+    /// </summary>
+    bool IsOk { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if A repository of the owner name does not exist.
+    /// </summary>
+    bool IsNotFound { get; }
+}

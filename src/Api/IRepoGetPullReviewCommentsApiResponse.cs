@@ -1,0 +1,21 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+using System.Collections.Generic;
+using System.Text.Json;
+namespace Mivaza.Net.Api;
+
+/// <summary>
+/// API response object
+/// </summary>
+public partial interface IRepoGetPullReviewCommentsApiResponse : IApiResponse, IOk<List<PullReviewComment>?>
+{
+    /// <summary>
+    /// Returns <c>true</c> if Success
+    /// </summary>
+    bool IsOk { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if Not Found
+    /// </summary>
+    bool IsNotFound { get; }
+}

@@ -1,0 +1,460 @@
+using System;
+using System.Collections.Generic;
+using System.Text;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.ComponentModel.DataAnnotations;
+using Mivaza.Net.Client;
+using FileParameter = Mivaza.Net.Client.FileParameter;
+using OpenDateConverter = Mivaza.Net.Client.OpenDateConverter;
+
+namespace Mivaza.Net.Model
+{
+    /// <summary>
+    /// JsonConverter for writing Issue
+    /// </summary>
+    public class IssueJsonConverter : JsonConverter<Issue>
+    {
+        /// <summary>
+        /// Deserializes json to <see cref="Issue"/>
+        /// </summary>
+        /// <param name="utf8JsonReader"></param>
+        /// <param name="typeToConvert"></param>
+        /// <param name="jsonSerializerOptions"></param>
+        /// <returns></returns>
+        /// <exception cref="JsonException"></exception>
+        /// <exception cref="ArgumentNullException"></exception>
+        public override Issue Read(ref Utf8JsonReader utf8JsonReader, Type typeToConvert, JsonSerializerOptions jsonSerializerOptions)
+        {
+            // Depth of the opening token; the end of this object is the matching end token at this
+            // same depth, so nested objects and arrays in property values do not end the loop
+            // early.
+            int currentDepth = utf8JsonReader.CurrentDepth;
+
+            // Only an object or an array may start an issue; a scalar or a bare null here fails at
+            // once rather than yielding an empty Issue.
+            if (utf8JsonReader.TokenType != JsonTokenType.StartObject && utf8JsonReader.TokenType != JsonTokenType.StartArray)
+                throw new JsonException();
+
+            JsonTokenType startingTokenType = utf8JsonReader.TokenType;
+
+            // Each field starts unset (default Option), so a property absent from the JSON stays
+            // distinguishable from one present with a value, and the Issue keeps that difference
+            // when written back.
+            Option<List<Attachment>?> assets = default;
+            Option<User?> assignee = default;
+            Option<List<User>?> assignees = default;
+            Option<string?> body = default;
+            Option<DateTime?> closedAt = default;
+            Option<long?> comments = default;
+            Option<DateTime?> createdAt = default;
+            Option<DateTime?> dueDate = default;
+            Option<string?> htmlUrl = default;
+            Option<long?> id = default;
+            Option<bool?> isLocked = default;
+            Option<List<Label>?> labels = default;
+            Option<Milestone?> milestone = default;
+            Option<long?> number = default;
+            Option<string?> originalAuthor = default;
+            Option<long?> originalAuthorId = default;
+            Option<long?> pinOrder = default;
+            Option<PullRequestMeta?> pullRequest = default;
+            Option<string?> varRef = default;
+            Option<RepositoryMeta?> repository = default;
+            Option<string?> state = default;
+            Option<string?> title = default;
+            Option<DateTime?> updatedAt = default;
+            Option<string?> url = default;
+            Option<User?> user = default;
+
+            while (utf8JsonReader.Read())
+            {
+                // Stop only at the end token that closes the starting container; an EndObject at a
+                // deeper depth belongs to a nested value such as a user or milestone.
+                if (startingTokenType == JsonTokenType.StartObject && utf8JsonReader.TokenType == JsonTokenType.EndObject && currentDepth == utf8JsonReader.CurrentDepth)
+                    break;
+
+                if (startingTokenType == JsonTokenType.StartArray && utf8JsonReader.TokenType == JsonTokenType.EndArray && currentDepth == utf8JsonReader.CurrentDepth)
+                    break;
+
+                // Only property names exactly one level below the start are this issue's own
+                // fields; names inside nested objects are skipped because their depth is greater.
+                if (utf8JsonReader.TokenType == JsonTokenType.PropertyName && currentDepth == utf8JsonReader.CurrentDepth - 1)
+                {
+                    string? jsonPropertyName = utf8JsonReader.GetString();
+                    // Advances onto the value token, so each case below reads the value and not
+                    // the name.
+                    utf8JsonReader.Read();
+
+                    switch (jsonPropertyName)
+                    {
+                        case "assets":
+                            // Nested types are handed to the serializer with the same options, so
+                            // converters registered for Attachment, User, Label and the others
+                            // apply; a JSON null here gives a null value that the checks after the
+                            // loop reject.
+                            assets = new Option<List<Attachment>?>(JsonSerializer.Deserialize<List<Attachment>>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "assignee":
+                            assignee = new Option<User?>(JsonSerializer.Deserialize<User>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "assignees":
+                            assignees = new Option<List<User>?>(JsonSerializer.Deserialize<List<User>>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "body":
+                            // The null-forgiving operator only silences the compiler; a JSON null
+                            // still yields null, which the check after the loop turns into an
+                            // exception.
+                            body = new Option<string?>(utf8JsonReader.GetString()!);
+                            break;
+                        case "closed_at":
+                            // Deserialized as a non-nullable DateTime, so an explicit null for
+                            // this date fails inside the serializer with a JsonException instead
+                            // of reaching the null check below.
+                            closedAt = new Option<DateTime?>(JsonSerializer.Deserialize<DateTime>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "comments":
+                            // An explicit null is kept as a set-but-null value so the check after
+                            // the loop can reject it with a named property; GetInt64 throws on
+                            // non-integers or values outside the long range.
+                            comments = new Option<long?>(JsonTokenType.Null == utf8JsonReader.TokenType ? null : utf8JsonReader.GetInt64());
+                            break;
+                        case "created_at":
+                            createdAt = new Option<DateTime?>(JsonSerializer.Deserialize<DateTime>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "due_date":
+                            dueDate = new Option<DateTime?>(JsonSerializer.Deserialize<DateTime>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "html_url":
+                            htmlUrl = new Option<string?>(utf8JsonReader.GetString()!);
+                            break;
+                        case "id":
+                            id = new Option<long?>(JsonTokenType.Null == utf8JsonReader.TokenType ? null : utf8JsonReader.GetInt64());
+                            break;
+                        case "is_locked":
+                            isLocked = new Option<bool?>(JsonTokenType.Null == utf8JsonReader.TokenType ? null : utf8JsonReader.GetBoolean());
+                            break;
+                        case "labels":
+                            labels = new Option<List<Label>?>(JsonSerializer.Deserialize<List<Label>>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "milestone":
+                            milestone = new Option<Milestone?>(JsonSerializer.Deserialize<Milestone>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "number":
+                            number = new Option<long?>(JsonTokenType.Null == utf8JsonReader.TokenType ? null : utf8JsonReader.GetInt64());
+                            break;
+                        case "original_author":
+                            originalAuthor = new Option<string?>(utf8JsonReader.GetString()!);
+                            break;
+                        case "original_author_id":
+                            originalAuthorId = new Option<long?>(JsonTokenType.Null == utf8JsonReader.TokenType ? null : utf8JsonReader.GetInt64());
+                            break;
+                        case "pin_order":
+                            pinOrder = new Option<long?>(JsonTokenType.Null == utf8JsonReader.TokenType ? null : utf8JsonReader.GetInt64());
+                            break;
+                        case "pull_request":
+                            pullRequest = new Option<PullRequestMeta?>(JsonSerializer.Deserialize<PullRequestMeta>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "ref":
+                            varRef = new Option<string?>(utf8JsonReader.GetString()!);
+                            break;
+                        case "repository":
+                            repository = new Option<RepositoryMeta?>(JsonSerializer.Deserialize<RepositoryMeta>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "state":
+                            state = new Option<string?>(utf8JsonReader.GetString()!);
+                            break;
+                        case "title":
+                            title = new Option<string?>(utf8JsonReader.GetString()!);
+                            break;
+                        case "updated_at":
+                            updatedAt = new Option<DateTime?>(JsonSerializer.Deserialize<DateTime>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        case "url":
+                            url = new Option<string?>(utf8JsonReader.GetString()!);
+                            break;
+                        case "user":
+                            user = new Option<User?>(JsonSerializer.Deserialize<User>(ref utf8JsonReader, jsonSerializerOptions));
+                            break;
+                        // Unknown property names are ignored and their values skipped by the outer
+                        // loop, so newer server fields do not break reading.
+                        default:
+                            break;
+                    }
+                }
+            }
+
+            // A property that was present but null is rejected; a property that was absent is
+            // allowed. For example, "assignee": null throws, while no assignee key leaves
+            // AssigneeOption unset.
+            if (assets.IsSet && assets.Value == null)
+                throw new ArgumentNullException(nameof(assets), "Property is not nullable for class Issue.");
+
+            if (assignee.IsSet && assignee.Value == null)
+                throw new ArgumentNullException(nameof(assignee), "Property is not nullable for class Issue.");
+
+            if (assignees.IsSet && assignees.Value == null)
+                throw new ArgumentNullException(nameof(assignees), "Property is not nullable for class Issue.");
+
+            if (body.IsSet && body.Value == null)
+                throw new ArgumentNullException(nameof(body), "Property is not nullable for class Issue.");
+
+            // For the DateTime fields this check cannot fire from JSON, since the reads above
+            // never produce a null date.
+            if (closedAt.IsSet && closedAt.Value == null)
+                throw new ArgumentNullException(nameof(closedAt), "Property is not nullable for class Issue.");
+
+            if (comments.IsSet && comments.Value == null)
+                throw new ArgumentNullException(nameof(comments), "Property is not nullable for class Issue.");
+
+            if (createdAt.IsSet && createdAt.Value == null)
+                throw new ArgumentNullException(nameof(createdAt), "Property is not nullable for class Issue.");
+
+            if (dueDate.IsSet && dueDate.Value == null)
+                throw new ArgumentNullException(nameof(dueDate), "Property is not nullable for class Issue.");
+
+            if (htmlUrl.IsSet && htmlUrl.Value == null)
+                throw new ArgumentNullException(nameof(htmlUrl), "Property is not nullable for class Issue.");
+
+            if (id.IsSet && id.Value == null)
+                throw new ArgumentNullException(nameof(id), "Property is not nullable for class Issue.");
+
+            if (isLocked.IsSet && isLocked.Value == null)
+                throw new ArgumentNullException(nameof(isLocked), "Property is not nullable for class Issue.");
+
+            if (labels.IsSet && labels.Value == null)
+                throw new ArgumentNullException(nameof(labels), "Property is not nullable for class Issue.");
+
+            if (milestone.IsSet && milestone.Value == null)
+                throw new ArgumentNullException(nameof(milestone), "Property is not nullable for class Issue.");
+
+            if (number.IsSet && number.Value == null)
+                throw new ArgumentNullException(nameof(number), "Property is not nullable for class Issue.");
+
+            if (originalAuthor.IsSet && originalAuthor.Value == null)
+                throw new ArgumentNullException(nameof(originalAuthor), "Property is not nullable for class Issue.");
+
+            if (originalAuthorId.IsSet && originalAuthorId.Value == null)
+                throw new ArgumentNullException(nameof(originalAuthorId), "Property is not nullable for class Issue.");
+
+            if (pinOrder.IsSet && pinOrder.Value == null)
+                throw new ArgumentNullException(nameof(pinOrder), "Property is not nullable for class Issue.");
+
+            if (pullRequest.IsSet && pullRequest.Value == null)
+                throw new ArgumentNullException(nameof(pullRequest), "Property is not nullable for class Issue.");
+
+            if (varRef.IsSet && varRef.Value == null)
+                throw new ArgumentNullException(nameof(varRef), "Property is not nullable for class Issue.");
+
+            if (repository.IsSet && repository.Value == null)
+                throw new ArgumentNullException(nameof(repository), "Property is not nullable for class Issue.");
+
+            if (state.IsSet && state.Value == null)
+                throw new ArgumentNullException(nameof(state), "Property is not nullable for class Issue.");
+
+            if (title.IsSet && title.Value == null)
+                throw new ArgumentNullException(nameof(title), "Property is not nullable for class Issue.");
+
+            if (updatedAt.IsSet && updatedAt.Value == null)
+                throw new ArgumentNullException(nameof(updatedAt), "Property is not nullable for class Issue.");
+
+            if (url.IsSet && url.Value == null)
+                throw new ArgumentNullException(nameof(url), "Property is not nullable for class Issue.");
+
+            if (user.IsSet && user.Value == null)
+                throw new ArgumentNullException(nameof(user), "Property is not nullable for class Issue.");
+
+            // Every Option is passed through as read, so unset fields stay unset on the Issue and
+            // are omitted when written back.
+            return new Issue(assets, assignee, assignees, body, closedAt, comments, createdAt, dueDate, htmlUrl, id, isLocked, labels, milestone, number, originalAuthor, originalAuthorId, pinOrder, pullRequest, varRef, repository, state, title, updatedAt, url, user);
+        }
+
+        /// <summary>
+        /// Serializes a <see cref="Issue"/>
+        /// </summary>
+        /// <param name="writer"></param>
+        /// <param name="issue"></param>
+        /// <param name="jsonSerializerOptions"></param>
+        public override void Write(Utf8JsonWriter writer, Issue issue, JsonSerializerOptions jsonSerializerOptions)
+        {
+            // Write emits the enclosing braces; WriteProperties writes only the members so it can
+            // be reused inside another object.
+            writer.WriteStartObject();
+
+            WriteProperties(writer, issue, jsonSerializerOptions);
+            writer.WriteEndObject();
+        }
+
+        /// <summary>
+        /// Serializes a <see cref="Issue"/>'s properties
+        /// </summary>
+        /// <param name="writer"></param>
+        /// <param name="issue"></param>
+        /// <param name="jsonSerializerOptions"></param>
+        public void WriteProperties(Utf8JsonWriter writer, Issue issue, JsonSerializerOptions jsonSerializerOptions)
+        {
+            // Writing refuses a set-but-null reference field rather than emitting a JSON null,
+            // matching the read rule that these fields may not be null.
+            if (issue.AssetsOption.IsSet && issue.Assets == null)
+                throw new ArgumentNullException(nameof(issue.Assets), "Property is required for class Issue.");
+
+            if (issue.AssigneeOption.IsSet)
+                if (issue.Assignee == null)
+                    throw new ArgumentNullException(nameof(issue.Assignee), "Property is required for class Issue.");
+
+            if (issue.AssigneesOption.IsSet && issue.Assignees == null)
+                throw new ArgumentNullException(nameof(issue.Assignees), "Property is required for class Issue.");
+
+            if (issue.BodyOption.IsSet && issue.Body == null)
+                throw new ArgumentNullException(nameof(issue.Body), "Property is required for class Issue.");
+
+            if (issue.HtmlUrlOption.IsSet && issue.HtmlUrl == null)
+                throw new ArgumentNullException(nameof(issue.HtmlUrl), "Property is required for class Issue.");
+
+            if (issue.LabelsOption.IsSet && issue.Labels == null)
+                throw new ArgumentNullException(nameof(issue.Labels), "Property is required for class Issue.");
+
+            if (issue.MilestoneOption.IsSet)
+                if (issue.Milestone == null)
+                    throw new ArgumentNullException(nameof(issue.Milestone), "Property is required for class Issue.");
+
+            if (issue.OriginalAuthorOption.IsSet && issue.OriginalAuthor == null)
+                throw new ArgumentNullException(nameof(issue.OriginalAuthor), "Property is required for class Issue.");
+
+            if (issue.PullRequestOption.IsSet)
+                if (issue.PullRequest == null)
+                    throw new ArgumentNullException(nameof(issue.PullRequest), "Property is required for class Issue.");
+
+            if (issue.RefOption.IsSet && issue.Ref == null)
+                throw new ArgumentNullException(nameof(issue.Ref), "Property is required for class Issue.");
+
+            if (issue.RepositoryOption.IsSet)
+                if (issue.Repository == null)
+                    throw new ArgumentNullException(nameof(issue.Repository), "Property is required for class Issue.");
+
+            if (issue.StateOption.IsSet && issue.State == null)
+                throw new ArgumentNullException(nameof(issue.State), "Property is required for class Issue.");
+
+            if (issue.TitleOption.IsSet && issue.Title == null)
+                throw new ArgumentNullException(nameof(issue.Title), "Property is required for class Issue.");
+
+            if (issue.UrlOption.IsSet && issue.Url == null)
+                throw new ArgumentNullException(nameof(issue.Url), "Property is required for class Issue.");
+
+            if (issue.UserOption.IsSet && issue.User == null)
+                throw new ArgumentNullException(nameof(issue.User), "Property is required for class Issue.");
+
+            // Each property is written only when its Option is set, so fields never assigned are
+            // left out of the JSON entirely rather than sent as null.
+            if (issue.AssetsOption.IsSet)
+            {
+                writer.WritePropertyName("assets");
+                JsonSerializer.Serialize(writer, issue.Assets, jsonSerializerOptions);
+            }
+            if (issue.AssigneeOption.IsSet)
+            {
+                writer.WritePropertyName("assignee");
+                JsonSerializer.Serialize(writer, issue.Assignee, jsonSerializerOptions);
+            }
+            if (issue.AssigneesOption.IsSet)
+            {
+                writer.WritePropertyName("assignees");
+                JsonSerializer.Serialize(writer, issue.Assignees, jsonSerializerOptions);
+            }
+            if (issue.BodyOption.IsSet)
+                writer.WriteString("body", issue.Body);
+
+            // The DateTime and number fields get no null check above, so a set-but-null value here
+            // throws InvalidOperationException from .Value instead of ArgumentNullException.
+            if (issue.ClosedAtOption.IsSet)
+                writer.WriteString("closed_at", issue.ClosedAtOption.Value!.Value.ToString(ClosedAtFormat));
+
+            if (issue.CommentsOption.IsSet)
+                writer.WriteNumber("comments", issue.CommentsOption.Value!.Value);
+
+            if (issue.CreatedAtOption.IsSet)
+                writer.WriteString("created_at", issue.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+
+            if (issue.DueDateOption.IsSet)
+                writer.WriteString("due_date", issue.DueDateOption.Value!.Value.ToString(DueDateFormat));
+
+            if (issue.HtmlUrlOption.IsSet)
+                writer.WriteString("html_url", issue.HtmlUrl);
+
+            if (issue.IdOption.IsSet)
+                writer.WriteNumber("id", issue.IdOption.Value!.Value);
+
+            if (issue.IsLockedOption.IsSet)
+                writer.WriteBoolean("is_locked", issue.IsLockedOption.Value!.Value);
+
+            if (issue.LabelsOption.IsSet)
+            {
+                writer.WritePropertyName("labels");
+                JsonSerializer.Serialize(writer, issue.Labels, jsonSerializerOptions);
+            }
+            if (issue.MilestoneOption.IsSet)
+            {
+                writer.WritePropertyName("milestone");
+                JsonSerializer.Serialize(writer, issue.Milestone, jsonSerializerOptions);
+            }
+            if (issue.NumberOption.IsSet)
+                writer.WriteNumber("number", issue.NumberOption.Value!.Value);
+
+            if (issue.OriginalAuthorOption.IsSet)
+                writer.WriteString("original_author", issue.OriginalAuthor);
+
+            if (issue.OriginalAuthorIdOption.IsSet)
+                writer.WriteNumber("original_author_id", issue.OriginalAuthorIdOption.Value!.Value);
+
+            if (issue.PinOrderOption.IsSet)
+                writer.WriteNumber("pin_order", issue.PinOrderOption.Value!.Value);
+
+            if (issue.PullRequestOption.IsSet)
+            {
+                writer.WritePropertyName("pull_request");
+                JsonSerializer.Serialize(writer, issue.PullRequest, jsonSerializerOptions);
+            }
+            if (issue.RefOption.IsSet)
+                writer.WriteString("ref", issue.Ref);
+
+            if (issue.RepositoryOption.IsSet)
+            {
+                writer.WritePropertyName("repository");
+                JsonSerializer.Serialize(writer, issue.Repository, jsonSerializerOptions);
+            }
+            if (issue.StateOption.IsSet)
+                writer.WriteString("state", issue.State);
+
+            if (issue.TitleOption.IsSet)
+                writer.WriteString("title", issue.Title);
+
+            if (issue.UpdatedAtOption.IsSet)
+                writer.WriteString("updated_at", issue.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+
+            if (issue.UrlOption.IsSet)
+                writer.WriteString("url", issue.Url);
+
+            if (issue.UserOption.IsSet)
+            {
+                writer.WritePropertyName("user");
+                JsonSerializer.Serialize(writer, issue.User, jsonSerializerOptions);
+            }
+        }
+        /// <summary>
+        /// Format to use for ClosedAt
+        /// </summary>
+        public static string ClosedAtFormat { get; set; } = "yyyy'-'MM'-'dd'T'HH':'mm':'ss'.'fffffffK";
+        /// <summary>
+        /// Format to use for CreatedAt
+        /// </summary>
+        public static string CreatedAtFormat { get; set; } = "yyyy'-'MM'-'dd'T'HH':'mm':'ss'.'fffffffK";
+        /// <summary>
+        /// Format to use for DueDate
+        /// </summary>
+        public static string DueDateFormat { get; set; } = "yyyy'-'MM'-'dd'T'HH':'mm':'ss'.'fffffffK";
+        /// <summary>
+        /// Format to use for UpdatedAt
+        /// </summary>
+        public static string UpdatedAtFormat { get; set; } = "yyyy'-'MM'-'dd'T'HH':'mm':'ss'.'fffffffK";
+    }
+}
