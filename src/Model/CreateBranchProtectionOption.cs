@@ -8,8 +8,6 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Mivaza.Net.Client;
-using FileParameter = Mivaza.Net.Client.FileParameter;
-using OpenAPIDateConverter = Mivaza.Net.Client.OpenAPIDateConverter;
 
 namespace Mivaza.Net.Model {
     /// <summary>

@@ -9,8 +9,6 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using Mivaza.Net.Client;
 
-using FileParameter = Mivaza.Net.Client.FileParameter;
-using OpenAPIDateConverter = Mivaza.Net.Client.OpenAPIDateConverter;
 
 namespace Mivaza.Net.Model
 {

@@ -4,8 +4,6 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Mivaza.Net.Client;
-using FileParameter = Mivaza.Net.Client.FileParameter;
-using OpenDateConverter = Mivaza.Net.Client.OpenDateConverter;
 
 namespace Mivaza.Net.Model
 {

@@ -5,8 +5,6 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using FileParameter = Mivaza.Net.Client.FileParameter;
-using OpenAPIDateConverter = Mivaza.Net.Client.OpenAPIDateConverter;
 
 namespace Mivaza.Net.Model
 { 

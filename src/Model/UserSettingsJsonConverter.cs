@@ -4,7 +4,6 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Mivaza.Net.Client;
-using OpenAPIDateConverter = Mivaza.Net.Client.OpenAPIDateConverter;
 
 namespace Mivaza.Net.Model;
 
