@@ -5,6 +5,9 @@
 
 #nullable enable
 
+using System;
+using System.Text.Json;
+using System.Text.Json.Serialization;
 using Mivaza.Net.Client;
 
 namespace Mivaza.Net.Model;

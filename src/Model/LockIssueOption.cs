@@ -5,7 +5,11 @@
 
 #nullable enable
 
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.ComponentModel.DataAnnotations;
+using System.Text;
+using System.Text.Json.Serialization;
 using Mivaza.Net.Client;
 
 namespace Mivaza.Net.Model;

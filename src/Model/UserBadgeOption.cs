@@ -44,5 +44,15 @@ namespace Mivaza.Net.Model
         /// </summary>
         [JsonPropertyName("badge_slugs")]
         public List<string>? BadgeSlugs { get { return this.BadgeSlugsOption; } set { this.BadgeSlugsOption = new(value); } }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
     }
 }
