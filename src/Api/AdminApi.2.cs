@@ -73,8 +73,8 @@ namespace Mivaza.Net.Api
 
                     // Anything that is a Stream is sent as raw bytes. Everything else is
                     // serialized as JSON with the shared serializer options.
-                    httpRequestMessageLocalVar.Content = (organization as System.IO.Stream) != null
-                    ? httpRequestMessageLocalVar.Content = new System.Net.Http.StreamContent(organization as System.IO.Stream)
+                    httpRequestMessageLocalVar.Content = (organization as object as System.IO.Stream) != null
+                    ? httpRequestMessageLocalVar.Content = new System.Net.Http.StreamContent(organization as object as System.IO.Stream)
                     : httpRequestMessageLocalVar.Content = new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(organization, _jsonSerializerOptions));
 
                     // Every token applied to this request is recorded here so that each of them
@@ -316,8 +316,8 @@ namespace Mivaza.Net.Api
                     // The body is attached only when the key option is set. Otherwise the POST
                     // goes out with no content and no Content-Type header.
                     if (key.IsSet)
-                        httpRequestMessageLocalVar.Content = (key.Value as System.IO.Stream) != null
-                            ? httpRequestMessageLocalVar.Content = new System.Net.Http.StreamContent(key.Value as System.IO.Stream)
+                        httpRequestMessageLocalVar.Content = (key.Value as object as System.IO.Stream) != null
+                            ? httpRequestMessageLocalVar.Content = new System.Net.Http.StreamContent(key.Value as object as System.IO.Stream)
                     : httpRequestMessageLocalVar.Content = new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(key.Value, _jsonSerializerOptions));
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
@@ -525,8 +525,8 @@ namespace Mivaza.Net.Api
 
                     // A non-Stream value is serialized to JSON with the same options that are
                     // later used to read the response.
-                    httpRequestMessageLocalVar.Content = (repository as System.IO.Stream) != null
-                    ? httpRequestMessageLocalVar.Content = new System.Net.Http.StreamContent(repository as System.IO.Stream)
+                    httpRequestMessageLocalVar.Content = (repository as object as System.IO.Stream) != null
+                    ? httpRequestMessageLocalVar.Content = new System.Net.Http.StreamContent(repository as object as System.IO.Stream)
                     : httpRequestMessageLocalVar.Content = new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(repository, _jsonSerializerOptions));
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();

@@ -99,7 +99,7 @@ namespace Mivaza.Net.Api
                         // response object is built from this string.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IAdminCreateRunnerRegistrationTokenApiResponse apiResponseLocalVar = new AdminCreateRunnerRegistrationTokenApiResponse(LoggerFactory.CreateLogger<AdminCreateRunnerRegistrationTokenApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/admin/actions/runners/registration-token", requestedAtLocalVar, this._jsonSerializerOptions);
+                        AdminCreateRunnerRegistrationTokenApiResponse apiResponseLocalVar = new AdminCreateRunnerRegistrationTokenApiResponse(LoggerFactory.CreateLogger<AdminCreateRunnerRegistrationTokenApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/admin/actions/runners/registration-token", requestedAtLocalVar, this._jsonSerializerOptions);
                         // Logging runs before the events are raised. An exception thrown by an
                         // event handler is caught below and reported as a request error.
                         AfterAdminCreateRunnerRegistrationTokenDefaultImplementation(apiResponseLocalVar);
@@ -284,7 +284,7 @@ namespace Mivaza.Net.Api
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IAdminCreateUserApiResponse apiResponseLocalVar = new AdminCreateUserApiResponse(LoggerFactory.CreateLogger<AdminCreateUserApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/admin/users", requestedAtLocalVar, this._jsonSerializerOptions);
+                        AdminCreateUserApiResponse apiResponseLocalVar = new AdminCreateUserApiResponse(LoggerFactory.CreateLogger<AdminCreateUserApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/admin/users", requestedAtLocalVar, this._jsonSerializerOptions);
                         AfterAdminCreateUserDefaultImplementation(apiResponseLocalVar, body);
 
                         Events.ExecuteOnAdminCreateUser(apiResponseLocalVar);
@@ -443,7 +443,7 @@ namespace Mivaza.Net.Api
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IAdminCronListApiResponse apiResponseLocalVar = new AdminCronListApiResponse(LoggerFactory.CreateLogger<AdminCronListApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/admin/cron", requestedAtLocalVar, this._jsonSerializerOptions);
+                        AdminCronListApiResponse apiResponseLocalVar = new AdminCronListApiResponse(LoggerFactory.CreateLogger<AdminCronListApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/admin/cron", requestedAtLocalVar, this._jsonSerializerOptions);
                         AfterAdminCronListDefaultImplementation(apiResponseLocalVar, page, limit);
 
                         Events.ExecuteOnAdminCronList(apiResponseLocalVar);
@@ -605,7 +605,7 @@ namespace Mivaza.Net.Api
 
                         // The response records the template "/admin/cron/{task}" rather than the
                         // concrete path, so logs group by endpoint.
-                        IAdminCronRunApiResponse apiResponseLocalVar = new AdminCronRunApiResponse(LoggerFactory.CreateLogger<AdminCronRunApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/admin/cron/{task}", requestedAtLocalVar, this._jsonSerializerOptions);
+                        AdminCronRunApiResponse apiResponseLocalVar = new AdminCronRunApiResponse(LoggerFactory.CreateLogger<AdminCronRunApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/admin/cron/{task}", requestedAtLocalVar, this._jsonSerializerOptions);
                         AfterAdminCronRunDefaultImplementation(apiResponseLocalVar, task);
 
                         Events.ExecuteOnAdminCronRun(apiResponseLocalVar);

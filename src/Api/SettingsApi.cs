@@ -12,7 +12,6 @@ using System.Threading.Tasks;
 using System.Web;
 using Microsoft.Extensions.Logging;
 using Mivaza.Net.Client;
-using Mivaza.Net.Client.Converters;
 using Mivaza.Net.Model;
 using Mivaza.Net;
 
@@ -196,7 +195,7 @@ namespace Mivaza.Net.Api
 
                         // The endpoint template, not the full URI, is stored as the path. Logs and
                         // events then group calls by endpoint rather than by host or query string.
-                        IGetGeneralAPISettingsApiResponse apiResponseLocalVar = new GetGeneralAPISettingsApiResponse(LoggerFactory.CreateLogger<GetGeneralAPISettingsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/settings/api", requestedAtLocalVar, _jsonSerializerOptions);
+                        GetGeneralAPISettingsApiResponse apiResponseLocalVar = new GetGeneralAPISettingsApiResponse(LoggerFactory.CreateLogger<GetGeneralAPISettingsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/settings/api", requestedAtLocalVar, _jsonSerializerOptions);
                         // Logging and the event run before the 429 check, so handlers see every
                         // response, including throttled ones.
                         AfterGetGeneralAPISettingsDefaultImplementation(apiResponseLocalVar);
@@ -403,7 +402,7 @@ namespace Mivaza.Net.Api
 
                         // The endpoint template is stored as the path, so calls are grouped by
                         // endpoint.
-                        IGetGeneralAttachmentSettingsApiResponse apiResponseLocalVar = new GetGeneralAttachmentSettingsApiResponse(LoggerFactory.CreateLogger<GetGeneralAttachmentSettingsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/settings/attachment", requestedAtLocalVar, _jsonSerializerOptions);
+                        GetGeneralAttachmentSettingsApiResponse apiResponseLocalVar = new GetGeneralAttachmentSettingsApiResponse(LoggerFactory.CreateLogger<GetGeneralAttachmentSettingsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/settings/attachment", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterGetGeneralAttachmentSettingsDefaultImplementation(apiResponseLocalVar);
                         Events.ExecuteOnGetGeneralAttachmentSettings(apiResponseLocalVar);
                         // A 429 is returned to the caller rather than thrown, after marking every
@@ -593,7 +592,7 @@ namespace Mivaza.Net.Api
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IGetGeneralRepositorySettingsApiResponse apiResponseLocalVar = new GetGeneralRepositorySettingsApiResponse(LoggerFactory.CreateLogger<GetGeneralRepositorySettingsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/settings/repository", requestedAtLocalVar, _jsonSerializerOptions);
+                        GetGeneralRepositorySettingsApiResponse apiResponseLocalVar = new GetGeneralRepositorySettingsApiResponse(LoggerFactory.CreateLogger<GetGeneralRepositorySettingsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/settings/repository", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterGetGeneralRepositorySettingsDefaultImplementation(apiResponseLocalVar);
                         Events.ExecuteOnGetGeneralRepositorySettings(apiResponseLocalVar);
                         // A 429 is returned, not thrown, and all tokens used enter rate limiting.
@@ -781,7 +780,7 @@ namespace Mivaza.Net.Api
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IGetGeneralUISettingsApiResponse apiResponseLocalVar = new GetGeneralUISettingsApiResponse(LoggerFactory.CreateLogger<GetGeneralUISettingsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/settings/ui", requestedAtLocalVar, _jsonSerializerOptions);
+                        GetGeneralUISettingsApiResponse apiResponseLocalVar = new GetGeneralUISettingsApiResponse(LoggerFactory.CreateLogger<GetGeneralUISettingsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/settings/ui", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterGetGeneralUISettingsDefaultImplementation(apiResponseLocalVar);
                         Events.ExecuteOnGetGeneralUISettings(apiResponseLocalVar);
                         // A 429 is returned, not thrown, and all tokens used enter rate limiting.
