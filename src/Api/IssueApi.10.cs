@@ -71,7 +71,7 @@ namespace Mivaza.Net.Api
                     // serialized to JSON with the shared options. When body is not set, the
                     // request has no content.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = body.Value is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     // Every token applied to this request is collected here so that a 429 response
                     // can put each of them into rate-limit backoff.
@@ -142,7 +142,7 @@ namespace Mivaza.Net.Api
                         // because the response is disposed when this using block ends.
                         string rawContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IIssueEditIssueCommentAttachmentApiResponse apiResponseLocalVar = new IssueEditIssueCommentAttachmentApiResponse(LoggerFactory.CreateLogger<IssueEditIssueCommentAttachmentApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, "/repos/{owner}/{repo}/issues/comments/{id}/assets/{attachment_id}", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueEditIssueCommentAttachmentApiResponse apiResponseLocalVar = new IssueEditIssueCommentAttachmentApiResponse(LoggerFactory.CreateLogger<IssueEditIssueCommentAttachmentApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, "/repos/{owner}/{repo}/issues/comments/{id}/assets/{attachment_id}", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // The log hook runs before the event handlers, so a throwing event handler
                         // does not stop the timing log line from being written.
@@ -261,7 +261,7 @@ namespace Mivaza.Net.Api
                     // The same body rules apply as for the attachment edit: a Stream is sent
                     // as-is, and anything else is serialized to JSON.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = body.Value is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
@@ -321,7 +321,7 @@ namespace Mivaza.Net.Api
                     {
                         string rawContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IIssueEditIssueDeadlineApiResponse apiResponseLocalVar = new IssueEditIssueDeadlineApiResponse(LoggerFactory.CreateLogger<IssueEditIssueDeadlineApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/deadline", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueEditIssueDeadlineApiResponse apiResponseLocalVar = new IssueEditIssueDeadlineApiResponse(LoggerFactory.CreateLogger<IssueEditIssueDeadlineApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/deadline", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterIssueEditIssueDeadlineDefaultImplementation(apiResponseLocalVar, owner, repo, index, body);
 
@@ -425,7 +425,7 @@ namespace Mivaza.Net.Api
                     System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(string.Empty);
 
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = body.Value is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
@@ -482,7 +482,7 @@ namespace Mivaza.Net.Api
                     {
                         string rawContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IIssueEditLabelApiResponse apiResponseLocalVar = new IssueEditLabelApiResponse(LoggerFactory.CreateLogger<IssueEditLabelApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, "/repos/{owner}/{repo}/labels/{id}", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueEditLabelApiResponse apiResponseLocalVar = new IssueEditLabelApiResponse(LoggerFactory.CreateLogger<IssueEditLabelApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, "/repos/{owner}/{repo}/labels/{id}", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterIssueEditLabelDefaultImplementation(apiResponseLocalVar, owner, repo, id, body);
 

@@ -153,7 +153,7 @@ namespace Mivaza.Net.Api
                         // using block disposes the response after return.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IIssueRemoveIssueDependenciesApiResponse apiResponseLocalVar = new IssueRemoveIssueDependenciesApiResponse(LoggerFactory.CreateLogger<IssueRemoveIssueDependenciesApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/dependencies", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueRemoveIssueDependenciesApiResponse apiResponseLocalVar = new IssueRemoveIssueDependenciesApiResponse(LoggerFactory.CreateLogger<IssueRemoveIssueDependenciesApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/dependencies", requestedAtLocalVar, _jsonSerializerOptions);
                         // The default log and hook run before the public event, so a hook sees the
                         // response first.
                         AfterIssueRemoveIssueDependenciesDefaultImplementation(apiResponseLocalVar, owner, repo, index, body);
@@ -371,7 +371,7 @@ namespace Mivaza.Net.Api
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IIssueRemoveLabelApiResponse apiResponseLocalVar = new IssueRemoveLabelApiResponse(LoggerFactory.CreateLogger<IssueRemoveLabelApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/labels/{id}", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueRemoveLabelApiResponse apiResponseLocalVar = new IssueRemoveLabelApiResponse(LoggerFactory.CreateLogger<IssueRemoveLabelApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/labels/{id}", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterIssueRemoveLabelDefaultImplementation(apiResponseLocalVar, owner, repo, index, id);
 
                         Events.ExecuteOnIssueRemoveLabel(apiResponseLocalVar);
@@ -600,7 +600,7 @@ namespace Mivaza.Net.Api
                         // is disposed when this block ends.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IIssueReplaceLabelsApiResponse apiResponseLocalVar = new IssueReplaceLabelsApiResponse(LoggerFactory.CreateLogger<IssueReplaceLabelsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/labels", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueReplaceLabelsApiResponse apiResponseLocalVar = new IssueReplaceLabelsApiResponse(LoggerFactory.CreateLogger<IssueReplaceLabelsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/labels", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterIssueReplaceLabelsDefaultImplementation(apiResponseLocalVar, owner, repo, index, body);
 
                         Events.ExecuteOnIssueReplaceLabels(apiResponseLocalVar);

@@ -117,7 +117,7 @@ namespace Mivaza.Net.Api
                         // handed to the response object as a string.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IIssueCheckSubscriptionApiResponse apiResponseLocalVar = new IssueCheckSubscriptionApiResponse(LoggerFactory.CreateLogger<IssueCheckSubscriptionApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/subscriptions/check", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueCheckSubscriptionApiResponse apiResponseLocalVar = new IssueCheckSubscriptionApiResponse(LoggerFactory.CreateLogger<IssueCheckSubscriptionApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/subscriptions/check", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // Logging runs before subscribers are notified. An exception thrown by
                         // either one is caught below and reported as an error.
@@ -272,7 +272,7 @@ namespace Mivaza.Net.Api
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IIssueClearLabelsApiResponse apiResponseLocalVar = new IssueClearLabelsApiResponse(LoggerFactory.CreateLogger<IssueClearLabelsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/labels", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueClearLabelsApiResponse apiResponseLocalVar = new IssueClearLabelsApiResponse(LoggerFactory.CreateLogger<IssueClearLabelsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/labels", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterIssueClearLabelsDefaultImplementation(apiResponseLocalVar, owner, repo, index);
 
@@ -446,7 +446,7 @@ namespace Mivaza.Net.Api
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
                         // The path template, not the filled-in path, is stored on the response.
-                        IIssueCreateCommentApiResponse apiResponseLocalVar = new IssueCreateCommentApiResponse(LoggerFactory.CreateLogger<IssueCreateCommentApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/comments", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueCreateCommentApiResponse apiResponseLocalVar = new IssueCreateCommentApiResponse(LoggerFactory.CreateLogger<IssueCreateCommentApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/comments", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterIssueCreateCommentDefaultImplementation(apiResponseLocalVar, owner, repo, index, body);
 

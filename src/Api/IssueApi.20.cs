@@ -87,7 +87,7 @@ namespace Mivaza.Net.Api
                         // return.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IIssueStopStopWatchApiResponse issueStopStopWatchApiResponseLocalVar = new IssueStopStopWatchApiResponse(LoggerFactory.CreateLogger<IssueStopStopWatchApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/stopwatch/stop", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueStopStopWatchApiResponse issueStopStopWatchApiResponseLocalVar = new IssueStopStopWatchApiResponse(LoggerFactory.CreateLogger<IssueStopStopWatchApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/stopwatch/stop", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterIssueStopStopWatchDefaultImplementation(issueStopStopWatchApiResponseLocalVar, owner, repo, index);
 
                         // Event handlers see the response before any token is marked rate-limited.
@@ -268,7 +268,7 @@ namespace Mivaza.Net.Api
 
                         // The unexpanded template is stored with the response, not the expanded
                         // path, so it stays the same for every owner, repo and index.
-                        IIssueSubscriptionsApiResponse issueSubscriptionsApiResponseLocalVar = new IssueSubscriptionsApiResponse(LoggerFactory.CreateLogger<IssueSubscriptionsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/subscriptions", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueSubscriptionsApiResponse issueSubscriptionsApiResponseLocalVar = new IssueSubscriptionsApiResponse(LoggerFactory.CreateLogger<IssueSubscriptionsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/subscriptions", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterIssueSubscriptionsDefaultImplementation(issueSubscriptionsApiResponseLocalVar, owner, repo, index, page, limit);
 
                         Events.ExecuteOnIssueSubscriptions(issueSubscriptionsApiResponseLocalVar);
@@ -469,7 +469,7 @@ namespace Mivaza.Net.Api
 
                         // The serializer options are shared with the response object, which parses
                         // the body it was given.
-                        IIssueTrackedTimesApiResponse issueTrackedTimesApiResponseLocalVar = new IssueTrackedTimesApiResponse(LoggerFactory.CreateLogger<IssueTrackedTimesApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/times", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueTrackedTimesApiResponse issueTrackedTimesApiResponseLocalVar = new IssueTrackedTimesApiResponse(LoggerFactory.CreateLogger<IssueTrackedTimesApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/times", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterIssueTrackedTimesDefaultImplementation(issueTrackedTimesApiResponseLocalVar, owner, repo, index, user, since, before, page, limit);
 
                         Events.ExecuteOnIssueTrackedTimes(issueTrackedTimesApiResponseLocalVar);

@@ -88,9 +88,9 @@ public sealed partial class IssueApi : IIssueApi, IApi
                 // only writes a header, so it can follow.
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                // The base address string is the key passed to the basic-credential provider and
-                // to the header writer.
-                Client.BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync(this.HttpClient.BaseAddress.ToString(),  cancellationToken).ConfigureAwait(false);
+                // Basic credentials are kept under the empty key; the base address string is
+                // passed to the header writer.
+                Client.BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync(string.Empty, cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, this.HttpClient.BaseAddress.ToString());
 
@@ -107,7 +107,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                     // deserialized after the HttpResponseMessage is disposed.
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                    IIssueUnlockIssueApiResponse apiResponseLocalVar = new IssueUnlockIssueApiResponse(LoggerFactory.CreateLogger<IssueUnlockIssueApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/lock", requestedAtLocalVar, _jsonSerializerOptions);
+                    IssueUnlockIssueApiResponse apiResponseLocalVar = new IssueUnlockIssueApiResponse(LoggerFactory.CreateLogger<IssueUnlockIssueApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/lock", requestedAtLocalVar, _jsonSerializerOptions);
                     // The default logging runs first and the user events run after it. An
                     // exception thrown by either one goes to the catch block, so the error hooks
                     // and the rethrow apply to it as well.
@@ -247,7 +247,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
             
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                Client.BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync(this.HttpClient.BaseAddress.ToString(),  cancellationToken).ConfigureAwait(false);
+                Client.BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync(string.Empty, cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, this.HttpClient.BaseAddress.ToString());
 
@@ -261,7 +261,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                 {
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                    IMoveIssuePinApiResponse apiResponseLocalVar = new MoveIssuePinApiResponse(LoggerFactory.CreateLogger<MoveIssuePinApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/pin/{position}", requestedAtLocalVar, _jsonSerializerOptions);
+                    MoveIssuePinApiResponse apiResponseLocalVar = new MoveIssuePinApiResponse(LoggerFactory.CreateLogger<MoveIssuePinApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/pin/{position}", requestedAtLocalVar, _jsonSerializerOptions);
                     AfterMoveIssuePinDefaultImplementation(apiResponseLocalVar, owner, repo, index, position);
                     Events.ExecuteOnMoveIssuePin(apiResponseLocalVar);
 
@@ -388,7 +388,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
             
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                Client.BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync(this.HttpClient.BaseAddress.ToString(),  cancellationToken).ConfigureAwait(false);
+                Client.BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync(string.Empty, cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, this.HttpClient.BaseAddress.ToString());
 
@@ -402,7 +402,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                 {
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                    IPinIssueApiResponse apiResponseLocalVar = new PinIssueApiResponse(LoggerFactory.CreateLogger<PinIssueApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/pin", requestedAtLocalVar, _jsonSerializerOptions);
+                    PinIssueApiResponse apiResponseLocalVar = new PinIssueApiResponse(LoggerFactory.CreateLogger<PinIssueApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/pin", requestedAtLocalVar, _jsonSerializerOptions);
                     AfterPinIssueDefaultImplementation(apiResponseLocalVar, owner, repo, index);
                     Events.ExecuteOnPinIssue(apiResponseLocalVar);
 
@@ -522,7 +522,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
             
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                Client.BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync(this.HttpClient.BaseAddress.ToString(),  cancellationToken).ConfigureAwait(false);
+                Client.BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync(string.Empty, cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, this.HttpClient.BaseAddress.ToString());
 
@@ -536,7 +536,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                 {
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                    IUnpinIssueApiResponse apiResponseLocalVar = new UnpinIssueApiResponse(LoggerFactory.CreateLogger<UnpinIssueApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/pin", requestedAtLocalVar, _jsonSerializerOptions);
+                    UnpinIssueApiResponse apiResponseLocalVar = new UnpinIssueApiResponse(LoggerFactory.CreateLogger<UnpinIssueApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/pin", requestedAtLocalVar, _jsonSerializerOptions);
                     AfterUnpinIssueDefaultImplementation(apiResponseLocalVar, owner, repo, index);
                     Events.ExecuteOnUnpinIssue(apiResponseLocalVar);
 

@@ -1,7 +1,6 @@
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Mivaza.Net.Client;
-using Mivaza.Net.Client.DependencyInjection;
 using Mivaza.Net.Model;
 
 using System;

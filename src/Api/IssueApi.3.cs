@@ -57,7 +57,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
             // skipped. A Stream is passed through unchanged. Any other value is serialized as JSON
             // with the shared serializer options.
             if (body.IsSet)
-                httpRequestMessageLocalVar.Content = body.Value is System.IO.Stream stream
+                httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream
                                                      ? new StreamContent(stream)
                                                      : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
@@ -134,7 +134,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
                 // A 429 status is returned to the caller, not thrown. Each collected token is
                 // marked so that later requests back off.
-                if (apiResponseLocalVar.StatusCode == 429) 
+                if ((int)apiResponseLocalVar.StatusCode == 429) 
                     foreach (var tokenBase in tokenBaseLocalVars)
                         tokenBase.BeginRateLimit();
 
@@ -332,7 +332,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
                 // As with issue creation, a 429 response is returned to the caller, and every
                 // token used for this request begins rate limiting.
-                if (apiResponseLocalVar.StatusCode == 429) 
+                if ((int)apiResponseLocalVar.StatusCode == 429) 
                     foreach (var tokenBase in tokenBaseLocalVars)
                         tokenBase.BeginRateLimit();
 
@@ -448,7 +448,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
             // An IssueMeta body is serialized as JSON. The Stream branch applies only if the value
             // is a Stream at runtime.
             if (body.IsSet)
-                httpRequestMessageLocalVar.Content = body.Value is System.IO.Stream stream
+                httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream
                                                      ? new StreamContent(stream)
                                                      : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
@@ -506,7 +506,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
                 Events.ExecuteOnIssueCreateIssueBlocking(apiResponseLocalVar);
 
-                if (apiResponseLocalVar.StatusCode == 429) 
+                if ((int)apiResponseLocalVar.StatusCode == 429) 
                     foreach (var tokenBase in tokenBaseLocalVars)
                         tokenBase.BeginRateLimit();
 

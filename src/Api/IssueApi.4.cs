@@ -163,7 +163,7 @@ namespace Mivaza.Net.Api
                         // response object then gets this text, not the live stream.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IIssueCreateIssueCommentAttachmentApiResponse issueCreateIssueCommentAttachmentApiResponseLocalVar = new IssueApi.IssueCreateIssueCommentAttachmentApiResponse(LoggerFactory.CreateLogger<IssueApi.IssueCreateIssueCommentAttachmentApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/comments/{id}/assets", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueCreateIssueCommentAttachmentApiResponse issueCreateIssueCommentAttachmentApiResponseLocalVar = new IssueApi.IssueCreateIssueCommentAttachmentApiResponse(LoggerFactory.CreateLogger<IssueApi.IssueCreateIssueCommentAttachmentApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/comments/{id}/assets", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // Logging runs before the event handlers, so the outcome is recorded even
                         // if a handler throws. An exception from a handler falls into the catch
@@ -402,7 +402,7 @@ namespace Mivaza.Net.Api
                         // Read before the response is disposed at the end of the using block.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IIssueCreateIssueDependenciesApiResponse issueCreateIssueDependenciesApiResponseLocalVar = new IssueApi.IssueCreateIssueDependenciesApiResponse(LoggerFactory.CreateLogger<IssueApi.IssueCreateIssueDependenciesApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/dependencies", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueCreateIssueDependenciesApiResponse issueCreateIssueDependenciesApiResponseLocalVar = new IssueApi.IssueCreateIssueDependenciesApiResponse(LoggerFactory.CreateLogger<IssueApi.IssueCreateIssueDependenciesApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/{index}/dependencies", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // Runs before the event handlers, so the log line is written even if a
                         // subscriber throws.
@@ -615,7 +615,7 @@ namespace Mivaza.Net.Api
                         // The body text is read while the response is still open.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IIssueCreateLabelApiResponse issueCreateLabelApiResponseLocalVar = new IssueApi.IssueCreateLabelApiResponse(LoggerFactory.CreateLogger<IssueApi.IssueCreateLabelApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/labels", requestedAtLocalVar, _jsonSerializerOptions);
+                        IssueCreateLabelApiResponse issueCreateLabelApiResponseLocalVar = new IssueApi.IssueCreateLabelApiResponse(LoggerFactory.CreateLogger<IssueApi.IssueCreateLabelApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/labels", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterIssueCreateLabelDefaultImplementation(issueCreateLabelApiResponseLocalVar, owner, repo, body);
 

@@ -94,7 +94,7 @@ namespace Mivaza.Net.Api
                     // A body is attached only when the option is set. A Stream value is sent as
                     // is, and anything else is serialized with the shared JSON options.
                     if (content.IsSet)
-                        httpRequestMessageLocalVar.Content = (content.Value is System.IO.Stream contentStream)
+                        httpRequestMessageLocalVar.Content = ((content.Value as object) is System.IO.Stream contentStream)
                             ? new System.Net.Http.StreamContent(contentStream)
                             : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(content.Value, _jsonSerializerOptions));
                     // Every credential used on this request is kept here, so a 429 response can

@@ -60,7 +60,7 @@ public sealed partial class IssueApi : IIssueApi
                 // serialized as JSON with the shared serializer options. When content is not set,
                 // the DELETE carries no body and no Content-Type.
                 if (content.IsSet)
-                    httpRequestMessageLocalVar.Content = content.Value is System.IO.Stream stream? new StreamContent(stream) : new StringContent(System.Text.Json.JsonSerializer.Serialize(content.Value, _jsonSerializerOptions));
+                    httpRequestMessageLocalVar.Content = (content.Value as object) is System.IO.Stream stream? new StreamContent(stream) : new StringContent(System.Text.Json.JsonSerializer.Serialize(content.Value, _jsonSerializerOptions));
 
                 // Every token used to sign this request is kept here so that a 429 response can
                 // put all of them into rate-limit back-off, not just one.
