@@ -372,7 +372,7 @@ namespace Mivaza.Net.Api
                 // A Stream value is sent as is. Any other value is serialized as JSON with the
                 // client's serializer options. When the option is unset, the request has no body.
                 if (body.IsSet)
-                    httpRequestMessageLocalVar.Content = (body.Value as Stream) != null ? new StreamContent(body.Value as Stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                    httpRequestMessageLocalVar.Content = (body.Value as object as Stream) != null ? new StreamContent(body.Value as object as Stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
                 ApiKeyToken apiKeyTokenLocalVar0 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);

@@ -20,8 +20,6 @@ using Mivaza.Net.Client;
 using Mivaza.Net.Extensions;
 using Mivaza.Net.Model;
 
-using FileParameter = Mivaza.Net.Client.FileParameter;
-using OpenAPIDateConverter = Mivaza.Net.Client.OpenAPIDateConverter;
 
 namespace Mivaza.Net.Api
 {
@@ -66,8 +64,8 @@ namespace Mivaza.Net.Api
                     // serialized to JSON with the client's shared serializer options. When body is
                     // unset, no content is attached at all.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value as Stream != null)
-                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as Stream)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as Stream != null)
+                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as object as Stream)
                         : httpRequestMessageLocalVar.Content = new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
     
 
@@ -250,8 +248,8 @@ namespace Mivaza.Net.Api
 
                     
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value as Stream != null)
-                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as Stream)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as Stream != null)
+                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as object as Stream)
                         : httpRequestMessageLocalVar.Content = new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
     
 
@@ -434,8 +432,8 @@ namespace Mivaza.Net.Api
 
                     
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value as Stream != null)
-                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as Stream)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as Stream != null)
+                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as object as Stream)
                         : httpRequestMessageLocalVar.Content = new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
     
 

@@ -66,9 +66,9 @@ namespace Mivaza.Net.Api
 
 
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value as Stream) == null
+                        httpRequestMessageLocalVar.Content = (body.Value as object as Stream) == null
                             ? httpRequestMessageLocalVar.Content = new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions))
-                            : httpRequestMessageLocalVar.Content = new StreamContent(body.Value as Stream);
+                            : httpRequestMessageLocalVar.Content = new StreamContent(body.Value as object as Stream);
 
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();

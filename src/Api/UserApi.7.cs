@@ -46,7 +46,7 @@ public sealed partial class UserApi : IUserApi, IApi
                 // The request has no content when no body is set. In that case the Content-Type
                 // header below is skipped as well.
                 if (body.IsSet)
-                    httpRequestMessageLocalVar.Content = (body.Value is System.IO.Stream stream
+                    httpRequestMessageLocalVar.Content = ((body.Value as object) is System.IO.Stream stream
                                 ? new StreamContent(stream)
                                 : new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions)));
 
@@ -116,7 +116,7 @@ public sealed partial class UserApi : IUserApi, IApi
                     // The body is read fully while the response is still open. The using block
                     // disposes the response when the method returns.
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    IUserCreateTokenApiResponse apiResponseLocalVar = new UserCreateTokenApiResponse(Microsoft.Extensions.Logging.LoggerFactoryExtensions.CreateLogger<UserApi.UserCreateTokenApiResponse>(LoggerFactory), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/users/{username}/tokens", requestedAtLocalVar, _jsonSerializerOptions);
+                    UserCreateTokenApiResponse apiResponseLocalVar = new UserCreateTokenApiResponse(Microsoft.Extensions.Logging.LoggerFactoryExtensions.CreateLogger<UserApi.UserCreateTokenApiResponse>(LoggerFactory), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/users/{username}/tokens", requestedAtLocalVar, _jsonSerializerOptions);
                     // Logging runs before the event. If the logger or an event handler throws, the
                     // catch block logs the error and rethrows it, and the caller never receives
                     // the response.
@@ -275,7 +275,7 @@ public sealed partial class UserApi : IUserApi, IApi
                 using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                 {
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    IUserCurrentCheckFollowingApiResponse apiResponseLocalVar = new UserCurrentCheckFollowingApiResponse(Microsoft.Extensions.Logging.LoggerFactoryExtensions.CreateLogger<UserApi.UserCurrentCheckFollowingApiResponse>(LoggerFactory), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/user/following/{username}", requestedAtLocalVar, _jsonSerializerOptions);
+                    UserCurrentCheckFollowingApiResponse apiResponseLocalVar = new UserCurrentCheckFollowingApiResponse(Microsoft.Extensions.Logging.LoggerFactoryExtensions.CreateLogger<UserApi.UserCurrentCheckFollowingApiResponse>(LoggerFactory), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/user/following/{username}", requestedAtLocalVar, _jsonSerializerOptions);
                     AfterUserCurrentCheckFollowingDefaultImplementation(apiResponseLocalVar, username);
                     Events.ExecuteOnUserCurrentCheckFollowing(apiResponseLocalVar);
                     // The status check uses the numeric value 429, so no named enum member is
@@ -433,7 +433,7 @@ public sealed partial class UserApi : IUserApi, IApi
                 using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                 {
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    IUserCurrentCheckStarringApiResponse apiResponseLocalVar = new UserCurrentCheckStarringApiResponse(Microsoft.Extensions.Logging.LoggerFactoryExtensions.CreateLogger<UserApi.UserCurrentCheckStarringApiResponse>(LoggerFactory), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/user/starred/{owner}/{repo}", requestedAtLocalVar, _jsonSerializerOptions);
+                    UserCurrentCheckStarringApiResponse apiResponseLocalVar = new UserCurrentCheckStarringApiResponse(Microsoft.Extensions.Logging.LoggerFactoryExtensions.CreateLogger<UserApi.UserCurrentCheckStarringApiResponse>(LoggerFactory), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/user/starred/{owner}/{repo}", requestedAtLocalVar, _jsonSerializerOptions);
                     AfterUserCurrentCheckStarringDefaultImplementation(apiResponseLocalVar, owner, repo);
                     Events.ExecuteOnUserCurrentCheckStarring(apiResponseLocalVar);
                     // On 429, every token in the list starts rate limiting, even tokens that had
@@ -582,7 +582,7 @@ public sealed partial class UserApi : IUserApi, IApi
                     // The body of a delete response may be empty. It is still read, so the
                     // response object always has a string.
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
-                    IUserCurrentDeleteFollowApiResponse apiResponseLocalVar = new UserCurrentDeleteFollowApiResponse(Microsoft.Extensions.Logging.LoggerFactoryExtensions.CreateLogger<UserApi.UserCurrentDeleteFollowApiResponse>(LoggerFactory), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/user/following/{username}", requestedAtLocalVar, _jsonSerializerOptions);
+                    UserCurrentDeleteFollowApiResponse apiResponseLocalVar = new UserCurrentDeleteFollowApiResponse(Microsoft.Extensions.Logging.LoggerFactoryExtensions.CreateLogger<UserApi.UserCurrentDeleteFollowApiResponse>(LoggerFactory), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/user/following/{username}", requestedAtLocalVar, _jsonSerializerOptions);
                     AfterUserCurrentDeleteFollowDefaultImplementation(apiResponseLocalVar, username);
                     Events.ExecuteOnUserCurrentDeleteFollow(apiResponseLocalVar);
                     // A 429 is returned to the caller as a normal response after the tokens start

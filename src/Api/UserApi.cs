@@ -263,7 +263,7 @@ namespace Mivaza.Net.Api
                     // read.
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                    ICreateCurrentUserRepoApiResponse apiResponseLocalVar = new RepositoryApi.CreateCurrentUserRepoApiResponse(LoggerFactory.CreateLogger<RepositoryApi.CreateCurrentUserRepoApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/user/repos", requestedAtLocalVar, _jsonSerializerOptions);
+                    RepositoryApi.CreateCurrentUserRepoApiResponse apiResponseLocalVar = new RepositoryApi.CreateCurrentUserRepoApiResponse(LoggerFactory.CreateLogger<RepositoryApi.CreateCurrentUserRepoApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/user/repos", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterCreateCurrentUserRepoDefaultImplementation(apiResponseLocalVar, body);
 
@@ -466,7 +466,7 @@ namespace Mivaza.Net.Api
                 {
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                    ICreateUserVariableApiResponse apiResponseLocalVar = new UserApi.CreateUserVariableApiResponse(LoggerFactory.CreateLogger<UserApi.CreateUserVariableApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/user/actions/variables/{variablename}", requestedAtLocalVar, _jsonSerializerOptions);
+                    CreateUserVariableApiResponse apiResponseLocalVar = new UserApi.CreateUserVariableApiResponse(LoggerFactory.CreateLogger<UserApi.CreateUserVariableApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/user/actions/variables/{variablename}", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterCreateUserVariableDefaultImplementation(apiResponseLocalVar, variablename, body);
 
@@ -643,7 +643,7 @@ namespace Mivaza.Net.Api
                 {
                     string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                    IDeleteUserRunnerApiResponse apiResponseLocalVar = new UserApi.DeleteUserRunnerApiResponse(LoggerFactory.CreateLogger<UserApi.DeleteUserRunnerApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/user/actions/runners/{runner_id}", requestedAtLocalVar, _jsonSerializerOptions);
+                    DeleteUserRunnerApiResponse apiResponseLocalVar = new UserApi.DeleteUserRunnerApiResponse(LoggerFactory.CreateLogger<UserApi.DeleteUserRunnerApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/user/actions/runners/{runner_id}", requestedAtLocalVar, _jsonSerializerOptions);
 
                     AfterDeleteUserRunnerDefaultImplementation(apiResponseLocalVar, runnerId);
 

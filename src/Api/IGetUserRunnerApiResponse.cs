@@ -1,0 +1,26 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+
+namespace Mivaza.Net.Api
+{
+    /// <summary>
+    /// Represents a response of the operation.
+    /// </summary>
+    public partial interface IGetUserRunnerApiResponse : Mivaza.Net.Client.IApiResponse
+    {
+        /// <summary>
+        /// Returns true if the response is Ok.
+        /// </summary>
+        bool IsOk { get; }
+
+        /// <summary>
+        /// Returns true if the response is BadRequest.
+        /// </summary>
+        bool IsBadRequest { get; }
+
+        /// <summary>
+        /// Returns true if the response is NotFound.
+        /// </summary>
+        bool IsNotFound { get; }
+    }
+}

@@ -1,0 +1,26 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+
+namespace Mivaza.Net.Api
+{
+    /// <summary>
+    /// Represents a response of the operation.
+    /// </summary>
+    public partial interface IUserCreateTokenApiResponse : Mivaza.Net.Client.IApiResponse, Mivaza.Net.Client.ICreated<Mivaza.Net.Model.AccessToken>
+    {
+        /// <summary>
+        /// Returns true if the response is Created.
+        /// </summary>
+        bool IsCreated { get; }
+
+        /// <summary>
+        /// Returns true if the response is BadRequest.
+        /// </summary>
+        bool IsBadRequest { get; }
+
+        /// <summary>
+        /// Returns true if the response is Forbidden.
+        /// </summary>
+        bool IsForbidden { get; }
+    }
+}

@@ -1,0 +1,26 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+
+namespace Mivaza.Net.Api
+{
+    /// <summary>
+    /// Represents a response of the operation.
+    /// </summary>
+    public partial interface IUserCurrentDeleteStarApiResponse : Mivaza.Net.Client.IApiResponse
+    {
+        /// <summary>
+        /// Returns true if the response is NoContent.
+        /// </summary>
+        bool IsNoContent { get; }
+
+        /// <summary>
+        /// Returns true if the response is Forbidden.
+        /// </summary>
+        bool IsForbidden { get; }
+
+        /// <summary>
+        /// Returns true if the response is NotFound.
+        /// </summary>
+        bool IsNotFound { get; }
+    }
+}

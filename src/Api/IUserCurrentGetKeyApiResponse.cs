@@ -1,0 +1,21 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+
+namespace Mivaza.Net.Api
+{
+    /// <summary>
+    /// Represents a response of the operation.
+    /// </summary>
+    public partial interface IUserCurrentGetKeyApiResponse : Mivaza.Net.Client.IApiResponse, Mivaza.Net.Client.IOk<Mivaza.Net.Model.PublicKey>
+    {
+        /// <summary>
+        /// Returns true if the response is Ok.
+        /// </summary>
+        bool IsOk { get; }
+
+        /// <summary>
+        /// Returns true if the response is NotFound.
+        /// </summary>
+        bool IsNotFound { get; }
+    }
+}

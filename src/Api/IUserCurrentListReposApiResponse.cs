@@ -1,0 +1,17 @@
+using System.Collections.Generic;
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+
+namespace Mivaza.Net.Api
+{
+    /// <summary>
+    /// Represents a response of the operation.
+    /// </summary>
+    public partial interface IUserCurrentListReposApiResponse : Mivaza.Net.Client.IApiResponse, Mivaza.Net.Client.IOk<List<Mivaza.Net.Model.Repository>>
+    {
+        /// <summary>
+        /// Returns true if the response is Ok.
+        /// </summary>
+        bool IsOk { get; }
+    }
+}

@@ -1,0 +1,26 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+
+namespace Mivaza.Net.Api
+{
+    /// <summary>
+    /// Represents a response of the operation.
+    /// </summary>
+    public partial interface IUserCurrentPostGPGKeyApiResponse : Mivaza.Net.Client.IApiResponse, Mivaza.Net.Client.ICreated<Mivaza.Net.Model.GPGKey>
+    {
+        /// <summary>
+        /// Returns true if the response is Created.
+        /// </summary>
+        bool IsCreated { get; }
+
+        /// <summary>
+        /// Returns true if the response is NotFound.
+        /// </summary>
+        bool IsNotFound { get; }
+
+        /// <summary>
+        /// Returns true if the response is UnprocessableContent.
+        /// </summary>
+        bool IsUnprocessableContent { get; }
+    }
+}

@@ -1,0 +1,16 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+
+namespace Mivaza.Net.Api
+{
+    /// <summary>
+    /// Represents a response of the operation.
+    /// </summary>
+    public partial interface IUserDeleteAvatarApiResponse : Mivaza.Net.Client.IApiResponse
+    {
+        /// <summary>
+        /// Returns true if the response is NoContent.
+        /// </summary>
+        bool IsNoContent { get; }
+    }
+}
