@@ -18,9 +18,638 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Mivaza.Net.Client;
+using System.ComponentModel;
 
 namespace Mivaza.Net.Model
 {
+    /// <summary>
+    /// PullRequest represents a pull request
+    /// </summary>
+    public partial class PullRequest : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PullRequest" /> class.
+        /// </summary>
+        /// <param name="additions">additions</param>
+        /// <param name="allowMaintainerEdit">allowMaintainerEdit</param>
+        /// <param name="assignee">assignee</param>
+        /// <param name="assignees">assignees</param>
+        /// <param name="varBase">varBase</param>
+        /// <param name="body">body</param>
+        /// <param name="changedFiles">changedFiles</param>
+        /// <param name="closedAt">closedAt</param>
+        /// <param name="comments">comments</param>
+        /// <param name="createdAt">createdAt</param>
+        /// <param name="deletions">deletions</param>
+        /// <param name="diffUrl">diffUrl</param>
+        /// <param name="draft">draft</param>
+        /// <param name="dueDate">dueDate</param>
+        /// <param name="head">head</param>
+        /// <param name="htmlUrl">htmlUrl</param>
+        /// <param name="id">id</param>
+        /// <param name="isLocked">isLocked</param>
+        /// <param name="labels">labels</param>
+        /// <param name="mergeBase">mergeBase</param>
+        /// <param name="mergeCommitSha">mergeCommitSha</param>
+        /// <param name="mergeable">mergeable</param>
+        /// <param name="merged">merged</param>
+        /// <param name="mergedAt">mergedAt</param>
+        /// <param name="mergedBy">mergedBy</param>
+        /// <param name="milestone">milestone</param>
+        /// <param name="number">number</param>
+        /// <param name="patchUrl">patchUrl</param>
+        /// <param name="pinOrder">pinOrder</param>
+        /// <param name="requestedReviewers">requestedReviewers</param>
+        /// <param name="requestedReviewersTeams">requestedReviewersTeams</param>
+        /// <param name="reviewComments">reviewComments</param>
+        /// <param name="state">state</param>
+        /// <param name="title">title</param>
+        /// <param name="updatedAt">updatedAt</param>
+        /// <param name="url">url</param>
+        /// <param name="user">user</param>
+        [JsonConstructor]
+        public PullRequest(Client.Option<long?> additions = default, Client.Option<bool?> allowMaintainerEdit = default, Client.Option<User> assignee = default, Client.Option<List<User>> assignees = default, Client.Option<PRBranchInfo> varBase = default, Client.Option<string> body = default, Client.Option<long?> changedFiles = default, Client.Option<DateTime?> closedAt = default, Client.Option<long?> comments = default, Client.Option<DateTime?> createdAt = default, Client.Option<long?> deletions = default, Client.Option<string> diffUrl = default, Client.Option<bool?> draft = default, Client.Option<DateTime?> dueDate = default, Client.Option<PRBranchInfo> head = default, Client.Option<string> htmlUrl = default, Client.Option<long?> id = default, Client.Option<bool?> isLocked = default, Client.Option<List<Label>> labels = default, Client.Option<string> mergeBase = default, Client.Option<string> mergeCommitSha = default, Client.Option<bool?> mergeable = default, Client.Option<bool?> merged = default, Client.Option<DateTime?> mergedAt = default, Client.Option<User> mergedBy = default, Client.Option<Milestone> milestone = default, Client.Option<long?> number = default, Client.Option<string> patchUrl = default, Client.Option<long?> pinOrder = default, Client.Option<List<User>> requestedReviewers = default, Client.Option<List<Team>> requestedReviewersTeams = default, Client.Option<long?> reviewComments = default, Client.Option<string> state = default, Client.Option<string> title = default, Client.Option<DateTime?> updatedAt = default, Client.Option<string> url = default, Client.Option<User> user = default)
+        {
+            AdditionsOption = additions;
+            AllowMaintainerEditOption = allowMaintainerEdit;
+            AssigneeOption = assignee;
+            AssigneesOption = assignees;
+            BaseOption = varBase;
+            BodyOption = body;
+            ChangedFilesOption = changedFiles;
+            ClosedAtOption = closedAt;
+            CommentsOption = comments;
+            CreatedAtOption = createdAt;
+            DeletionsOption = deletions;
+            DiffUrlOption = diffUrl;
+            DraftOption = draft;
+            DueDateOption = dueDate;
+            HeadOption = head;
+            HtmlUrlOption = htmlUrl;
+            IdOption = id;
+            IsLockedOption = isLocked;
+            LabelsOption = labels;
+            MergeBaseOption = mergeBase;
+            MergeCommitShaOption = mergeCommitSha;
+            MergeableOption = mergeable;
+            MergedOption = merged;
+            MergedAtOption = mergedAt;
+            MergedByOption = mergedBy;
+            MilestoneOption = milestone;
+            NumberOption = number;
+            PatchUrlOption = patchUrl;
+            PinOrderOption = pinOrder;
+            RequestedReviewersOption = requestedReviewers;
+            RequestedReviewersTeamsOption = requestedReviewersTeams;
+            ReviewCommentsOption = reviewComments;
+            StateOption = state;
+            TitleOption = title;
+            UpdatedAtOption = updatedAt;
+            UrlOption = url;
+            UserOption = user;
+        }
+
+        /// <summary>
+        /// Used to track the state of Additions
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> AdditionsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Additions
+        /// </summary>
+        [JsonPropertyName("additions")]
+        public long? Additions { get { return this.AdditionsOption; } set { this.AdditionsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of AllowMaintainerEdit
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AllowMaintainerEditOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AllowMaintainerEdit
+        /// </summary>
+        [JsonPropertyName("allow_maintainer_edit")]
+        public bool? AllowMaintainerEdit { get { return this.AllowMaintainerEditOption; } set { this.AllowMaintainerEditOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Assignee
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<User> AssigneeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Assignee
+        /// </summary>
+        [JsonPropertyName("assignee")]
+        public User Assignee { get { return this.AssigneeOption; } set { this.AssigneeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Assignees
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<User>> AssigneesOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Assignees
+        /// </summary>
+        [JsonPropertyName("assignees")]
+        public List<User> Assignees { get { return this.AssigneesOption; } set { this.AssigneesOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Base
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<PRBranchInfo> BaseOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Base
+        /// </summary>
+        [JsonPropertyName("base")]
+        public PRBranchInfo Base { get { return this.BaseOption; } set { this.BaseOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Body
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> BodyOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Body
+        /// </summary>
+        [JsonPropertyName("body")]
+        public string Body { get { return this.BodyOption; } set { this.BodyOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ChangedFiles
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> ChangedFilesOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ChangedFiles
+        /// </summary>
+        [JsonPropertyName("changed_files")]
+        public long? ChangedFiles { get { return this.ChangedFilesOption; } set { this.ChangedFilesOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ClosedAt
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<DateTime?> ClosedAtOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ClosedAt
+        /// </summary>
+        [JsonPropertyName("closed_at")]
+        public DateTime? ClosedAt { get { return this.ClosedAtOption; } set { this.ClosedAtOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Comments
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> CommentsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Comments
+        /// </summary>
+        [JsonPropertyName("comments")]
+        public long? Comments { get { return this.CommentsOption; } set { this.CommentsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of CreatedAt
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<DateTime?> CreatedAtOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets CreatedAt
+        /// </summary>
+        [JsonPropertyName("created_at")]
+        public DateTime? CreatedAt { get { return this.CreatedAtOption; } set { this.CreatedAtOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Deletions
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> DeletionsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Deletions
+        /// </summary>
+        [JsonPropertyName("deletions")]
+        public long? Deletions { get { return this.DeletionsOption; } set { this.DeletionsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DiffUrl
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> DiffUrlOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DiffUrl
+        /// </summary>
+        [JsonPropertyName("diff_url")]
+        public string DiffUrl { get { return this.DiffUrlOption; } set { this.DiffUrlOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Draft
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> DraftOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Draft
+        /// </summary>
+        [JsonPropertyName("draft")]
+        public bool? Draft { get { return this.DraftOption; } set { this.DraftOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DueDate
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<DateTime?> DueDateOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DueDate
+        /// </summary>
+        [JsonPropertyName("due_date")]
+        public DateTime? DueDate { get { return this.DueDateOption; } set { this.DueDateOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Head
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<PRBranchInfo> HeadOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Head
+        /// </summary>
+        [JsonPropertyName("head")]
+        public PRBranchInfo Head { get { return this.HeadOption; } set { this.HeadOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of HtmlUrl
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> HtmlUrlOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets HtmlUrl
+        /// </summary>
+        [JsonPropertyName("html_url")]
+        public string HtmlUrl { get { return this.HtmlUrlOption; } set { this.HtmlUrlOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Id
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> IdOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Id
+        /// </summary>
+        [JsonPropertyName("id")]
+        public long? Id { get { return this.IdOption; } set { this.IdOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of IsLocked
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> IsLockedOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets IsLocked
+        /// </summary>
+        [JsonPropertyName("is_locked")]
+        public bool? IsLocked { get { return this.IsLockedOption; } set { this.IsLockedOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Labels
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<Label>> LabelsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Labels
+        /// </summary>
+        [JsonPropertyName("labels")]
+        public List<Label> Labels { get { return this.LabelsOption; } set { this.LabelsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MergeBase
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> MergeBaseOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MergeBase
+        /// </summary>
+        [JsonPropertyName("merge_base")]
+        public string MergeBase { get { return this.MergeBaseOption; } set { this.MergeBaseOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MergeCommitSha
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> MergeCommitShaOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MergeCommitSha
+        /// </summary>
+        [JsonPropertyName("merge_commit_sha")]
+        public string MergeCommitSha { get { return this.MergeCommitShaOption; } set { this.MergeCommitShaOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Mergeable
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> MergeableOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Mergeable
+        /// </summary>
+        [JsonPropertyName("mergeable")]
+        public bool? Mergeable { get { return this.MergeableOption; } set { this.MergeableOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Merged
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> MergedOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Merged
+        /// </summary>
+        [JsonPropertyName("merged")]
+        public bool? Merged { get { return this.MergedOption; } set { this.MergedOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MergedAt
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<DateTime?> MergedAtOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MergedAt
+        /// </summary>
+        [JsonPropertyName("merged_at")]
+        public DateTime? MergedAt { get { return this.MergedAtOption; } set { this.MergedAtOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MergedBy
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<User> MergedByOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MergedBy
+        /// </summary>
+        [JsonPropertyName("merged_by")]
+        public User MergedBy { get { return this.MergedByOption; } set { this.MergedByOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Milestone
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<Milestone> MilestoneOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Milestone
+        /// </summary>
+        [JsonPropertyName("milestone")]
+        public Milestone Milestone { get { return this.MilestoneOption; } set { this.MilestoneOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Number
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> NumberOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Number
+        /// </summary>
+        [JsonPropertyName("number")]
+        public long? Number { get { return this.NumberOption; } set { this.NumberOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of PatchUrl
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> PatchUrlOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets PatchUrl
+        /// </summary>
+        [JsonPropertyName("patch_url")]
+        public string PatchUrl { get { return this.PatchUrlOption; } set { this.PatchUrlOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of PinOrder
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> PinOrderOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets PinOrder
+        /// </summary>
+        [JsonPropertyName("pin_order")]
+        public long? PinOrder { get { return this.PinOrderOption; } set { this.PinOrderOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of RequestedReviewers
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<User>> RequestedReviewersOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets RequestedReviewers
+        /// </summary>
+        [JsonPropertyName("requested_reviewers")]
+        public List<User> RequestedReviewers { get { return this.RequestedReviewersOption; } set { this.RequestedReviewersOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of RequestedReviewersTeams
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<Team>> RequestedReviewersTeamsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets RequestedReviewersTeams
+        /// </summary>
+        [JsonPropertyName("requested_reviewers_teams")]
+        public List<Team> RequestedReviewersTeams { get { return this.RequestedReviewersTeamsOption; } set { this.RequestedReviewersTeamsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ReviewComments
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> ReviewCommentsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ReviewComments
+        /// </summary>
+        [JsonPropertyName("review_comments")]
+        public long? ReviewComments { get { return this.ReviewCommentsOption; } set { this.ReviewCommentsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of State
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> StateOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets State
+        /// </summary>
+        [JsonPropertyName("state")]
+        public string State { get { return this.StateOption; } set { this.StateOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Title
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> TitleOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Title
+        /// </summary>
+        [JsonPropertyName("title")]
+        public string Title { get { return this.TitleOption; } set { this.TitleOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of UpdatedAt
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<DateTime?> UpdatedAtOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets UpdatedAt
+        /// </summary>
+        [JsonPropertyName("updated_at")]
+        public DateTime? UpdatedAt { get { return this.UpdatedAtOption; } set { this.UpdatedAtOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Url
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> UrlOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Url
+        /// </summary>
+        [JsonPropertyName("url")]
+        public string Url { get { return this.UrlOption; } set { this.UrlOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of User
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<User> UserOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets User
+        /// </summary>
+        [JsonPropertyName("user")]
+        public User User { get { return this.UserOption; } set { this.UserOption = new(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class PullRequest {\n");
+            sb.Append("  Additions: ").Append(Additions).Append("\n");
+            sb.Append("  AllowMaintainerEdit: ").Append(AllowMaintainerEdit).Append("\n");
+            sb.Append("  Assignee: ").Append(Assignee).Append("\n");
+            sb.Append("  Assignees: ").Append(Assignees).Append("\n");
+            sb.Append("  Base: ").Append(Base).Append("\n");
+            sb.Append("  Body: ").Append(Body).Append("\n");
+            sb.Append("  ChangedFiles: ").Append(ChangedFiles).Append("\n");
+            sb.Append("  ClosedAt: ").Append(ClosedAt).Append("\n");
+            sb.Append("  Comments: ").Append(Comments).Append("\n");
+            sb.Append("  CreatedAt: ").Append(CreatedAt).Append("\n");
+            sb.Append("  Deletions: ").Append(Deletions).Append("\n");
+            sb.Append("  DiffUrl: ").Append(DiffUrl).Append("\n");
+            sb.Append("  Draft: ").Append(Draft).Append("\n");
+            sb.Append("  DueDate: ").Append(DueDate).Append("\n");
+            sb.Append("  Head: ").Append(Head).Append("\n");
+            sb.Append("  HtmlUrl: ").Append(HtmlUrl).Append("\n");
+            sb.Append("  Id: ").Append(Id).Append("\n");
+            sb.Append("  IsLocked: ").Append(IsLocked).Append("\n");
+            sb.Append("  Labels: ").Append(Labels).Append("\n");
+            sb.Append("  MergeBase: ").Append(MergeBase).Append("\n");
+            sb.Append("  MergeCommitSha: ").Append(MergeCommitSha).Append("\n");
+            sb.Append("  Mergeable: ").Append(Mergeable).Append("\n");
+            sb.Append("  Merged: ").Append(Merged).Append("\n");
+            sb.Append("  MergedAt: ").Append(MergedAt).Append("\n");
+            sb.Append("  MergedBy: ").Append(MergedBy).Append("\n");
+            sb.Append("  Milestone: ").Append(Milestone).Append("\n");
+            sb.Append("  Number: ").Append(Number).Append("\n");
+            sb.Append("  PatchUrl: ").Append(PatchUrl).Append("\n");
+            sb.Append("  PinOrder: ").Append(PinOrder).Append("\n");
+            sb.Append("  RequestedReviewers: ").Append(RequestedReviewers).Append("\n");
+            sb.Append("  RequestedReviewersTeams: ").Append(RequestedReviewersTeams).Append("\n");
+            sb.Append("  ReviewComments: ").Append(ReviewComments).Append("\n");
+            sb.Append("  State: ").Append(State).Append("\n");
+            sb.Append("  Title: ").Append(Title).Append("\n");
+            sb.Append("  UpdatedAt: ").Append(UpdatedAt).Append("\n");
+            sb.Append("  Url: ").Append(Url).Append("\n");
+            sb.Append("  User: ").Append(User).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
     /// <summary>
     /// A Json converter for type <see cref="PullRequest" />
     /// </summary>

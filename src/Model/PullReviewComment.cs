@@ -5,9 +5,287 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
+using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Mivaza.Net.Model
 { 
+    /// <summary>
+    /// PullReviewComment represents a comment on a pull request review
+    /// </summary>
+    public partial class PullReviewComment : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PullReviewComment" /> class.
+        /// </summary>
+        /// <param name="body">body</param>
+        /// <param name="commitId">commitId</param>
+        /// <param name="createdAt">createdAt</param>
+        /// <param name="diffHunk">diffHunk</param>
+        /// <param name="htmlUrl">htmlUrl</param>
+        /// <param name="id">id</param>
+        /// <param name="originalCommitId">originalCommitId</param>
+        /// <param name="originalPosition">originalPosition</param>
+        /// <param name="path">path</param>
+        /// <param name="position">position</param>
+        /// <param name="pullRequestReviewId">pullRequestReviewId</param>
+        /// <param name="pullRequestUrl">pullRequestUrl</param>
+        /// <param name="resolver">resolver</param>
+        /// <param name="updatedAt">updatedAt</param>
+        /// <param name="user">user</param>
+        [JsonConstructor]
+        public PullReviewComment(Client.Option<string> body = default, Client.Option<string> commitId = default, Client.Option<DateTime?> createdAt = default, Client.Option<string> diffHunk = default, Client.Option<string> htmlUrl = default, Client.Option<long?> id = default, Client.Option<string> originalCommitId = default, Client.Option<int?> originalPosition = default, Client.Option<string> path = default, Client.Option<int?> position = default, Client.Option<long?> pullRequestReviewId = default, Client.Option<string> pullRequestUrl = default, Client.Option<User> resolver = default, Client.Option<DateTime?> updatedAt = default, Client.Option<User> user = default)
+        {
+            BodyOption = body;
+            CommitIdOption = commitId;
+            CreatedAtOption = createdAt;
+            DiffHunkOption = diffHunk;
+            HtmlUrlOption = htmlUrl;
+            IdOption = id;
+            OriginalCommitIdOption = originalCommitId;
+            OriginalPositionOption = originalPosition;
+            PathOption = path;
+            PositionOption = position;
+            PullRequestReviewIdOption = pullRequestReviewId;
+            PullRequestUrlOption = pullRequestUrl;
+            ResolverOption = resolver;
+            UpdatedAtOption = updatedAt;
+            UserOption = user;
+        }
+
+        /// <summary>
+        /// Used to track the state of Body
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> BodyOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Body
+        /// </summary>
+        [JsonPropertyName("body")]
+        public string Body { get { return this.BodyOption; } set { this.BodyOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of CommitId
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> CommitIdOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets CommitId
+        /// </summary>
+        [JsonPropertyName("commit_id")]
+        public string CommitId { get { return this.CommitIdOption; } set { this.CommitIdOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of CreatedAt
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<DateTime?> CreatedAtOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets CreatedAt
+        /// </summary>
+        [JsonPropertyName("created_at")]
+        public DateTime? CreatedAt { get { return this.CreatedAtOption; } set { this.CreatedAtOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DiffHunk
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> DiffHunkOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DiffHunk
+        /// </summary>
+        [JsonPropertyName("diff_hunk")]
+        public string DiffHunk { get { return this.DiffHunkOption; } set { this.DiffHunkOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of HtmlUrl
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> HtmlUrlOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets HtmlUrl
+        /// </summary>
+        [JsonPropertyName("html_url")]
+        public string HtmlUrl { get { return this.HtmlUrlOption; } set { this.HtmlUrlOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Id
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> IdOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Id
+        /// </summary>
+        [JsonPropertyName("id")]
+        public long? Id { get { return this.IdOption; } set { this.IdOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of OriginalCommitId
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> OriginalCommitIdOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets OriginalCommitId
+        /// </summary>
+        [JsonPropertyName("original_commit_id")]
+        public string OriginalCommitId { get { return this.OriginalCommitIdOption; } set { this.OriginalCommitIdOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of OriginalPosition
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<int?> OriginalPositionOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets OriginalPosition
+        /// </summary>
+        [JsonPropertyName("original_position")]
+        public int? OriginalPosition { get { return this.OriginalPositionOption; } set { this.OriginalPositionOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Path
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> PathOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Path
+        /// </summary>
+        [JsonPropertyName("path")]
+        public string Path { get { return this.PathOption; } set { this.PathOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Position
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<int?> PositionOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Position
+        /// </summary>
+        [JsonPropertyName("position")]
+        public int? Position { get { return this.PositionOption; } set { this.PositionOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of PullRequestReviewId
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> PullRequestReviewIdOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets PullRequestReviewId
+        /// </summary>
+        [JsonPropertyName("pull_request_review_id")]
+        public long? PullRequestReviewId { get { return this.PullRequestReviewIdOption; } set { this.PullRequestReviewIdOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of PullRequestUrl
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> PullRequestUrlOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets PullRequestUrl
+        /// </summary>
+        [JsonPropertyName("pull_request_url")]
+        public string PullRequestUrl { get { return this.PullRequestUrlOption; } set { this.PullRequestUrlOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Resolver
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<User> ResolverOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Resolver
+        /// </summary>
+        [JsonPropertyName("resolver")]
+        public User Resolver { get { return this.ResolverOption; } set { this.ResolverOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of UpdatedAt
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<DateTime?> UpdatedAtOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets UpdatedAt
+        /// </summary>
+        [JsonPropertyName("updated_at")]
+        public DateTime? UpdatedAt { get { return this.UpdatedAtOption; } set { this.UpdatedAtOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of User
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<User> UserOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets User
+        /// </summary>
+        [JsonPropertyName("user")]
+        public User User { get { return this.UserOption; } set { this.UserOption = new(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class PullReviewComment {\n");
+            sb.Append("  Body: ").Append(Body).Append("\n");
+            sb.Append("  CommitId: ").Append(CommitId).Append("\n");
+            sb.Append("  CreatedAt: ").Append(CreatedAt).Append("\n");
+            sb.Append("  DiffHunk: ").Append(DiffHunk).Append("\n");
+            sb.Append("  HtmlUrl: ").Append(HtmlUrl).Append("\n");
+            sb.Append("  Id: ").Append(Id).Append("\n");
+            sb.Append("  OriginalCommitId: ").Append(OriginalCommitId).Append("\n");
+            sb.Append("  OriginalPosition: ").Append(OriginalPosition).Append("\n");
+            sb.Append("  Path: ").Append(Path).Append("\n");
+            sb.Append("  Position: ").Append(Position).Append("\n");
+            sb.Append("  PullRequestReviewId: ").Append(PullRequestReviewId).Append("\n");
+            sb.Append("  PullRequestUrl: ").Append(PullRequestUrl).Append("\n");
+            sb.Append("  Resolver: ").Append(Resolver).Append("\n");
+            sb.Append("  UpdatedAt: ").Append(UpdatedAt).Append("\n");
+            sb.Append("  User: ").Append(User).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
     /// <summary>
     /// Converts PullReviewComment to and from JSON. Each field is an Option, so a key that is
     /// missing is kept apart from a key that is present. Missing keys are not written back out.

@@ -5,9 +5,78 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel;
 
 namespace Mivaza.Net.Model
 { 
+    /// <summary>
+    /// PullReviewRequestOptions are options to add or remove pull review requests
+    /// </summary>
+    public partial class PullReviewRequestOptions : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PullReviewRequestOptions" /> class.
+        /// </summary>
+        /// <param name="reviewers">reviewers</param>
+        /// <param name="teamReviewers">teamReviewers</param>
+        [JsonConstructor]
+        public PullReviewRequestOptions(Client.Option<List<string>> reviewers = default, Client.Option<List<string>> teamReviewers = default)
+        {
+            ReviewersOption = reviewers;
+            TeamReviewersOption = teamReviewers;
+        }
+
+        /// <summary>
+        /// Used to track the state of Reviewers
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<string>> ReviewersOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Reviewers
+        /// </summary>
+        [JsonPropertyName("reviewers")]
+        public List<string> Reviewers { get { return this.ReviewersOption; } set { this.ReviewersOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of TeamReviewers
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<string>> TeamReviewersOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets TeamReviewers
+        /// </summary>
+        [JsonPropertyName("team_reviewers")]
+        public List<string> TeamReviewers { get { return this.TeamReviewersOption; } set { this.TeamReviewersOption = new(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class PullReviewRequestOptions {\n");
+            sb.Append("  Reviewers: ").Append(Reviewers).Append("\n");
+            sb.Append("  TeamReviewers: ").Append(TeamReviewers).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
     /// <summary>
     /// Converts PullReviewRequestOptions, which holds two lists of names, to and from JSON.
     /// </summary>
