@@ -18,20 +18,18 @@ public partial class Tag : IValidatableObject
     /// Initializes a new instance of the <see cref="Tag" /> class.
     /// </summary>
     /// <param name="id">id</param>
-    /// <param name="name">name</param>
+    /// <param name="tagName">tagName</param>
     /// <param name="message">message</param>
+    /// <param name="target">target</param>
     /// <param name="commit">commit</param>
-    /// <param name="tarballUrl">tarballUrl</param>
-    /// <param name="zipballUrl">zipballUrl</param>
     [JsonConstructor]
-    public Tag(Client.Option<string> id = default, Client.Option<string> name = default, Client.Option<string> message = default, Client.Option<CommitMeta> commit = default, Client.Option<string> tarballUrl = default, Client.Option<string> zipballUrl = default)
+    public Tag(Client.Option<string> id = default, Client.Option<string> tagName = default, Client.Option<string> message = default, Client.Option<string> target = default, Client.Option<CommitMeta> commit = default)
     {
         IdOption = id;
-        NameOption = name;
+        TagNameOption = tagName;
         MessageOption = message;
+        TargetOption = target;
         CommitOption = commit;
-        TarballUrlOption = tarballUrl;
-        ZipballUrlOption = zipballUrl;
     }
 
     /// <summary>
@@ -48,17 +46,17 @@ public partial class Tag : IValidatableObject
     public string Id { get { return this.IdOption; } set { this.IdOption = new(value); } }
 
     /// <summary>
-    /// Used to track the state of Name
+    /// Used to track the state of TagName
     /// </summary>
     [JsonIgnore]
     [EditorBrowsable(EditorBrowsableState.Never)]
-    public Client.Option<string> NameOption { get; private set; }
+    public Client.Option<string> TagNameOption { get; private set; }
 
     /// <summary>
-    /// Gets or Sets Name
+    /// Gets or Sets TagName
     /// </summary>
-    [JsonPropertyName("name")]
-    public string Name { get { return this.NameOption; } set { this.NameOption = new(value); } }
+    [JsonPropertyName("tag_name")]
+    public string TagName { get { return this.TagNameOption; } set { this.TagNameOption = new(value); } }
 
     /// <summary>
     /// Used to track the state of Message
@@ -74,6 +72,19 @@ public partial class Tag : IValidatableObject
     public string Message { get { return this.MessageOption; } set { this.MessageOption = new(value); } }
 
     /// <summary>
+    /// Used to track the state of Target
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> TargetOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Target
+    /// </summary>
+    [JsonPropertyName("target")]
+    public string Target { get { return this.TargetOption; } set { this.TargetOption = new(value); } }
+
+    /// <summary>
     /// Used to track the state of Commit
     /// </summary>
     [JsonIgnore]
@@ -87,32 +98,6 @@ public partial class Tag : IValidatableObject
     public CommitMeta Commit { get { return this.CommitOption; } set { this.CommitOption = new(value); } }
 
     /// <summary>
-    /// Used to track the state of TarballUrl
-    /// </summary>
-    [JsonIgnore]
-    [EditorBrowsable(EditorBrowsableState.Never)]
-    public Client.Option<string> TarballUrlOption { get; private set; }
-
-    /// <summary>
-    /// Gets or Sets TarballUrl
-    /// </summary>
-    [JsonPropertyName("tarball_url")]
-    public string TarballUrl { get { return this.TarballUrlOption; } set { this.TarballUrlOption = new(value); } }
-
-    /// <summary>
-    /// Used to track the state of ZipballUrl
-    /// </summary>
-    [JsonIgnore]
-    [EditorBrowsable(EditorBrowsableState.Never)]
-    public Client.Option<string> ZipballUrlOption { get; private set; }
-
-    /// <summary>
-    /// Gets or Sets ZipballUrl
-    /// </summary>
-    [JsonPropertyName("zipball_url")]
-    public string ZipballUrl { get { return this.ZipballUrlOption; } set { this.ZipballUrlOption = new(value); } }
-
-    /// <summary>
     /// Returns the string presentation of the object
     /// </summary>
     /// <returns>String presentation of the object</returns>
@@ -121,11 +106,10 @@ public partial class Tag : IValidatableObject
         StringBuilder sb = new StringBuilder();
         sb.Append("class Tag {\n");
         sb.Append("  Id: ").Append(Id).Append("\n");
-        sb.Append("  Name: ").Append(Name).Append("\n");
+        sb.Append("  TagName: ").Append(TagName).Append("\n");
         sb.Append("  Message: ").Append(Message).Append("\n");
+        sb.Append("  Target: ").Append(Target).Append("\n");
         sb.Append("  Commit: ").Append(Commit).Append("\n");
-        sb.Append("  TarballUrl: ").Append(TarballUrl).Append("\n");
-        sb.Append("  ZipballUrl: ").Append(ZipballUrl).Append("\n");
         sb.Append("}\n");
         return sb.ToString();
     }
@@ -166,11 +150,10 @@ public class TagJsonConverter : JsonConverter<Tag>
         JsonTokenType startingTokenType = utf8JsonReader.TokenType;
 
         Client.Option<string> id = default;
-        Client.Option<string> name = default;
+        Client.Option<string> tagName = default;
         Client.Option<string> message = default;
+        Client.Option<string> target = default;
         Client.Option<CommitMeta> commit = default;
-        Client.Option<string> tarballUrl = default;
-        Client.Option<string> zipballUrl = default;
 
         while (utf8JsonReader.Read())
         {
@@ -190,20 +173,17 @@ public class TagJsonConverter : JsonConverter<Tag>
                     case "id":
                         id = new Client.Option<string>(utf8JsonReader.GetString()!);
                         break;
-                    case "name":
-                        name = new Client.Option<string>(utf8JsonReader.GetString()!);
+                    case "tag_name":
+                        tagName = new Client.Option<string>(utf8JsonReader.GetString()!);
                         break;
                     case "message":
                         message = new Client.Option<string>(utf8JsonReader.GetString()!);
                         break;
+                    case "target":
+                        target = new Client.Option<string>(utf8JsonReader.GetString()!);
+                        break;
                     case "commit":
                         commit = new Client.Option<CommitMeta>(JsonSerializer.Deserialize<CommitMeta>(ref utf8JsonReader, jsonSerializerOptions));
-                        break;
-                    case "tarball_url":
-                        tarballUrl = new Client.Option<string>(utf8JsonReader.GetString()!);
-                        break;
-                    case "zipball_url":
-                        zipballUrl = new Client.Option<string>(utf8JsonReader.GetString()!);
                         break;
                     default:
                         break;
@@ -214,22 +194,19 @@ public class TagJsonConverter : JsonConverter<Tag>
         if (id.IsSet && id.Value == null)
             throw new ArgumentNullException(nameof(id), "Property is not nullable for class Tag.");
 
-        if (name.IsSet && name.Value == null)
-            throw new ArgumentNullException(nameof(name), "Property is not nullable for class Tag.");
+        if (tagName.IsSet && tagName.Value == null)
+            throw new ArgumentNullException(nameof(tagName), "Property is not nullable for class Tag.");
 
         if (message.IsSet && message.Value == null)
             throw new ArgumentNullException(nameof(message), "Property is not nullable for class Tag.");
 
+        if (target.IsSet && target.Value == null)
+            throw new ArgumentNullException(nameof(target), "Property is not nullable for class Tag.");
+
         if (commit.IsSet && commit.Value == null)
             throw new ArgumentNullException(nameof(commit), "Property is not nullable for class Tag.");
 
-        if (tarballUrl.IsSet && tarballUrl.Value == null)
-            throw new ArgumentNullException(nameof(tarballUrl), "Property is not nullable for class Tag.");
-
-        if (zipballUrl.IsSet && zipballUrl.Value == null)
-            throw new ArgumentNullException(nameof(zipballUrl), "Property is not nullable for class Tag.");
-
-        return new Tag(id, name, message, commit, tarballUrl, zipballUrl);
+        return new Tag(id, tagName, message, target, commit);
     }
 
     /// <summary>
@@ -257,40 +234,34 @@ public class TagJsonConverter : JsonConverter<Tag>
         if (tag.IdOption.IsSet && tag.Id == null)
             throw new ArgumentNullException(nameof(tag.Id), "Property is required for class Tag.");
 
-        if (tag.NameOption.IsSet && tag.Name == null)
-            throw new ArgumentNullException(nameof(tag.Name), "Property is required for class Tag.");
+        if (tag.TagNameOption.IsSet && tag.TagName == null)
+            throw new ArgumentNullException(nameof(tag.TagName), "Property is required for class Tag.");
 
         if (tag.MessageOption.IsSet && tag.Message == null)
             throw new ArgumentNullException(nameof(tag.Message), "Property is required for class Tag.");
 
+        if (tag.TargetOption.IsSet && tag.Target == null)
+            throw new ArgumentNullException(nameof(tag.Target), "Property is required for class Tag.");
+
         if (tag.CommitOption.IsSet && tag.Commit == null)
             throw new ArgumentNullException(nameof(tag.Commit), "Property is required for class Tag.");
-
-        if (tag.TarballUrlOption.IsSet && tag.TarballUrl == null)
-            throw new ArgumentNullException(nameof(tag.TarballUrl), "Property is required for class Tag.");
-
-        if (tag.ZipballUrlOption.IsSet && tag.ZipballUrl == null)
-            throw new ArgumentNullException(nameof(tag.ZipballUrl), "Property is required for class Tag.");
 
         if (tag.IdOption.IsSet)
             writer.WriteString("id", tag.Id);
 
-        if (tag.NameOption.IsSet)
-            writer.WriteString("name", tag.Name);
+        if (tag.TagNameOption.IsSet)
+            writer.WriteString("tag_name", tag.TagName);
 
         if (tag.MessageOption.IsSet)
             writer.WriteString("message", tag.Message);
+
+        if (tag.TargetOption.IsSet)
+            writer.WriteString("target", tag.Target);
 
         if (tag.CommitOption.IsSet)
         {
             writer.WritePropertyName("commit");
             JsonSerializer.Serialize(writer, tag.Commit, jsonSerializerOptions);
         }
-
-        if (tag.TarballUrlOption.IsSet)
-            writer.WriteString("tarball_url", tag.TarballUrl);
-
-        if (tag.ZipballUrlOption.IsSet)
-            writer.WriteString("zipball_url", tag.ZipballUrl);
     }
 }
