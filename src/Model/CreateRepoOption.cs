@@ -2,8 +2,377 @@ using System;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Mivaza.Net.Client;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Text;
+using System.ComponentModel.DataAnnotations;
 
 namespace Mivaza.Net.Model;
+
+/// <summary>
+/// CreateRepoOption options when creating a repository
+/// </summary>
+public partial class CreateRepoOption : IValidatableObject
+{
+    /// <summary>
+    /// Defines ObjectFormatName
+    /// </summary>
+    public enum ObjectFormatNameEnum
+    {
+        /// <summary>
+        /// Enum Sha1 for value: sha1
+        /// </summary>
+        Sha1 = 1,
+
+        /// <summary>
+        /// Enum Sha256 for value: sha256
+        /// </summary>
+        Sha256 = 2
+    }
+
+    /// <summary>
+    /// Returns a <see cref="ObjectFormatNameEnum"/>
+    /// </summary>
+    public static ObjectFormatNameEnum ObjectFormatNameEnumFromString(string value)
+    {
+        if (value.Equals("sha1"))
+            return ObjectFormatNameEnum.Sha1;
+
+        if (value.Equals("sha256"))
+            return ObjectFormatNameEnum.Sha256;
+
+        throw new NotImplementedException($"Could not convert value to type ObjectFormatNameEnum: '{value}'");
+    }
+
+    /// <summary>
+    /// Returns a <see cref="ObjectFormatNameEnum?"/>
+    /// </summary>
+    public static ObjectFormatNameEnum? ObjectFormatNameEnumFromStringOrDefault(string value)
+    {
+        if (value.Equals("sha1"))
+            return ObjectFormatNameEnum.Sha1;
+
+        if (value.Equals("sha256"))
+            return ObjectFormatNameEnum.Sha256;
+
+        return null;
+    }
+
+    /// <summary>
+    /// Converts the <see cref="ObjectFormatNameEnum"/> to the json value
+    /// </summary>
+    public static string ObjectFormatNameEnumToJsonValue(ObjectFormatNameEnum? value)
+    {
+        if (value == ObjectFormatNameEnum.Sha1)
+            return "sha1";
+
+        if (value == ObjectFormatNameEnum.Sha256)
+            return "sha256";
+
+        throw new NotImplementedException($"Value could not be handled: '{value}'");
+    }
+
+    /// <summary>
+    /// Defines TrustModel
+    /// </summary>
+    public enum TrustModelEnum
+    {
+        /// <summary>
+        /// Enum Default for value: default
+        /// </summary>
+        Default = 1,
+
+        /// <summary>
+        /// Enum Collaborator for value: collaborator
+        /// </summary>
+        Collaborator = 2,
+
+        /// <summary>
+        /// Enum Committer for value: committer
+        /// </summary>
+        Committer = 3,
+
+        /// <summary>
+        /// Enum Collaboratorcommitter for value: collaboratorcommitter
+        /// </summary>
+        Collaboratorcommitter = 4
+    }
+
+    /// <summary>
+    /// Returns a <see cref="TrustModelEnum"/>
+    /// </summary>
+    public static TrustModelEnum TrustModelEnumFromString(string value)
+    {
+        if (value.Equals("default"))
+            return TrustModelEnum.Default;
+
+        if (value.Equals("collaborator"))
+            return TrustModelEnum.Collaborator;
+
+        if (value.Equals("committer"))
+            return TrustModelEnum.Committer;
+
+        if (value.Equals("collaboratorcommitter"))
+            return TrustModelEnum.Collaboratorcommitter;
+
+        throw new NotImplementedException($"Could not convert value to type TrustModelEnum: '{value}'");
+    }
+
+    /// <summary>
+    /// Returns a <see cref="TrustModelEnum?"/>
+    /// </summary>
+    public static TrustModelEnum? TrustModelEnumFromStringOrDefault(string value)
+    {
+        if (value.Equals("default"))
+            return TrustModelEnum.Default;
+
+        if (value.Equals("collaborator"))
+            return TrustModelEnum.Collaborator;
+
+        if (value.Equals("committer"))
+            return TrustModelEnum.Committer;
+
+        if (value.Equals("collaboratorcommitter"))
+            return TrustModelEnum.Collaboratorcommitter;
+
+        return null;
+    }
+
+    /// <summary>
+    /// Converts the <see cref="TrustModelEnum"/> to the json value
+    /// </summary>
+    public static string TrustModelEnumToJsonValue(TrustModelEnum? value)
+    {
+        if (value == TrustModelEnum.Default)
+            return "default";
+
+        if (value == TrustModelEnum.Collaborator)
+            return "collaborator";
+
+        if (value == TrustModelEnum.Committer)
+            return "committer";
+
+        if (value == TrustModelEnum.Collaboratorcommitter)
+            return "collaboratorcommitter";
+
+        throw new NotImplementedException($"Value could not be handled: '{value}'");
+    }
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="CreateRepoOption" /> class.
+    /// </summary>
+    /// <param name="name">name</param>
+    /// <param name="autoInit">autoInit</param>
+    /// <param name="defaultBranch">defaultBranch</param>
+    /// <param name="description">description</param>
+    /// <param name="gitignores">gitignores</param>
+    /// <param name="issueLabels">issueLabels</param>
+    /// <param name="license">license</param>
+    /// <param name="objectFormatName">objectFormatName</param>
+    /// <param name="varPrivate">varPrivate</param>
+    /// <param name="readme">readme</param>
+    /// <param name="template">template</param>
+    /// <param name="trustModel">trustModel</param>
+    [JsonConstructor]
+    public CreateRepoOption(string name, Client.Option<bool?> autoInit = default, Client.Option<string> defaultBranch = default, Client.Option<string> description = default, Client.Option<string> gitignores = default, Client.Option<string> issueLabels = default, Client.Option<string> license = default, Client.Option<ObjectFormatNameEnum?> objectFormatName = default, Client.Option<bool?> varPrivate = default, Client.Option<string> readme = default, Client.Option<bool?> template = default, Client.Option<TrustModelEnum?> trustModel = default)
+    {
+        Name = name;
+        AutoInitOption = autoInit;
+        DefaultBranchOption = defaultBranch;
+        DescriptionOption = description;
+        GitignoresOption = gitignores;
+        IssueLabelsOption = issueLabels;
+        LicenseOption = license;
+        ObjectFormatNameOption = objectFormatName;
+        PrivateOption = varPrivate;
+        ReadmeOption = readme;
+        TemplateOption = template;
+        TrustModelOption = trustModel;
+    }
+
+    /// <summary>
+    /// Gets or Sets Name
+    /// </summary>
+    [JsonPropertyName("name")]
+    public string Name { get; set; }
+
+    /// <summary>
+    /// Used to track the state of AutoInit
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<bool?> AutoInitOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets AutoInit
+    /// </summary>
+    [JsonPropertyName("auto_init")]
+    public bool? AutoInit { get { return this.AutoInitOption; } set { this.AutoInitOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of DefaultBranch
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> DefaultBranchOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets DefaultBranch
+    /// </summary>
+    [JsonPropertyName("default_branch")]
+    public string DefaultBranch { get { return this.DefaultBranchOption; } set { this.DefaultBranchOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Description
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> DescriptionOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Description
+    /// </summary>
+    [JsonPropertyName("description")]
+    public string Description { get { return this.DescriptionOption; } set { this.DescriptionOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Gitignores
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> GitignoresOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Gitignores
+    /// </summary>
+    [JsonPropertyName("gitignores")]
+    public string Gitignores { get { return this.GitignoresOption; } set { this.GitignoresOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of IssueLabels
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> IssueLabelsOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets IssueLabels
+    /// </summary>
+    [JsonPropertyName("issue_labels")]
+    public string IssueLabels { get { return this.IssueLabelsOption; } set { this.IssueLabelsOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of License
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> LicenseOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets License
+    /// </summary>
+    [JsonPropertyName("license")]
+    public string License { get { return this.LicenseOption; } set { this.LicenseOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of ObjectFormatName
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<ObjectFormatNameEnum?> ObjectFormatNameOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets ObjectFormatName
+    /// </summary>
+    [JsonPropertyName("object_format_name")]
+    public ObjectFormatNameEnum? ObjectFormatName { get { return this.ObjectFormatNameOption; } set { this.ObjectFormatNameOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Private
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<bool?> PrivateOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Private
+    /// </summary>
+    [JsonPropertyName("private")]
+    public bool? Private { get { return this.PrivateOption; } set { this.PrivateOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Readme
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> ReadmeOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Readme
+    /// </summary>
+    [JsonPropertyName("readme")]
+    public string Readme { get { return this.ReadmeOption; } set { this.ReadmeOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Template
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<bool?> TemplateOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Template
+    /// </summary>
+    [JsonPropertyName("template")]
+    public bool? Template { get { return this.TemplateOption; } set { this.TemplateOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of TrustModel
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<TrustModelEnum?> TrustModelOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets TrustModel
+    /// </summary>
+    [JsonPropertyName("trust_model")]
+    public TrustModelEnum? TrustModel { get { return this.TrustModelOption; } set { this.TrustModelOption = new(value); } }
+
+    /// <summary>
+    /// Returns the string presentation of the object
+    /// </summary>
+    /// <returns>String presentation of the object</returns>
+    public override string ToString()
+    {
+        StringBuilder sb = new StringBuilder();
+        sb.Append("class CreateRepoOption {\n");
+        sb.Append("  Name: ").Append(Name).Append("\n");
+        sb.Append("  AutoInit: ").Append(AutoInit).Append("\n");
+        sb.Append("  DefaultBranch: ").Append(DefaultBranch).Append("\n");
+        sb.Append("  Description: ").Append(Description).Append("\n");
+        sb.Append("  Gitignores: ").Append(Gitignores).Append("\n");
+        sb.Append("  IssueLabels: ").Append(IssueLabels).Append("\n");
+        sb.Append("  License: ").Append(License).Append("\n");
+        sb.Append("  ObjectFormatName: ").Append(ObjectFormatName).Append("\n");
+        sb.Append("  Private: ").Append(Private).Append("\n");
+        sb.Append("  Readme: ").Append(Readme).Append("\n");
+        sb.Append("  Template: ").Append(Template).Append("\n");
+        sb.Append("  TrustModel: ").Append(TrustModel).Append("\n");
+        sb.Append("}\n");
+        return sb.ToString();
+    }
+
+    /// <summary>
+    /// To validate all properties of the instance
+    /// </summary>
+    /// <param name="validationContext">Validation context</param>
+    /// <returns>Validation Result</returns>
+    IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+    {
+        yield break;
+    }
+}
 
 /// <summary>
 /// Reads and writes CreateRepoOption as JSON. Each property is held in an Option so a property that

@@ -4,9 +4,511 @@ using System.ComponentModel.DataAnnotations;
 using Mivaza.Net.Client;
 using System.Text.Json;
 using System.Text.Json.Serialization;
+using System.ComponentModel;
+using System.Text;
 
 namespace Mivaza.Net.Model
 {
+    /// <summary>
+    /// EditBranchProtectionOption options for editing a branch protection
+    /// </summary>
+    public partial class EditBranchProtectionOption : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EditBranchProtectionOption" /> class.
+        /// </summary>
+        /// <param name="approvalsWhitelistTeams">approvalsWhitelistTeams</param>
+        /// <param name="approvalsWhitelistUsername">approvalsWhitelistUsername</param>
+        /// <param name="blockAdminMergeOverride">blockAdminMergeOverride</param>
+        /// <param name="blockOnOfficialReviewRequests">blockOnOfficialReviewRequests</param>
+        /// <param name="blockOnOutdatedBranch">blockOnOutdatedBranch</param>
+        /// <param name="blockOnRejectedReviews">blockOnRejectedReviews</param>
+        /// <param name="dismissStaleApprovals">dismissStaleApprovals</param>
+        /// <param name="enableApprovalsWhitelist">enableApprovalsWhitelist</param>
+        /// <param name="enableForcePush">enableForcePush</param>
+        /// <param name="enableForcePushAllowlist">enableForcePushAllowlist</param>
+        /// <param name="enableMergeWhitelist">enableMergeWhitelist</param>
+        /// <param name="enablePush">enablePush</param>
+        /// <param name="enablePushWhitelist">enablePushWhitelist</param>
+        /// <param name="enableStatusCheck">enableStatusCheck</param>
+        /// <param name="forcePushAllowlistDeployKeys">forcePushAllowlistDeployKeys</param>
+        /// <param name="forcePushAllowlistTeams">forcePushAllowlistTeams</param>
+        /// <param name="forcePushAllowlistUsernames">forcePushAllowlistUsernames</param>
+        /// <param name="ignoreStaleApprovals">ignoreStaleApprovals</param>
+        /// <param name="mergeWhitelistTeams">mergeWhitelistTeams</param>
+        /// <param name="mergeWhitelistUsernames">mergeWhitelistUsernames</param>
+        /// <param name="priority">priority</param>
+        /// <param name="protectedFilePatterns">protectedFilePatterns</param>
+        /// <param name="pushWhitelistDeployKeys">pushWhitelistDeployKeys</param>
+        /// <param name="pushWhitelistTeams">pushWhitelistTeams</param>
+        /// <param name="pushWhitelistUsernames">pushWhitelistUsernames</param>
+        /// <param name="requireSignedCommits">requireSignedCommits</param>
+        /// <param name="requiredApprovals">requiredApprovals</param>
+        /// <param name="statusCheckContexts">statusCheckContexts</param>
+        /// <param name="unprotectedFilePatterns">unprotectedFilePatterns</param>
+        [JsonConstructor]
+        public EditBranchProtectionOption(Client.Option<List<string>> approvalsWhitelistTeams = default, Client.Option<List<string>> approvalsWhitelistUsername = default, Client.Option<bool?> blockAdminMergeOverride = default, Client.Option<bool?> blockOnOfficialReviewRequests = default, Client.Option<bool?> blockOnOutdatedBranch = default, Client.Option<bool?> blockOnRejectedReviews = default, Client.Option<bool?> dismissStaleApprovals = default, Client.Option<bool?> enableApprovalsWhitelist = default, Client.Option<bool?> enableForcePush = default, Client.Option<bool?> enableForcePushAllowlist = default, Client.Option<bool?> enableMergeWhitelist = default, Client.Option<bool?> enablePush = default, Client.Option<bool?> enablePushWhitelist = default, Client.Option<bool?> enableStatusCheck = default, Client.Option<bool?> forcePushAllowlistDeployKeys = default, Client.Option<List<string>> forcePushAllowlistTeams = default, Client.Option<List<string>> forcePushAllowlistUsernames = default, Client.Option<bool?> ignoreStaleApprovals = default, Client.Option<List<string>> mergeWhitelistTeams = default, Client.Option<List<string>> mergeWhitelistUsernames = default, Client.Option<long?> priority = default, Client.Option<string> protectedFilePatterns = default, Client.Option<bool?> pushWhitelistDeployKeys = default, Client.Option<List<string>> pushWhitelistTeams = default, Client.Option<List<string>> pushWhitelistUsernames = default, Client.Option<bool?> requireSignedCommits = default, Client.Option<long?> requiredApprovals = default, Client.Option<List<string>> statusCheckContexts = default, Client.Option<string> unprotectedFilePatterns = default)
+        {
+            ApprovalsWhitelistTeamsOption = approvalsWhitelistTeams;
+            ApprovalsWhitelistUsernameOption = approvalsWhitelistUsername;
+            BlockAdminMergeOverrideOption = blockAdminMergeOverride;
+            BlockOnOfficialReviewRequestsOption = blockOnOfficialReviewRequests;
+            BlockOnOutdatedBranchOption = blockOnOutdatedBranch;
+            BlockOnRejectedReviewsOption = blockOnRejectedReviews;
+            DismissStaleApprovalsOption = dismissStaleApprovals;
+            EnableApprovalsWhitelistOption = enableApprovalsWhitelist;
+            EnableForcePushOption = enableForcePush;
+            EnableForcePushAllowlistOption = enableForcePushAllowlist;
+            EnableMergeWhitelistOption = enableMergeWhitelist;
+            EnablePushOption = enablePush;
+            EnablePushWhitelistOption = enablePushWhitelist;
+            EnableStatusCheckOption = enableStatusCheck;
+            ForcePushAllowlistDeployKeysOption = forcePushAllowlistDeployKeys;
+            ForcePushAllowlistTeamsOption = forcePushAllowlistTeams;
+            ForcePushAllowlistUsernamesOption = forcePushAllowlistUsernames;
+            IgnoreStaleApprovalsOption = ignoreStaleApprovals;
+            MergeWhitelistTeamsOption = mergeWhitelistTeams;
+            MergeWhitelistUsernamesOption = mergeWhitelistUsernames;
+            PriorityOption = priority;
+            ProtectedFilePatternsOption = protectedFilePatterns;
+            PushWhitelistDeployKeysOption = pushWhitelistDeployKeys;
+            PushWhitelistTeamsOption = pushWhitelistTeams;
+            PushWhitelistUsernamesOption = pushWhitelistUsernames;
+            RequireSignedCommitsOption = requireSignedCommits;
+            RequiredApprovalsOption = requiredApprovals;
+            StatusCheckContextsOption = statusCheckContexts;
+            UnprotectedFilePatternsOption = unprotectedFilePatterns;
+        }
+
+        /// <summary>
+        /// Used to track the state of ApprovalsWhitelistTeams
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<string>> ApprovalsWhitelistTeamsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ApprovalsWhitelistTeams
+        /// </summary>
+        [JsonPropertyName("approvals_whitelist_teams")]
+        public List<string> ApprovalsWhitelistTeams { get { return this.ApprovalsWhitelistTeamsOption; } set { this.ApprovalsWhitelistTeamsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ApprovalsWhitelistUsername
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<string>> ApprovalsWhitelistUsernameOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ApprovalsWhitelistUsername
+        /// </summary>
+        [JsonPropertyName("approvals_whitelist_username")]
+        public List<string> ApprovalsWhitelistUsername { get { return this.ApprovalsWhitelistUsernameOption; } set { this.ApprovalsWhitelistUsernameOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of BlockAdminMergeOverride
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> BlockAdminMergeOverrideOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets BlockAdminMergeOverride
+        /// </summary>
+        [JsonPropertyName("block_admin_merge_override")]
+        public bool? BlockAdminMergeOverride { get { return this.BlockAdminMergeOverrideOption; } set { this.BlockAdminMergeOverrideOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of BlockOnOfficialReviewRequests
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> BlockOnOfficialReviewRequestsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets BlockOnOfficialReviewRequests
+        /// </summary>
+        [JsonPropertyName("block_on_official_review_requests")]
+        public bool? BlockOnOfficialReviewRequests { get { return this.BlockOnOfficialReviewRequestsOption; } set { this.BlockOnOfficialReviewRequestsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of BlockOnOutdatedBranch
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> BlockOnOutdatedBranchOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets BlockOnOutdatedBranch
+        /// </summary>
+        [JsonPropertyName("block_on_outdated_branch")]
+        public bool? BlockOnOutdatedBranch { get { return this.BlockOnOutdatedBranchOption; } set { this.BlockOnOutdatedBranchOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of BlockOnRejectedReviews
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> BlockOnRejectedReviewsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets BlockOnRejectedReviews
+        /// </summary>
+        [JsonPropertyName("block_on_rejected_reviews")]
+        public bool? BlockOnRejectedReviews { get { return this.BlockOnRejectedReviewsOption; } set { this.BlockOnRejectedReviewsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DismissStaleApprovals
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> DismissStaleApprovalsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DismissStaleApprovals
+        /// </summary>
+        [JsonPropertyName("dismiss_stale_approvals")]
+        public bool? DismissStaleApprovals { get { return this.DismissStaleApprovalsOption; } set { this.DismissStaleApprovalsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of EnableApprovalsWhitelist
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> EnableApprovalsWhitelistOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets EnableApprovalsWhitelist
+        /// </summary>
+        [JsonPropertyName("enable_approvals_whitelist")]
+        public bool? EnableApprovalsWhitelist { get { return this.EnableApprovalsWhitelistOption; } set { this.EnableApprovalsWhitelistOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of EnableForcePush
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> EnableForcePushOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets EnableForcePush
+        /// </summary>
+        [JsonPropertyName("enable_force_push")]
+        public bool? EnableForcePush { get { return this.EnableForcePushOption; } set { this.EnableForcePushOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of EnableForcePushAllowlist
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> EnableForcePushAllowlistOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets EnableForcePushAllowlist
+        /// </summary>
+        [JsonPropertyName("enable_force_push_allowlist")]
+        public bool? EnableForcePushAllowlist { get { return this.EnableForcePushAllowlistOption; } set { this.EnableForcePushAllowlistOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of EnableMergeWhitelist
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> EnableMergeWhitelistOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets EnableMergeWhitelist
+        /// </summary>
+        [JsonPropertyName("enable_merge_whitelist")]
+        public bool? EnableMergeWhitelist { get { return this.EnableMergeWhitelistOption; } set { this.EnableMergeWhitelistOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of EnablePush
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> EnablePushOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets EnablePush
+        /// </summary>
+        [JsonPropertyName("enable_push")]
+        public bool? EnablePush { get { return this.EnablePushOption; } set { this.EnablePushOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of EnablePushWhitelist
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> EnablePushWhitelistOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets EnablePushWhitelist
+        /// </summary>
+        [JsonPropertyName("enable_push_whitelist")]
+        public bool? EnablePushWhitelist { get { return this.EnablePushWhitelistOption; } set { this.EnablePushWhitelistOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of EnableStatusCheck
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> EnableStatusCheckOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets EnableStatusCheck
+        /// </summary>
+        [JsonPropertyName("enable_status_check")]
+        public bool? EnableStatusCheck { get { return this.EnableStatusCheckOption; } set { this.EnableStatusCheckOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ForcePushAllowlistDeployKeys
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> ForcePushAllowlistDeployKeysOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ForcePushAllowlistDeployKeys
+        /// </summary>
+        [JsonPropertyName("force_push_allowlist_deploy_keys")]
+        public bool? ForcePushAllowlistDeployKeys { get { return this.ForcePushAllowlistDeployKeysOption; } set { this.ForcePushAllowlistDeployKeysOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ForcePushAllowlistTeams
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<string>> ForcePushAllowlistTeamsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ForcePushAllowlistTeams
+        /// </summary>
+        [JsonPropertyName("force_push_allowlist_teams")]
+        public List<string> ForcePushAllowlistTeams { get { return this.ForcePushAllowlistTeamsOption; } set { this.ForcePushAllowlistTeamsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ForcePushAllowlistUsernames
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<string>> ForcePushAllowlistUsernamesOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ForcePushAllowlistUsernames
+        /// </summary>
+        [JsonPropertyName("force_push_allowlist_usernames")]
+        public List<string> ForcePushAllowlistUsernames { get { return this.ForcePushAllowlistUsernamesOption; } set { this.ForcePushAllowlistUsernamesOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of IgnoreStaleApprovals
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> IgnoreStaleApprovalsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets IgnoreStaleApprovals
+        /// </summary>
+        [JsonPropertyName("ignore_stale_approvals")]
+        public bool? IgnoreStaleApprovals { get { return this.IgnoreStaleApprovalsOption; } set { this.IgnoreStaleApprovalsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MergeWhitelistTeams
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<string>> MergeWhitelistTeamsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MergeWhitelistTeams
+        /// </summary>
+        [JsonPropertyName("merge_whitelist_teams")]
+        public List<string> MergeWhitelistTeams { get { return this.MergeWhitelistTeamsOption; } set { this.MergeWhitelistTeamsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MergeWhitelistUsernames
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<string>> MergeWhitelistUsernamesOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MergeWhitelistUsernames
+        /// </summary>
+        [JsonPropertyName("merge_whitelist_usernames")]
+        public List<string> MergeWhitelistUsernames { get { return this.MergeWhitelistUsernamesOption; } set { this.MergeWhitelistUsernamesOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Priority
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> PriorityOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Priority
+        /// </summary>
+        [JsonPropertyName("priority")]
+        public long? Priority { get { return this.PriorityOption; } set { this.PriorityOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ProtectedFilePatterns
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> ProtectedFilePatternsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ProtectedFilePatterns
+        /// </summary>
+        [JsonPropertyName("protected_file_patterns")]
+        public string ProtectedFilePatterns { get { return this.ProtectedFilePatternsOption; } set { this.ProtectedFilePatternsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of PushWhitelistDeployKeys
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> PushWhitelistDeployKeysOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets PushWhitelistDeployKeys
+        /// </summary>
+        [JsonPropertyName("push_whitelist_deploy_keys")]
+        public bool? PushWhitelistDeployKeys { get { return this.PushWhitelistDeployKeysOption; } set { this.PushWhitelistDeployKeysOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of PushWhitelistTeams
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<string>> PushWhitelistTeamsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets PushWhitelistTeams
+        /// </summary>
+        [JsonPropertyName("push_whitelist_teams")]
+        public List<string> PushWhitelistTeams { get { return this.PushWhitelistTeamsOption; } set { this.PushWhitelistTeamsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of PushWhitelistUsernames
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<string>> PushWhitelistUsernamesOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets PushWhitelistUsernames
+        /// </summary>
+        [JsonPropertyName("push_whitelist_usernames")]
+        public List<string> PushWhitelistUsernames { get { return this.PushWhitelistUsernamesOption; } set { this.PushWhitelistUsernamesOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of RequireSignedCommits
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> RequireSignedCommitsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets RequireSignedCommits
+        /// </summary>
+        [JsonPropertyName("require_signed_commits")]
+        public bool? RequireSignedCommits { get { return this.RequireSignedCommitsOption; } set { this.RequireSignedCommitsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of RequiredApprovals
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> RequiredApprovalsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets RequiredApprovals
+        /// </summary>
+        [JsonPropertyName("required_approvals")]
+        public long? RequiredApprovals { get { return this.RequiredApprovalsOption; } set { this.RequiredApprovalsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of StatusCheckContexts
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<string>> StatusCheckContextsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets StatusCheckContexts
+        /// </summary>
+        [JsonPropertyName("status_check_contexts")]
+        public List<string> StatusCheckContexts { get { return this.StatusCheckContextsOption; } set { this.StatusCheckContextsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of UnprotectedFilePatterns
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> UnprotectedFilePatternsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets UnprotectedFilePatterns
+        /// </summary>
+        [JsonPropertyName("unprotected_file_patterns")]
+        public string UnprotectedFilePatterns { get { return this.UnprotectedFilePatternsOption; } set { this.UnprotectedFilePatternsOption = new(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class EditBranchProtectionOption {\n");
+            sb.Append("  ApprovalsWhitelistTeams: ").Append(ApprovalsWhitelistTeams).Append("\n");
+            sb.Append("  ApprovalsWhitelistUsername: ").Append(ApprovalsWhitelistUsername).Append("\n");
+            sb.Append("  BlockAdminMergeOverride: ").Append(BlockAdminMergeOverride).Append("\n");
+            sb.Append("  BlockOnOfficialReviewRequests: ").Append(BlockOnOfficialReviewRequests).Append("\n");
+            sb.Append("  BlockOnOutdatedBranch: ").Append(BlockOnOutdatedBranch).Append("\n");
+            sb.Append("  BlockOnRejectedReviews: ").Append(BlockOnRejectedReviews).Append("\n");
+            sb.Append("  DismissStaleApprovals: ").Append(DismissStaleApprovals).Append("\n");
+            sb.Append("  EnableApprovalsWhitelist: ").Append(EnableApprovalsWhitelist).Append("\n");
+            sb.Append("  EnableForcePush: ").Append(EnableForcePush).Append("\n");
+            sb.Append("  EnableForcePushAllowlist: ").Append(EnableForcePushAllowlist).Append("\n");
+            sb.Append("  EnableMergeWhitelist: ").Append(EnableMergeWhitelist).Append("\n");
+            sb.Append("  EnablePush: ").Append(EnablePush).Append("\n");
+            sb.Append("  EnablePushWhitelist: ").Append(EnablePushWhitelist).Append("\n");
+            sb.Append("  EnableStatusCheck: ").Append(EnableStatusCheck).Append("\n");
+            sb.Append("  ForcePushAllowlistDeployKeys: ").Append(ForcePushAllowlistDeployKeys).Append("\n");
+            sb.Append("  ForcePushAllowlistTeams: ").Append(ForcePushAllowlistTeams).Append("\n");
+            sb.Append("  ForcePushAllowlistUsernames: ").Append(ForcePushAllowlistUsernames).Append("\n");
+            sb.Append("  IgnoreStaleApprovals: ").Append(IgnoreStaleApprovals).Append("\n");
+            sb.Append("  MergeWhitelistTeams: ").Append(MergeWhitelistTeams).Append("\n");
+            sb.Append("  MergeWhitelistUsernames: ").Append(MergeWhitelistUsernames).Append("\n");
+            sb.Append("  Priority: ").Append(Priority).Append("\n");
+            sb.Append("  ProtectedFilePatterns: ").Append(ProtectedFilePatterns).Append("\n");
+            sb.Append("  PushWhitelistDeployKeys: ").Append(PushWhitelistDeployKeys).Append("\n");
+            sb.Append("  PushWhitelistTeams: ").Append(PushWhitelistTeams).Append("\n");
+            sb.Append("  PushWhitelistUsernames: ").Append(PushWhitelistUsernames).Append("\n");
+            sb.Append("  RequireSignedCommits: ").Append(RequireSignedCommits).Append("\n");
+            sb.Append("  RequiredApprovals: ").Append(RequiredApprovals).Append("\n");
+            sb.Append("  StatusCheckContexts: ").Append(StatusCheckContexts).Append("\n");
+            sb.Append("  UnprotectedFilePatterns: ").Append(UnprotectedFilePatterns).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
     public class EditBranchProtectionOptionJsonConverter : JsonConverter<EditBranchProtectionOption>
     {
         /// <summary>

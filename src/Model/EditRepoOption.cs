@@ -4,9 +4,559 @@ using System.Text.Json.Serialization;
 using System.Text.Json;
 using System.ComponentModel.DataAnnotations;
 using Mivaza.Net.Client;
+using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Mivaza.Net.Model
 {
+    /// <summary>
+    /// EditRepoOption options when editing a repository's properties
+    /// </summary>
+    public partial class EditRepoOption : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EditRepoOption" /> class.
+        /// </summary>
+        /// <param name="allowFastForwardOnlyMerge">allowFastForwardOnlyMerge</param>
+        /// <param name="allowManualMerge">allowManualMerge</param>
+        /// <param name="allowMergeCommits">allowMergeCommits</param>
+        /// <param name="allowRebase">allowRebase</param>
+        /// <param name="allowRebaseExplicit">allowRebaseExplicit</param>
+        /// <param name="allowRebaseUpdate">allowRebaseUpdate</param>
+        /// <param name="allowSquashMerge">allowSquashMerge</param>
+        /// <param name="archived">archived</param>
+        /// <param name="autodetectManualMerge">autodetectManualMerge</param>
+        /// <param name="defaultAllowMaintainerEdit">defaultAllowMaintainerEdit</param>
+        /// <param name="defaultBranch">defaultBranch</param>
+        /// <param name="defaultDeleteBranchAfterMerge">defaultDeleteBranchAfterMerge</param>
+        /// <param name="defaultMergeStyle">defaultMergeStyle</param>
+        /// <param name="description">description</param>
+        /// <param name="enablePrune">enablePrune</param>
+        /// <param name="externalTracker">externalTracker</param>
+        /// <param name="externalWiki">externalWiki</param>
+        /// <param name="hasActions">hasActions</param>
+        /// <param name="hasIssues">hasIssues</param>
+        /// <param name="hasPackages">hasPackages</param>
+        /// <param name="hasProjects">hasProjects</param>
+        /// <param name="hasPullRequests">hasPullRequests</param>
+        /// <param name="hasReleases">hasReleases</param>
+        /// <param name="hasWiki">hasWiki</param>
+        /// <param name="ignoreWhitespaceConflicts">ignoreWhitespaceConflicts</param>
+        /// <param name="internalTracker">internalTracker</param>
+        /// <param name="mirrorInterval">mirrorInterval</param>
+        /// <param name="name">name</param>
+        /// <param name="varPrivate">varPrivate</param>
+        /// <param name="projectsMode">projectsMode</param>
+        /// <param name="template">template</param>
+        /// <param name="website">website</param>
+        [JsonConstructor]
+        public EditRepoOption(Client.Option<bool?> allowFastForwardOnlyMerge = default, Client.Option<bool?> allowManualMerge = default, Client.Option<bool?> allowMergeCommits = default, Client.Option<bool?> allowRebase = default, Client.Option<bool?> allowRebaseExplicit = default, Client.Option<bool?> allowRebaseUpdate = default, Client.Option<bool?> allowSquashMerge = default, Client.Option<bool?> archived = default, Client.Option<bool?> autodetectManualMerge = default, Client.Option<bool?> defaultAllowMaintainerEdit = default, Client.Option<string> defaultBranch = default, Client.Option<bool?> defaultDeleteBranchAfterMerge = default, Client.Option<string> defaultMergeStyle = default, Client.Option<string> description = default, Client.Option<bool?> enablePrune = default, Client.Option<ExternalTracker> externalTracker = default, Client.Option<ExternalWiki> externalWiki = default, Client.Option<bool?> hasActions = default, Client.Option<bool?> hasIssues = default, Client.Option<bool?> hasPackages = default, Client.Option<bool?> hasProjects = default, Client.Option<bool?> hasPullRequests = default, Client.Option<bool?> hasReleases = default, Client.Option<bool?> hasWiki = default, Client.Option<bool?> ignoreWhitespaceConflicts = default, Client.Option<InternalTracker> internalTracker = default, Client.Option<string> mirrorInterval = default, Client.Option<string> name = default, Client.Option<bool?> varPrivate = default, Client.Option<string> projectsMode = default, Client.Option<bool?> template = default, Client.Option<string> website = default)
+        {
+            AllowFastForwardOnlyMergeOption = allowFastForwardOnlyMerge;
+            AllowManualMergeOption = allowManualMerge;
+            AllowMergeCommitsOption = allowMergeCommits;
+            AllowRebaseOption = allowRebase;
+            AllowRebaseExplicitOption = allowRebaseExplicit;
+            AllowRebaseUpdateOption = allowRebaseUpdate;
+            AllowSquashMergeOption = allowSquashMerge;
+            ArchivedOption = archived;
+            AutodetectManualMergeOption = autodetectManualMerge;
+            DefaultAllowMaintainerEditOption = defaultAllowMaintainerEdit;
+            DefaultBranchOption = defaultBranch;
+            DefaultDeleteBranchAfterMergeOption = defaultDeleteBranchAfterMerge;
+            DefaultMergeStyleOption = defaultMergeStyle;
+            DescriptionOption = description;
+            EnablePruneOption = enablePrune;
+            ExternalTrackerOption = externalTracker;
+            ExternalWikiOption = externalWiki;
+            HasActionsOption = hasActions;
+            HasIssuesOption = hasIssues;
+            HasPackagesOption = hasPackages;
+            HasProjectsOption = hasProjects;
+            HasPullRequestsOption = hasPullRequests;
+            HasReleasesOption = hasReleases;
+            HasWikiOption = hasWiki;
+            IgnoreWhitespaceConflictsOption = ignoreWhitespaceConflicts;
+            InternalTrackerOption = internalTracker;
+            MirrorIntervalOption = mirrorInterval;
+            NameOption = name;
+            PrivateOption = varPrivate;
+            ProjectsModeOption = projectsMode;
+            TemplateOption = template;
+            WebsiteOption = website;
+        }
+
+        /// <summary>
+        /// Used to track the state of AllowFastForwardOnlyMerge
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AllowFastForwardOnlyMergeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AllowFastForwardOnlyMerge
+        /// </summary>
+        [JsonPropertyName("allow_fast_forward_only_merge")]
+        public bool? AllowFastForwardOnlyMerge { get { return this.AllowFastForwardOnlyMergeOption; } set { this.AllowFastForwardOnlyMergeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of AllowManualMerge
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AllowManualMergeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AllowManualMerge
+        /// </summary>
+        [JsonPropertyName("allow_manual_merge")]
+        public bool? AllowManualMerge { get { return this.AllowManualMergeOption; } set { this.AllowManualMergeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of AllowMergeCommits
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AllowMergeCommitsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AllowMergeCommits
+        /// </summary>
+        [JsonPropertyName("allow_merge_commits")]
+        public bool? AllowMergeCommits { get { return this.AllowMergeCommitsOption; } set { this.AllowMergeCommitsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of AllowRebase
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AllowRebaseOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AllowRebase
+        /// </summary>
+        [JsonPropertyName("allow_rebase")]
+        public bool? AllowRebase { get { return this.AllowRebaseOption; } set { this.AllowRebaseOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of AllowRebaseExplicit
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AllowRebaseExplicitOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AllowRebaseExplicit
+        /// </summary>
+        [JsonPropertyName("allow_rebase_explicit")]
+        public bool? AllowRebaseExplicit { get { return this.AllowRebaseExplicitOption; } set { this.AllowRebaseExplicitOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of AllowRebaseUpdate
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AllowRebaseUpdateOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AllowRebaseUpdate
+        /// </summary>
+        [JsonPropertyName("allow_rebase_update")]
+        public bool? AllowRebaseUpdate { get { return this.AllowRebaseUpdateOption; } set { this.AllowRebaseUpdateOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of AllowSquashMerge
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AllowSquashMergeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AllowSquashMerge
+        /// </summary>
+        [JsonPropertyName("allow_squash_merge")]
+        public bool? AllowSquashMerge { get { return this.AllowSquashMergeOption; } set { this.AllowSquashMergeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Archived
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> ArchivedOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Archived
+        /// </summary>
+        [JsonPropertyName("archived")]
+        public bool? Archived { get { return this.ArchivedOption; } set { this.ArchivedOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of AutodetectManualMerge
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AutodetectManualMergeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AutodetectManualMerge
+        /// </summary>
+        [JsonPropertyName("autodetect_manual_merge")]
+        public bool? AutodetectManualMerge { get { return this.AutodetectManualMergeOption; } set { this.AutodetectManualMergeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DefaultAllowMaintainerEdit
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> DefaultAllowMaintainerEditOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DefaultAllowMaintainerEdit
+        /// </summary>
+        [JsonPropertyName("default_allow_maintainer_edit")]
+        public bool? DefaultAllowMaintainerEdit { get { return this.DefaultAllowMaintainerEditOption; } set { this.DefaultAllowMaintainerEditOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DefaultBranch
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> DefaultBranchOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DefaultBranch
+        /// </summary>
+        [JsonPropertyName("default_branch")]
+        public string DefaultBranch { get { return this.DefaultBranchOption; } set { this.DefaultBranchOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DefaultDeleteBranchAfterMerge
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> DefaultDeleteBranchAfterMergeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DefaultDeleteBranchAfterMerge
+        /// </summary>
+        [JsonPropertyName("default_delete_branch_after_merge")]
+        public bool? DefaultDeleteBranchAfterMerge { get { return this.DefaultDeleteBranchAfterMergeOption; } set { this.DefaultDeleteBranchAfterMergeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DefaultMergeStyle
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> DefaultMergeStyleOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DefaultMergeStyle
+        /// </summary>
+        [JsonPropertyName("default_merge_style")]
+        public string DefaultMergeStyle { get { return this.DefaultMergeStyleOption; } set { this.DefaultMergeStyleOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Description
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> DescriptionOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Description
+        /// </summary>
+        [JsonPropertyName("description")]
+        public string Description { get { return this.DescriptionOption; } set { this.DescriptionOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of EnablePrune
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> EnablePruneOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets EnablePrune
+        /// </summary>
+        [JsonPropertyName("enable_prune")]
+        public bool? EnablePrune { get { return this.EnablePruneOption; } set { this.EnablePruneOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ExternalTracker
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<ExternalTracker> ExternalTrackerOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ExternalTracker
+        /// </summary>
+        [JsonPropertyName("external_tracker")]
+        public ExternalTracker ExternalTracker { get { return this.ExternalTrackerOption; } set { this.ExternalTrackerOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ExternalWiki
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<ExternalWiki> ExternalWikiOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ExternalWiki
+        /// </summary>
+        [JsonPropertyName("external_wiki")]
+        public ExternalWiki ExternalWiki { get { return this.ExternalWikiOption; } set { this.ExternalWikiOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of HasActions
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> HasActionsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets HasActions
+        /// </summary>
+        [JsonPropertyName("has_actions")]
+        public bool? HasActions { get { return this.HasActionsOption; } set { this.HasActionsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of HasIssues
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> HasIssuesOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets HasIssues
+        /// </summary>
+        [JsonPropertyName("has_issues")]
+        public bool? HasIssues { get { return this.HasIssuesOption; } set { this.HasIssuesOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of HasPackages
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> HasPackagesOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets HasPackages
+        /// </summary>
+        [JsonPropertyName("has_packages")]
+        public bool? HasPackages { get { return this.HasPackagesOption; } set { this.HasPackagesOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of HasProjects
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> HasProjectsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets HasProjects
+        /// </summary>
+        [JsonPropertyName("has_projects")]
+        public bool? HasProjects { get { return this.HasProjectsOption; } set { this.HasProjectsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of HasPullRequests
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> HasPullRequestsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets HasPullRequests
+        /// </summary>
+        [JsonPropertyName("has_pull_requests")]
+        public bool? HasPullRequests { get { return this.HasPullRequestsOption; } set { this.HasPullRequestsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of HasReleases
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> HasReleasesOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets HasReleases
+        /// </summary>
+        [JsonPropertyName("has_releases")]
+        public bool? HasReleases { get { return this.HasReleasesOption; } set { this.HasReleasesOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of HasWiki
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> HasWikiOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets HasWiki
+        /// </summary>
+        [JsonPropertyName("has_wiki")]
+        public bool? HasWiki { get { return this.HasWikiOption; } set { this.HasWikiOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of IgnoreWhitespaceConflicts
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> IgnoreWhitespaceConflictsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets IgnoreWhitespaceConflicts
+        /// </summary>
+        [JsonPropertyName("ignore_whitespace_conflicts")]
+        public bool? IgnoreWhitespaceConflicts { get { return this.IgnoreWhitespaceConflictsOption; } set { this.IgnoreWhitespaceConflictsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of InternalTracker
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<InternalTracker> InternalTrackerOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets InternalTracker
+        /// </summary>
+        [JsonPropertyName("internal_tracker")]
+        public InternalTracker InternalTracker { get { return this.InternalTrackerOption; } set { this.InternalTrackerOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MirrorInterval
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> MirrorIntervalOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MirrorInterval
+        /// </summary>
+        [JsonPropertyName("mirror_interval")]
+        public string MirrorInterval { get { return this.MirrorIntervalOption; } set { this.MirrorIntervalOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Name
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> NameOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Name
+        /// </summary>
+        [JsonPropertyName("name")]
+        public string Name { get { return this.NameOption; } set { this.NameOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Private
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> PrivateOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Private
+        /// </summary>
+        [JsonPropertyName("private")]
+        public bool? Private { get { return this.PrivateOption; } set { this.PrivateOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ProjectsMode
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> ProjectsModeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ProjectsMode
+        /// </summary>
+        [JsonPropertyName("projects_mode")]
+        public string ProjectsMode { get { return this.ProjectsModeOption; } set { this.ProjectsModeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Template
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> TemplateOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Template
+        /// </summary>
+        [JsonPropertyName("template")]
+        public bool? Template { get { return this.TemplateOption; } set { this.TemplateOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Website
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> WebsiteOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Website
+        /// </summary>
+        [JsonPropertyName("website")]
+        public string Website { get { return this.WebsiteOption; } set { this.WebsiteOption = new(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class EditRepoOption {\n");
+            sb.Append("  AllowFastForwardOnlyMerge: ").Append(AllowFastForwardOnlyMerge).Append("\n");
+            sb.Append("  AllowManualMerge: ").Append(AllowManualMerge).Append("\n");
+            sb.Append("  AllowMergeCommits: ").Append(AllowMergeCommits).Append("\n");
+            sb.Append("  AllowRebase: ").Append(AllowRebase).Append("\n");
+            sb.Append("  AllowRebaseExplicit: ").Append(AllowRebaseExplicit).Append("\n");
+            sb.Append("  AllowRebaseUpdate: ").Append(AllowRebaseUpdate).Append("\n");
+            sb.Append("  AllowSquashMerge: ").Append(AllowSquashMerge).Append("\n");
+            sb.Append("  Archived: ").Append(Archived).Append("\n");
+            sb.Append("  AutodetectManualMerge: ").Append(AutodetectManualMerge).Append("\n");
+            sb.Append("  DefaultAllowMaintainerEdit: ").Append(DefaultAllowMaintainerEdit).Append("\n");
+            sb.Append("  DefaultBranch: ").Append(DefaultBranch).Append("\n");
+            sb.Append("  DefaultDeleteBranchAfterMerge: ").Append(DefaultDeleteBranchAfterMerge).Append("\n");
+            sb.Append("  DefaultMergeStyle: ").Append(DefaultMergeStyle).Append("\n");
+            sb.Append("  Description: ").Append(Description).Append("\n");
+            sb.Append("  EnablePrune: ").Append(EnablePrune).Append("\n");
+            sb.Append("  ExternalTracker: ").Append(ExternalTracker).Append("\n");
+            sb.Append("  ExternalWiki: ").Append(ExternalWiki).Append("\n");
+            sb.Append("  HasActions: ").Append(HasActions).Append("\n");
+            sb.Append("  HasIssues: ").Append(HasIssues).Append("\n");
+            sb.Append("  HasPackages: ").Append(HasPackages).Append("\n");
+            sb.Append("  HasProjects: ").Append(HasProjects).Append("\n");
+            sb.Append("  HasPullRequests: ").Append(HasPullRequests).Append("\n");
+            sb.Append("  HasReleases: ").Append(HasReleases).Append("\n");
+            sb.Append("  HasWiki: ").Append(HasWiki).Append("\n");
+            sb.Append("  IgnoreWhitespaceConflicts: ").Append(IgnoreWhitespaceConflicts).Append("\n");
+            sb.Append("  InternalTracker: ").Append(InternalTracker).Append("\n");
+            sb.Append("  MirrorInterval: ").Append(MirrorInterval).Append("\n");
+            sb.Append("  Name: ").Append(Name).Append("\n");
+            sb.Append("  Private: ").Append(Private).Append("\n");
+            sb.Append("  ProjectsMode: ").Append(ProjectsMode).Append("\n");
+            sb.Append("  Template: ").Append(Template).Append("\n");
+            sb.Append("  Website: ").Append(Website).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
     /// <summary>
     /// A Json converter for type <see cref="EditRepoOption" />
     /// </summary>

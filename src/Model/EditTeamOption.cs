@@ -3,8 +3,252 @@ using System.Collections.Generic;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Mivaza.Net.Client;
+using System.ComponentModel;
+using System.Text;
+using System.ComponentModel.DataAnnotations;
 
 namespace Mivaza.Net.Model;
+
+/// <summary>
+/// EditTeamOption options for editing a team
+/// </summary>
+public partial class EditTeamOption : IValidatableObject
+{
+    /// <summary>
+    /// Defines Permission
+    /// </summary>
+    public enum PermissionEnum
+    {
+        /// <summary>
+        /// Enum None for value: none
+        /// </summary>
+        None = 1,
+
+        /// <summary>
+        /// Enum Read for value: read
+        /// </summary>
+        Read = 2,
+
+        /// <summary>
+        /// Enum Write for value: write
+        /// </summary>
+        Write = 3,
+
+        /// <summary>
+        /// Enum Admin for value: admin
+        /// </summary>
+        Admin = 4,
+
+        /// <summary>
+        /// Enum Owner for value: owner
+        /// </summary>
+        Owner = 5
+    }
+
+    /// <summary>
+    /// Returns a <see cref="PermissionEnum"/>
+    /// </summary>
+    public static PermissionEnum PermissionEnumFromString(string value)
+    {
+        if (value.Equals("none"))
+            return PermissionEnum.None;
+
+        if (value.Equals("read"))
+            return PermissionEnum.Read;
+
+        if (value.Equals("write"))
+            return PermissionEnum.Write;
+
+        if (value.Equals("admin"))
+            return PermissionEnum.Admin;
+
+        if (value.Equals("owner"))
+            return PermissionEnum.Owner;
+
+        throw new NotImplementedException($"Could not convert value to type PermissionEnum: '{value}'");
+    }
+
+    /// <summary>
+    /// Returns a <see cref="PermissionEnum?"/>
+    /// </summary>
+    public static PermissionEnum? PermissionEnumFromStringOrDefault(string value)
+    {
+        if (value.Equals("none"))
+            return PermissionEnum.None;
+
+        if (value.Equals("read"))
+            return PermissionEnum.Read;
+
+        if (value.Equals("write"))
+            return PermissionEnum.Write;
+
+        if (value.Equals("admin"))
+            return PermissionEnum.Admin;
+
+        if (value.Equals("owner"))
+            return PermissionEnum.Owner;
+
+        return null;
+    }
+
+    /// <summary>
+    /// Converts the <see cref="PermissionEnum"/> to the json value
+    /// </summary>
+    public static string PermissionEnumToJsonValue(PermissionEnum? value)
+    {
+        if (value == PermissionEnum.None)
+            return "none";
+
+        if (value == PermissionEnum.Read)
+            return "read";
+
+        if (value == PermissionEnum.Write)
+            return "write";
+
+        if (value == PermissionEnum.Admin)
+            return "admin";
+
+        if (value == PermissionEnum.Owner)
+            return "owner";
+
+        throw new NotImplementedException($"Value could not be handled: '{value}'");
+    }
+
+    /// <summary>
+    /// Initializes a new instance of the <see cref="EditTeamOption" /> class.
+    /// </summary>
+    /// <param name="name">name</param>
+    /// <param name="canCreateOrgRepo">canCreateOrgRepo</param>
+    /// <param name="description">description</param>
+    /// <param name="includesAllRepositories">includesAllRepositories</param>
+    /// <param name="permission">permission</param>
+    /// <param name="units">units</param>
+    /// <param name="unitsMap">unitsMap</param>
+    [JsonConstructor]
+    public EditTeamOption(string name, Client.Option<bool?> canCreateOrgRepo = default, Client.Option<string> description = default, Client.Option<bool?> includesAllRepositories = default, Client.Option<PermissionEnum?> permission = default, Client.Option<List<string>> units = default, Client.Option<Dictionary<string, string>> unitsMap = default)
+    {
+        Name = name;
+        CanCreateOrgRepoOption = canCreateOrgRepo;
+        DescriptionOption = description;
+        IncludesAllRepositoriesOption = includesAllRepositories;
+        PermissionOption = permission;
+        UnitsOption = units;
+        UnitsMapOption = unitsMap;
+    }
+
+    /// <summary>
+    /// Gets or Sets Name
+    /// </summary>
+    [JsonPropertyName("name")]
+    public string Name { get; set; }
+
+    /// <summary>
+    /// Used to track the state of CanCreateOrgRepo
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<bool?> CanCreateOrgRepoOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets CanCreateOrgRepo
+    /// </summary>
+    [JsonPropertyName("can_create_org_repo")]
+    public bool? CanCreateOrgRepo { get { return this.CanCreateOrgRepoOption; } set { this.CanCreateOrgRepoOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Description
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> DescriptionOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Description
+    /// </summary>
+    [JsonPropertyName("description")]
+    public string Description { get { return this.DescriptionOption; } set { this.DescriptionOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of IncludesAllRepositories
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<bool?> IncludesAllRepositoriesOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets IncludesAllRepositories
+    /// </summary>
+    [JsonPropertyName("includes_all_repositories")]
+    public bool? IncludesAllRepositories { get { return this.IncludesAllRepositoriesOption; } set { this.IncludesAllRepositoriesOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Permission
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<PermissionEnum?> PermissionOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Permission
+    /// </summary>
+    [JsonPropertyName("permission")]
+    public PermissionEnum? Permission { get { return this.PermissionOption; } set { this.PermissionOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Units
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<List<string>> UnitsOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Units
+    /// </summary>
+    [JsonPropertyName("units")]
+    public List<string> Units { get { return this.UnitsOption; } set { this.UnitsOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of UnitsMap
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<Dictionary<string, string>> UnitsMapOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets UnitsMap
+    /// </summary>
+    [JsonPropertyName("units_map")]
+    public Dictionary<string, string> UnitsMap { get { return this.UnitsMapOption; } set { this.UnitsMapOption = new(value); } }
+
+    /// <summary>
+    /// Returns the string presentation of the object
+    /// </summary>
+    /// <returns>String presentation of the object</returns>
+    public override string ToString()
+    {
+        StringBuilder sb = new StringBuilder();
+        sb.Append("class EditTeamOption {\n");
+        sb.Append("  Name: ").Append(Name).Append("\n");
+        sb.Append("  CanCreateOrgRepo: ").Append(CanCreateOrgRepo).Append("\n");
+        sb.Append("  Description: ").Append(Description).Append("\n");
+        sb.Append("  IncludesAllRepositories: ").Append(IncludesAllRepositories).Append("\n");
+        sb.Append("  Permission: ").Append(Permission).Append("\n");
+        sb.Append("  Units: ").Append(Units).Append("\n");
+        sb.Append("  UnitsMap: ").Append(UnitsMap).Append("\n");
+        sb.Append("}\n");
+        return sb.ToString();
+    }
+
+    /// <summary>
+    /// To validate all properties of the instance
+    /// </summary>
+    /// <param name="validationContext">Validation context</param>
+    /// <returns>Validation Result</returns>
+    IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+    {
+        yield break;
+    }
+}
 
 /// <summary>
 /// A Json converter for type <see cref="EditTeamOption" />

@@ -4,9 +4,321 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Mivaza.Net.Client;
+using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Mivaza.Net.Model
 {
+    /// <summary>
+    /// EditUserOption edit user options
+    /// </summary>
+    public partial class EditUserOption : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EditUserOption" /> class.
+        /// </summary>
+        /// <param name="loginName">loginName</param>
+        /// <param name="sourceId">sourceId</param>
+        /// <param name="active">active</param>
+        /// <param name="admin">admin</param>
+        /// <param name="allowCreateOrganization">allowCreateOrganization</param>
+        /// <param name="allowGitHook">allowGitHook</param>
+        /// <param name="allowImportLocal">allowImportLocal</param>
+        /// <param name="description">description</param>
+        /// <param name="email">email</param>
+        /// <param name="fullName">fullName</param>
+        /// <param name="location">location</param>
+        /// <param name="maxRepoCreation">maxRepoCreation</param>
+        /// <param name="mustChangePassword">mustChangePassword</param>
+        /// <param name="password">password</param>
+        /// <param name="prohibitLogin">prohibitLogin</param>
+        /// <param name="restricted">restricted</param>
+        /// <param name="visibility">visibility</param>
+        /// <param name="website">website</param>
+        [JsonConstructor]
+        public EditUserOption(string loginName, long sourceId, Client.Option<bool?> active = default, Client.Option<bool?> admin = default, Client.Option<bool?> allowCreateOrganization = default, Client.Option<bool?> allowGitHook = default, Client.Option<bool?> allowImportLocal = default, Client.Option<string> description = default, Client.Option<string> email = default, Client.Option<string> fullName = default, Client.Option<string> location = default, Client.Option<long?> maxRepoCreation = default, Client.Option<bool?> mustChangePassword = default, Client.Option<string> password = default, Client.Option<bool?> prohibitLogin = default, Client.Option<bool?> restricted = default, Client.Option<string> visibility = default, Client.Option<string> website = default)
+        {
+            LoginName = loginName;
+            SourceId = sourceId;
+            ActiveOption = active;
+            AdminOption = admin;
+            AllowCreateOrganizationOption = allowCreateOrganization;
+            AllowGitHookOption = allowGitHook;
+            AllowImportLocalOption = allowImportLocal;
+            DescriptionOption = description;
+            EmailOption = email;
+            FullNameOption = fullName;
+            LocationOption = location;
+            MaxRepoCreationOption = maxRepoCreation;
+            MustChangePasswordOption = mustChangePassword;
+            PasswordOption = password;
+            ProhibitLoginOption = prohibitLogin;
+            RestrictedOption = restricted;
+            VisibilityOption = visibility;
+            WebsiteOption = website;
+        }
+
+        /// <summary>
+        /// Gets or Sets LoginName
+        /// </summary>
+        [JsonPropertyName("login_name")]
+        public string LoginName { get; set; }
+
+        /// <summary>
+        /// Gets or Sets SourceId
+        /// </summary>
+        [JsonPropertyName("source_id")]
+        public long SourceId { get; set; }
+
+        /// <summary>
+        /// Used to track the state of Active
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> ActiveOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Active
+        /// </summary>
+        [JsonPropertyName("active")]
+        public bool? Active { get { return this.ActiveOption; } set { this.ActiveOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Admin
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AdminOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Admin
+        /// </summary>
+        [JsonPropertyName("admin")]
+        public bool? Admin { get { return this.AdminOption; } set { this.AdminOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of AllowCreateOrganization
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AllowCreateOrganizationOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AllowCreateOrganization
+        /// </summary>
+        [JsonPropertyName("allow_create_organization")]
+        public bool? AllowCreateOrganization { get { return this.AllowCreateOrganizationOption; } set { this.AllowCreateOrganizationOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of AllowGitHook
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AllowGitHookOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AllowGitHook
+        /// </summary>
+        [JsonPropertyName("allow_git_hook")]
+        public bool? AllowGitHook { get { return this.AllowGitHookOption; } set { this.AllowGitHookOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of AllowImportLocal
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> AllowImportLocalOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AllowImportLocal
+        /// </summary>
+        [JsonPropertyName("allow_import_local")]
+        public bool? AllowImportLocal { get { return this.AllowImportLocalOption; } set { this.AllowImportLocalOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Description
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> DescriptionOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Description
+        /// </summary>
+        [JsonPropertyName("description")]
+        public string Description { get { return this.DescriptionOption; } set { this.DescriptionOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Email
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> EmailOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Email
+        /// </summary>
+        [JsonPropertyName("email")]
+        public string Email { get { return this.EmailOption; } set { this.EmailOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of FullName
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> FullNameOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets FullName
+        /// </summary>
+        [JsonPropertyName("full_name")]
+        public string FullName { get { return this.FullNameOption; } set { this.FullNameOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Location
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> LocationOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Location
+        /// </summary>
+        [JsonPropertyName("location")]
+        public string Location { get { return this.LocationOption; } set { this.LocationOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MaxRepoCreation
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> MaxRepoCreationOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MaxRepoCreation
+        /// </summary>
+        [JsonPropertyName("max_repo_creation")]
+        public long? MaxRepoCreation { get { return this.MaxRepoCreationOption; } set { this.MaxRepoCreationOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MustChangePassword
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> MustChangePasswordOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MustChangePassword
+        /// </summary>
+        [JsonPropertyName("must_change_password")]
+        public bool? MustChangePassword { get { return this.MustChangePasswordOption; } set { this.MustChangePasswordOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Password
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> PasswordOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Password
+        /// </summary>
+        [JsonPropertyName("password")]
+        public string Password { get { return this.PasswordOption; } set { this.PasswordOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ProhibitLogin
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> ProhibitLoginOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ProhibitLogin
+        /// </summary>
+        [JsonPropertyName("prohibit_login")]
+        public bool? ProhibitLogin { get { return this.ProhibitLoginOption; } set { this.ProhibitLoginOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Restricted
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> RestrictedOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Restricted
+        /// </summary>
+        [JsonPropertyName("restricted")]
+        public bool? Restricted { get { return this.RestrictedOption; } set { this.RestrictedOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Visibility
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> VisibilityOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Visibility
+        /// </summary>
+        [JsonPropertyName("visibility")]
+        public string Visibility { get { return this.VisibilityOption; } set { this.VisibilityOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Website
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> WebsiteOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Website
+        /// </summary>
+        [JsonPropertyName("website")]
+        public string Website { get { return this.WebsiteOption; } set { this.WebsiteOption = new(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class EditUserOption {\n");
+            sb.Append("  LoginName: ").Append(LoginName).Append("\n");
+            sb.Append("  SourceId: ").Append(SourceId).Append("\n");
+            sb.Append("  Active: ").Append(Active).Append("\n");
+            sb.Append("  Admin: ").Append(Admin).Append("\n");
+            sb.Append("  AllowCreateOrganization: ").Append(AllowCreateOrganization).Append("\n");
+            sb.Append("  AllowGitHook: ").Append(AllowGitHook).Append("\n");
+            sb.Append("  AllowImportLocal: ").Append(AllowImportLocal).Append("\n");
+            sb.Append("  Description: ").Append(Description).Append("\n");
+            sb.Append("  Email: ").Append(Email).Append("\n");
+            sb.Append("  FullName: ").Append(FullName).Append("\n");
+            sb.Append("  Location: ").Append(Location).Append("\n");
+            sb.Append("  MaxRepoCreation: ").Append(MaxRepoCreation).Append("\n");
+            sb.Append("  MustChangePassword: ").Append(MustChangePassword).Append("\n");
+            sb.Append("  Password: ").Append(Password).Append("\n");
+            sb.Append("  ProhibitLogin: ").Append(ProhibitLogin).Append("\n");
+            sb.Append("  Restricted: ").Append(Restricted).Append("\n");
+            sb.Append("  Visibility: ").Append(Visibility).Append("\n");
+            sb.Append("  Website: ").Append(Website).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
     /// <summary>
     /// A Json converter for type <see cref="EditUserOption"/>
     /// </summary>

@@ -5,11 +5,127 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using Mivaza.Net.Client;
 
-using FileParameter = Mivaza.Net.Client.FileParameter;
-using OpenAPIDateConverter = Mivaza.Net.Client.OpenAPIDateConverter;
+using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Mivaza.Net.Model
 {
+    /// <summary>
+    /// GeneralAPISettings contains global api settings exposed by it
+    /// </summary>
+    public partial class GeneralAPISettings : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="GeneralAPISettings" /> class.
+        /// </summary>
+        /// <param name="defaultGitTreesPerPage">defaultGitTreesPerPage</param>
+        /// <param name="defaultMaxBlobSize">defaultMaxBlobSize</param>
+        /// <param name="defaultMaxResponseSize">defaultMaxResponseSize</param>
+        /// <param name="defaultPagingNum">defaultPagingNum</param>
+        /// <param name="maxResponseItems">maxResponseItems</param>
+        [JsonConstructor]
+        public GeneralAPISettings(Client.Option<long?> defaultGitTreesPerPage = default, Client.Option<long?> defaultMaxBlobSize = default, Client.Option<long?> defaultMaxResponseSize = default, Client.Option<long?> defaultPagingNum = default, Client.Option<long?> maxResponseItems = default)
+        {
+            DefaultGitTreesPerPageOption = defaultGitTreesPerPage;
+            DefaultMaxBlobSizeOption = defaultMaxBlobSize;
+            DefaultMaxResponseSizeOption = defaultMaxResponseSize;
+            DefaultPagingNumOption = defaultPagingNum;
+            MaxResponseItemsOption = maxResponseItems;
+        }
+
+        /// <summary>
+        /// Used to track the state of DefaultGitTreesPerPage
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> DefaultGitTreesPerPageOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DefaultGitTreesPerPage
+        /// </summary>
+        [JsonPropertyName("default_git_trees_per_page")]
+        public long? DefaultGitTreesPerPage { get { return this.DefaultGitTreesPerPageOption; } set { this.DefaultGitTreesPerPageOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DefaultMaxBlobSize
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> DefaultMaxBlobSizeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DefaultMaxBlobSize
+        /// </summary>
+        [JsonPropertyName("default_max_blob_size")]
+        public long? DefaultMaxBlobSize { get { return this.DefaultMaxBlobSizeOption; } set { this.DefaultMaxBlobSizeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DefaultMaxResponseSize
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> DefaultMaxResponseSizeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DefaultMaxResponseSize
+        /// </summary>
+        [JsonPropertyName("default_max_response_size")]
+        public long? DefaultMaxResponseSize { get { return this.DefaultMaxResponseSizeOption; } set { this.DefaultMaxResponseSizeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DefaultPagingNum
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> DefaultPagingNumOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DefaultPagingNum
+        /// </summary>
+        [JsonPropertyName("default_paging_num")]
+        public long? DefaultPagingNum { get { return this.DefaultPagingNumOption; } set { this.DefaultPagingNumOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MaxResponseItems
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> MaxResponseItemsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MaxResponseItems
+        /// </summary>
+        [JsonPropertyName("max_response_items")]
+        public long? MaxResponseItems { get { return this.MaxResponseItemsOption; } set { this.MaxResponseItemsOption = new(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class GeneralAPISettings {\n");
+            sb.Append("  DefaultGitTreesPerPage: ").Append(DefaultGitTreesPerPage).Append("\n");
+            sb.Append("  DefaultMaxBlobSize: ").Append(DefaultMaxBlobSize).Append("\n");
+            sb.Append("  DefaultMaxResponseSize: ").Append(DefaultMaxResponseSize).Append("\n");
+            sb.Append("  DefaultPagingNum: ").Append(DefaultPagingNum).Append("\n");
+            sb.Append("  MaxResponseItems: ").Append(MaxResponseItems).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
     /// <summary>
     /// A Json converter for type <see cref="GeneralAPISettings" />
     /// </summary>
