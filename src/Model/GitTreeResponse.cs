@@ -6,9 +6,142 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Mivaza.Net.Client;
+using System.ComponentModel;
 
 namespace Mivaza.Net.Model
 {
+    /// <summary>
+    /// GitTreeResponse returns a git tree
+    /// </summary>
+    public partial class GitTreeResponse : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="GitTreeResponse" /> class.
+        /// </summary>
+        /// <param name="page">page</param>
+        /// <param name="sha">sha</param>
+        /// <param name="totalCount">totalCount</param>
+        /// <param name="tree">tree</param>
+        /// <param name="truncated">truncated</param>
+        /// <param name="url">url</param>
+        [JsonConstructor]
+        public GitTreeResponse(Client.Option<long?> page = default, Client.Option<string> sha = default, Client.Option<long?> totalCount = default, Client.Option<List<GitEntry>> tree = default, Client.Option<bool?> truncated = default, Client.Option<string> url = default)
+        {
+            PageOption = page;
+            ShaOption = sha;
+            TotalCountOption = totalCount;
+            TreeOption = tree;
+            TruncatedOption = truncated;
+            UrlOption = url;
+        }
+
+        /// <summary>
+        /// Used to track the state of Page
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> PageOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Page
+        /// </summary>
+        [JsonPropertyName("page")]
+        public long? Page { get { return this.PageOption; } set { this.PageOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Sha
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> ShaOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Sha
+        /// </summary>
+        [JsonPropertyName("sha")]
+        public string Sha { get { return this.ShaOption; } set { this.ShaOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of TotalCount
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> TotalCountOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets TotalCount
+        /// </summary>
+        [JsonPropertyName("total_count")]
+        public long? TotalCount { get { return this.TotalCountOption; } set { this.TotalCountOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Tree
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<GitEntry>> TreeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Tree
+        /// </summary>
+        [JsonPropertyName("tree")]
+        public List<GitEntry> Tree { get { return this.TreeOption; } set { this.TreeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Truncated
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> TruncatedOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Truncated
+        /// </summary>
+        [JsonPropertyName("truncated")]
+        public bool? Truncated { get { return this.TruncatedOption; } set { this.TruncatedOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Url
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> UrlOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Url
+        /// </summary>
+        [JsonPropertyName("url")]
+        public string Url { get { return this.UrlOption; } set { this.UrlOption = new(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class GitTreeResponse {\n");
+            sb.Append("  Page: ").Append(Page).Append("\n");
+            sb.Append("  Sha: ").Append(Sha).Append("\n");
+            sb.Append("  TotalCount: ").Append(TotalCount).Append("\n");
+            sb.Append("  Tree: ").Append(Tree).Append("\n");
+            sb.Append("  Truncated: ").Append(Truncated).Append("\n");
+            sb.Append("  Url: ").Append(Url).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
     /// <summary>
     /// A Json converter for type <see cref="GitTreeResponse" />
     /// </summary>

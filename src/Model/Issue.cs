@@ -5,9 +5,446 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Mivaza.Net.Client;
+using System.ComponentModel;
 
 namespace Mivaza.Net.Model
 {
+    /// <summary>
+    /// Issue represents an issue in a repository
+    /// </summary>
+    public partial class Issue : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Issue" /> class.
+        /// </summary>
+        /// <param name="assets">assets</param>
+        /// <param name="assignee">assignee</param>
+        /// <param name="assignees">assignees</param>
+        /// <param name="body">body</param>
+        /// <param name="closedAt">closedAt</param>
+        /// <param name="comments">comments</param>
+        /// <param name="createdAt">createdAt</param>
+        /// <param name="dueDate">dueDate</param>
+        /// <param name="htmlUrl">htmlUrl</param>
+        /// <param name="id">id</param>
+        /// <param name="isLocked">isLocked</param>
+        /// <param name="labels">labels</param>
+        /// <param name="milestone">milestone</param>
+        /// <param name="number">number</param>
+        /// <param name="originalAuthor">originalAuthor</param>
+        /// <param name="originalAuthorId">originalAuthorId</param>
+        /// <param name="pinOrder">pinOrder</param>
+        /// <param name="pullRequest">pullRequest</param>
+        /// <param name="varRef">varRef</param>
+        /// <param name="repository">repository</param>
+        /// <param name="state">state</param>
+        /// <param name="title">title</param>
+        /// <param name="updatedAt">updatedAt</param>
+        /// <param name="url">url</param>
+        /// <param name="user">user</param>
+        [JsonConstructor]
+        public Issue(Client.Option<List<Attachment>> assets = default, Client.Option<User> assignee = default, Client.Option<List<User>> assignees = default, Client.Option<string> body = default, Client.Option<DateTime?> closedAt = default, Client.Option<long?> comments = default, Client.Option<DateTime?> createdAt = default, Client.Option<DateTime?> dueDate = default, Client.Option<string> htmlUrl = default, Client.Option<long?> id = default, Client.Option<bool?> isLocked = default, Client.Option<List<Label>> labels = default, Client.Option<Milestone> milestone = default, Client.Option<long?> number = default, Client.Option<string> originalAuthor = default, Client.Option<long?> originalAuthorId = default, Client.Option<long?> pinOrder = default, Client.Option<PullRequestMeta> pullRequest = default, Client.Option<string> varRef = default, Client.Option<RepositoryMeta> repository = default, Client.Option<string> state = default, Client.Option<string> title = default, Client.Option<DateTime?> updatedAt = default, Client.Option<string> url = default, Client.Option<User> user = default)
+        {
+            AssetsOption = assets;
+            AssigneeOption = assignee;
+            AssigneesOption = assignees;
+            BodyOption = body;
+            ClosedAtOption = closedAt;
+            CommentsOption = comments;
+            CreatedAtOption = createdAt;
+            DueDateOption = dueDate;
+            HtmlUrlOption = htmlUrl;
+            IdOption = id;
+            IsLockedOption = isLocked;
+            LabelsOption = labels;
+            MilestoneOption = milestone;
+            NumberOption = number;
+            OriginalAuthorOption = originalAuthor;
+            OriginalAuthorIdOption = originalAuthorId;
+            PinOrderOption = pinOrder;
+            PullRequestOption = pullRequest;
+            RefOption = varRef;
+            RepositoryOption = repository;
+            StateOption = state;
+            TitleOption = title;
+            UpdatedAtOption = updatedAt;
+            UrlOption = url;
+            UserOption = user;
+        }
+
+        /// <summary>
+        /// Used to track the state of Assets
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<Attachment>> AssetsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Assets
+        /// </summary>
+        [JsonPropertyName("assets")]
+        public List<Attachment> Assets { get { return this.AssetsOption; } set { this.AssetsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Assignee
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<User> AssigneeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Assignee
+        /// </summary>
+        [JsonPropertyName("assignee")]
+        public User Assignee { get { return this.AssigneeOption; } set { this.AssigneeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Assignees
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<User>> AssigneesOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Assignees
+        /// </summary>
+        [JsonPropertyName("assignees")]
+        public List<User> Assignees { get { return this.AssigneesOption; } set { this.AssigneesOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Body
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> BodyOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Body
+        /// </summary>
+        [JsonPropertyName("body")]
+        public string Body { get { return this.BodyOption; } set { this.BodyOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ClosedAt
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<DateTime?> ClosedAtOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ClosedAt
+        /// </summary>
+        [JsonPropertyName("closed_at")]
+        public DateTime? ClosedAt { get { return this.ClosedAtOption; } set { this.ClosedAtOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Comments
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> CommentsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Comments
+        /// </summary>
+        [JsonPropertyName("comments")]
+        public long? Comments { get { return this.CommentsOption; } set { this.CommentsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of CreatedAt
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<DateTime?> CreatedAtOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets CreatedAt
+        /// </summary>
+        [JsonPropertyName("created_at")]
+        public DateTime? CreatedAt { get { return this.CreatedAtOption; } set { this.CreatedAtOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DueDate
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<DateTime?> DueDateOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DueDate
+        /// </summary>
+        [JsonPropertyName("due_date")]
+        public DateTime? DueDate { get { return this.DueDateOption; } set { this.DueDateOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of HtmlUrl
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> HtmlUrlOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets HtmlUrl
+        /// </summary>
+        [JsonPropertyName("html_url")]
+        public string HtmlUrl { get { return this.HtmlUrlOption; } set { this.HtmlUrlOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Id
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> IdOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Id
+        /// </summary>
+        [JsonPropertyName("id")]
+        public long? Id { get { return this.IdOption; } set { this.IdOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of IsLocked
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> IsLockedOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets IsLocked
+        /// </summary>
+        [JsonPropertyName("is_locked")]
+        public bool? IsLocked { get { return this.IsLockedOption; } set { this.IsLockedOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Labels
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<List<Label>> LabelsOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Labels
+        /// </summary>
+        [JsonPropertyName("labels")]
+        public List<Label> Labels { get { return this.LabelsOption; } set { this.LabelsOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Milestone
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<Milestone> MilestoneOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Milestone
+        /// </summary>
+        [JsonPropertyName("milestone")]
+        public Milestone Milestone { get { return this.MilestoneOption; } set { this.MilestoneOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Number
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> NumberOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Number
+        /// </summary>
+        [JsonPropertyName("number")]
+        public long? Number { get { return this.NumberOption; } set { this.NumberOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of OriginalAuthor
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> OriginalAuthorOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets OriginalAuthor
+        /// </summary>
+        [JsonPropertyName("original_author")]
+        public string OriginalAuthor { get { return this.OriginalAuthorOption; } set { this.OriginalAuthorOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of OriginalAuthorId
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> OriginalAuthorIdOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets OriginalAuthorId
+        /// </summary>
+        [JsonPropertyName("original_author_id")]
+        public long? OriginalAuthorId { get { return this.OriginalAuthorIdOption; } set { this.OriginalAuthorIdOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of PinOrder
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> PinOrderOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets PinOrder
+        /// </summary>
+        [JsonPropertyName("pin_order")]
+        public long? PinOrder { get { return this.PinOrderOption; } set { this.PinOrderOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of PullRequest
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<PullRequestMeta> PullRequestOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets PullRequest
+        /// </summary>
+        [JsonPropertyName("pull_request")]
+        public PullRequestMeta PullRequest { get { return this.PullRequestOption; } set { this.PullRequestOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Ref
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> RefOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Ref
+        /// </summary>
+        [JsonPropertyName("ref")]
+        public string Ref { get { return this.RefOption; } set { this.RefOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Repository
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<RepositoryMeta> RepositoryOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Repository
+        /// </summary>
+        [JsonPropertyName("repository")]
+        public RepositoryMeta Repository { get { return this.RepositoryOption; } set { this.RepositoryOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of State
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> StateOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets State
+        /// </summary>
+        [JsonPropertyName("state")]
+        public string State { get { return this.StateOption; } set { this.StateOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Title
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> TitleOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Title
+        /// </summary>
+        [JsonPropertyName("title")]
+        public string Title { get { return this.TitleOption; } set { this.TitleOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of UpdatedAt
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<DateTime?> UpdatedAtOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets UpdatedAt
+        /// </summary>
+        [JsonPropertyName("updated_at")]
+        public DateTime? UpdatedAt { get { return this.UpdatedAtOption; } set { this.UpdatedAtOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Url
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> UrlOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Url
+        /// </summary>
+        [JsonPropertyName("url")]
+        public string Url { get { return this.UrlOption; } set { this.UrlOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of User
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<User> UserOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets User
+        /// </summary>
+        [JsonPropertyName("user")]
+        public User User { get { return this.UserOption; } set { this.UserOption = new(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class Issue {\n");
+            sb.Append("  Assets: ").Append(Assets).Append("\n");
+            sb.Append("  Assignee: ").Append(Assignee).Append("\n");
+            sb.Append("  Assignees: ").Append(Assignees).Append("\n");
+            sb.Append("  Body: ").Append(Body).Append("\n");
+            sb.Append("  ClosedAt: ").Append(ClosedAt).Append("\n");
+            sb.Append("  Comments: ").Append(Comments).Append("\n");
+            sb.Append("  CreatedAt: ").Append(CreatedAt).Append("\n");
+            sb.Append("  DueDate: ").Append(DueDate).Append("\n");
+            sb.Append("  HtmlUrl: ").Append(HtmlUrl).Append("\n");
+            sb.Append("  Id: ").Append(Id).Append("\n");
+            sb.Append("  IsLocked: ").Append(IsLocked).Append("\n");
+            sb.Append("  Labels: ").Append(Labels).Append("\n");
+            sb.Append("  Milestone: ").Append(Milestone).Append("\n");
+            sb.Append("  Number: ").Append(Number).Append("\n");
+            sb.Append("  OriginalAuthor: ").Append(OriginalAuthor).Append("\n");
+            sb.Append("  OriginalAuthorId: ").Append(OriginalAuthorId).Append("\n");
+            sb.Append("  PinOrder: ").Append(PinOrder).Append("\n");
+            sb.Append("  PullRequest: ").Append(PullRequest).Append("\n");
+            sb.Append("  Ref: ").Append(Ref).Append("\n");
+            sb.Append("  Repository: ").Append(Repository).Append("\n");
+            sb.Append("  State: ").Append(State).Append("\n");
+            sb.Append("  Title: ").Append(Title).Append("\n");
+            sb.Append("  UpdatedAt: ").Append(UpdatedAt).Append("\n");
+            sb.Append("  Url: ").Append(Url).Append("\n");
+            sb.Append("  User: ").Append(User).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
     /// <summary>
     /// JsonConverter for writing Issue
     /// </summary>

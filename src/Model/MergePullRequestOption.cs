@@ -4,9 +4,282 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
 using Mivaza.Net.Client;
+using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Mivaza.Net.Model
 {
+    /// <summary>
+    /// MergePullRequestOption options when merging a pull request
+    /// </summary>
+    public partial class MergePullRequestOption : IValidatableObject
+    {
+        /// <summary>
+        /// Defines Do
+        /// </summary>
+        public enum DoEnum
+        {
+            /// <summary>
+            /// Enum Merge for value: merge
+            /// </summary>
+            Merge = 1,
+
+            /// <summary>
+            /// Enum Rebase for value: rebase
+            /// </summary>
+            Rebase = 2,
+
+            /// <summary>
+            /// Enum RebaseMerge for value: rebase-merge
+            /// </summary>
+            RebaseMerge = 3,
+
+            /// <summary>
+            /// Enum Squash for value: squash
+            /// </summary>
+            Squash = 4,
+
+            /// <summary>
+            /// Enum FastForwardOnly for value: fast-forward-only
+            /// </summary>
+            FastForwardOnly = 5,
+
+            /// <summary>
+            /// Enum ManuallyMerged for value: manually-merged
+            /// </summary>
+            ManuallyMerged = 6
+        }
+
+        /// <summary>
+        /// Returns a <see cref="DoEnum"/>
+        /// </summary>
+        public static DoEnum DoEnumFromString(string value)
+        {
+            if (value.Equals("merge"))
+                return DoEnum.Merge;
+
+            if (value.Equals("rebase"))
+                return DoEnum.Rebase;
+
+            if (value.Equals("rebase-merge"))
+                return DoEnum.RebaseMerge;
+
+            if (value.Equals("squash"))
+                return DoEnum.Squash;
+
+            if (value.Equals("fast-forward-only"))
+                return DoEnum.FastForwardOnly;
+
+            if (value.Equals("manually-merged"))
+                return DoEnum.ManuallyMerged;
+
+            throw new NotImplementedException($"Could not convert value to type DoEnum: '{value}'");
+        }
+
+        /// <summary>
+        /// Returns a <see cref="DoEnum?"/>
+        /// </summary>
+        public static DoEnum? DoEnumFromStringOrDefault(string value)
+        {
+            if (value.Equals("merge"))
+                return DoEnum.Merge;
+
+            if (value.Equals("rebase"))
+                return DoEnum.Rebase;
+
+            if (value.Equals("rebase-merge"))
+                return DoEnum.RebaseMerge;
+
+            if (value.Equals("squash"))
+                return DoEnum.Squash;
+
+            if (value.Equals("fast-forward-only"))
+                return DoEnum.FastForwardOnly;
+
+            if (value.Equals("manually-merged"))
+                return DoEnum.ManuallyMerged;
+
+            return null;
+        }
+
+        /// <summary>
+        /// Converts the <see cref="DoEnum"/> to the json value
+        /// </summary>
+        public static string DoEnumToJsonValue(DoEnum? value)
+        {
+            if (value == DoEnum.Merge)
+                return "merge";
+
+            if (value == DoEnum.Rebase)
+                return "rebase";
+
+            if (value == DoEnum.RebaseMerge)
+                return "rebase-merge";
+
+            if (value == DoEnum.Squash)
+                return "squash";
+
+            if (value == DoEnum.FastForwardOnly)
+                return "fast-forward-only";
+
+            if (value == DoEnum.ManuallyMerged)
+                return "manually-merged";
+
+            throw new NotImplementedException($"Value could not be handled: '{value}'");
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="MergePullRequestOption" /> class.
+        /// </summary>
+        /// <param name="varDo">varDo</param>
+        /// <param name="mergeCommitID">mergeCommitID</param>
+        /// <param name="mergeMessageField">mergeMessageField</param>
+        /// <param name="mergeTitleField">mergeTitleField</param>
+        /// <param name="deleteBranchAfterMerge">deleteBranchAfterMerge</param>
+        /// <param name="forceMerge">forceMerge</param>
+        /// <param name="headCommitId">headCommitId</param>
+        /// <param name="mergeWhenChecksSucceed">mergeWhenChecksSucceed</param>
+        [JsonConstructor]
+        public MergePullRequestOption(DoEnum varDo, Client.Option<string> mergeCommitID = default, Client.Option<string> mergeMessageField = default, Client.Option<string> mergeTitleField = default, Client.Option<bool?> deleteBranchAfterMerge = default, Client.Option<bool?> forceMerge = default, Client.Option<string> headCommitId = default, Client.Option<bool?> mergeWhenChecksSucceed = default)
+        {
+            Do = varDo;
+            MergeCommitIDOption = mergeCommitID;
+            MergeMessageFieldOption = mergeMessageField;
+            MergeTitleFieldOption = mergeTitleField;
+            DeleteBranchAfterMergeOption = deleteBranchAfterMerge;
+            ForceMergeOption = forceMerge;
+            HeadCommitIdOption = headCommitId;
+            MergeWhenChecksSucceedOption = mergeWhenChecksSucceed;
+        }
+
+        /// <summary>
+        /// Gets or Sets Do
+        /// </summary>
+        [JsonPropertyName("Do")]
+        public DoEnum Do { get; set; }
+
+        /// <summary>
+        /// Used to track the state of MergeCommitID
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> MergeCommitIDOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MergeCommitID
+        /// </summary>
+        [JsonPropertyName("MergeCommitID")]
+        public string MergeCommitID { get { return this.MergeCommitIDOption; } set { this.MergeCommitIDOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MergeMessageField
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> MergeMessageFieldOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MergeMessageField
+        /// </summary>
+        [JsonPropertyName("MergeMessageField")]
+        public string MergeMessageField { get { return this.MergeMessageFieldOption; } set { this.MergeMessageFieldOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MergeTitleField
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> MergeTitleFieldOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MergeTitleField
+        /// </summary>
+        [JsonPropertyName("MergeTitleField")]
+        public string MergeTitleField { get { return this.MergeTitleFieldOption; } set { this.MergeTitleFieldOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of DeleteBranchAfterMerge
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> DeleteBranchAfterMergeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets DeleteBranchAfterMerge
+        /// </summary>
+        [JsonPropertyName("delete_branch_after_merge")]
+        public bool? DeleteBranchAfterMerge { get { return this.DeleteBranchAfterMergeOption; } set { this.DeleteBranchAfterMergeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of ForceMerge
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> ForceMergeOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets ForceMerge
+        /// </summary>
+        [JsonPropertyName("force_merge")]
+        public bool? ForceMerge { get { return this.ForceMergeOption; } set { this.ForceMergeOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of HeadCommitId
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> HeadCommitIdOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets HeadCommitId
+        /// </summary>
+        [JsonPropertyName("head_commit_id")]
+        public string HeadCommitId { get { return this.HeadCommitIdOption; } set { this.HeadCommitIdOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of MergeWhenChecksSucceed
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> MergeWhenChecksSucceedOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets MergeWhenChecksSucceed
+        /// </summary>
+        [JsonPropertyName("merge_when_checks_succeed")]
+        public bool? MergeWhenChecksSucceed { get { return this.MergeWhenChecksSucceedOption; } set { this.MergeWhenChecksSucceedOption = new(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class MergePullRequestOption {\n");
+            sb.Append("  Do: ").Append(Do).Append("\n");
+            sb.Append("  MergeCommitID: ").Append(MergeCommitID).Append("\n");
+            sb.Append("  MergeMessageField: ").Append(MergeMessageField).Append("\n");
+            sb.Append("  MergeTitleField: ").Append(MergeTitleField).Append("\n");
+            sb.Append("  DeleteBranchAfterMerge: ").Append(DeleteBranchAfterMerge).Append("\n");
+            sb.Append("  ForceMerge: ").Append(ForceMerge).Append("\n");
+            sb.Append("  HeadCommitId: ").Append(HeadCommitId).Append("\n");
+            sb.Append("  MergeWhenChecksSucceed: ").Append(MergeWhenChecksSucceed).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
     /// <summary>
     /// Converts for <see cref="MergePullRequestOption"/>
     /// </summary>

@@ -5,9 +5,222 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using Mivaza.Net.Client;
+using System.Collections.Generic;
 
 namespace Mivaza.Net.Model
 {
+    /// <summary>
+    /// Organization represents an organization
+    /// </summary>
+    public partial class Organization : IValidatableObject
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="Organization" /> class.
+        /// </summary>
+        /// <param name="avatarUrl">avatarUrl</param>
+        /// <param name="description">description</param>
+        /// <param name="email">email</param>
+        /// <param name="fullName">fullName</param>
+        /// <param name="id">id</param>
+        /// <param name="location">location</param>
+        /// <param name="name">name</param>
+        /// <param name="repoAdminChangeTeamAccess">repoAdminChangeTeamAccess</param>
+        /// <param name="username">username</param>
+        /// <param name="visibility">visibility</param>
+        /// <param name="website">website</param>
+        [JsonConstructor]
+        public Organization(Client.Option<string> avatarUrl = default, Client.Option<string> description = default, Client.Option<string> email = default, Client.Option<string> fullName = default, Client.Option<long?> id = default, Client.Option<string> location = default, Client.Option<string> name = default, Client.Option<bool?> repoAdminChangeTeamAccess = default, Client.Option<string> username = default, Client.Option<string> visibility = default, Client.Option<string> website = default)
+        {
+            AvatarUrlOption = avatarUrl;
+            DescriptionOption = description;
+            EmailOption = email;
+            FullNameOption = fullName;
+            IdOption = id;
+            LocationOption = location;
+            NameOption = name;
+            RepoAdminChangeTeamAccessOption = repoAdminChangeTeamAccess;
+            UsernameOption = username;
+            VisibilityOption = visibility;
+            WebsiteOption = website;
+        }
+
+        /// <summary>
+        /// Used to track the state of AvatarUrl
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> AvatarUrlOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets AvatarUrl
+        /// </summary>
+        [JsonPropertyName("avatar_url")]
+        public string AvatarUrl { get { return this.AvatarUrlOption; } set { this.AvatarUrlOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Description
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> DescriptionOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Description
+        /// </summary>
+        [JsonPropertyName("description")]
+        public string Description { get { return this.DescriptionOption; } set { this.DescriptionOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Email
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> EmailOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Email
+        /// </summary>
+        [JsonPropertyName("email")]
+        public string Email { get { return this.EmailOption; } set { this.EmailOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of FullName
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> FullNameOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets FullName
+        /// </summary>
+        [JsonPropertyName("full_name")]
+        public string FullName { get { return this.FullNameOption; } set { this.FullNameOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Id
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<long?> IdOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Id
+        /// </summary>
+        [JsonPropertyName("id")]
+        public long? Id { get { return this.IdOption; } set { this.IdOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Location
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> LocationOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Location
+        /// </summary>
+        [JsonPropertyName("location")]
+        public string Location { get { return this.LocationOption; } set { this.LocationOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Name
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> NameOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Name
+        /// </summary>
+        [JsonPropertyName("name")]
+        public string Name { get { return this.NameOption; } set { this.NameOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of RepoAdminChangeTeamAccess
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<bool?> RepoAdminChangeTeamAccessOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets RepoAdminChangeTeamAccess
+        /// </summary>
+        [JsonPropertyName("repo_admin_change_team_access")]
+        public bool? RepoAdminChangeTeamAccess { get { return this.RepoAdminChangeTeamAccessOption; } set { this.RepoAdminChangeTeamAccessOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Username
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> UsernameOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Username
+        /// </summary>
+        [JsonPropertyName("username")]
+        public string Username { get { return this.UsernameOption; } set { this.UsernameOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Visibility
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> VisibilityOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Visibility
+        /// </summary>
+        [JsonPropertyName("visibility")]
+        public string Visibility { get { return this.VisibilityOption; } set { this.VisibilityOption = new(value); } }
+
+        /// <summary>
+        /// Used to track the state of Website
+        /// </summary>
+        [JsonIgnore]
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        public Client.Option<string> WebsiteOption { get; private set; }
+
+        /// <summary>
+        /// Gets or Sets Website
+        /// </summary>
+        [JsonPropertyName("website")]
+        public string Website { get { return this.WebsiteOption; } set { this.WebsiteOption = new(value); } }
+
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.Append("class Organization {\n");
+            sb.Append("  AvatarUrl: ").Append(AvatarUrl).Append("\n");
+            sb.Append("  Description: ").Append(Description).Append("\n");
+            sb.Append("  Email: ").Append(Email).Append("\n");
+            sb.Append("  FullName: ").Append(FullName).Append("\n");
+            sb.Append("  Id: ").Append(Id).Append("\n");
+            sb.Append("  Location: ").Append(Location).Append("\n");
+            sb.Append("  Name: ").Append(Name).Append("\n");
+            sb.Append("  RepoAdminChangeTeamAccess: ").Append(RepoAdminChangeTeamAccess).Append("\n");
+            sb.Append("  Username: ").Append(Username).Append("\n");
+            sb.Append("  Visibility: ").Append(Visibility).Append("\n");
+            sb.Append("  Website: ").Append(Website).Append("\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// To validate all properties of the instance
+        /// </summary>
+        /// <param name="validationContext">Validation context</param>
+        /// <returns>Validation Result</returns>
+        IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+        {
+            yield break;
+        }
+    }
+
     /// <summary>
     /// OrganizationJsonConverter
     /// </summary>
