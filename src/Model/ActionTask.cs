@@ -5,8 +5,254 @@ using System.Text;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.ComponentModel.DataAnnotations;
+using System.Collections.Generic;
+using System.ComponentModel;
 
 namespace Mivaza.Net.Model;
+
+/// <summary>
+/// ActionTask represents a workflow run
+/// </summary>
+public partial class ActionTask : IValidatableObject
+{
+    /// <summary>
+    /// Initializes a new instance of the <see cref="ActionTask" /> class.
+    /// </summary>
+    /// <param name="createdAt">createdAt</param>
+    /// <param name="displayTitle">displayTitle</param>
+    /// <param name="varEvent">varEvent</param>
+    /// <param name="headBranch">headBranch</param>
+    /// <param name="headSha">headSha</param>
+    /// <param name="id">id</param>
+    /// <param name="name">name</param>
+    /// <param name="runNumber">runNumber</param>
+    /// <param name="runStartedAt">runStartedAt</param>
+    /// <param name="status">status</param>
+    /// <param name="updatedAt">updatedAt</param>
+    /// <param name="url">url</param>
+    /// <param name="workflowId">workflowId</param>
+    [JsonConstructor]
+    public ActionTask(Client.Option<DateTime?> createdAt = default, Client.Option<string> displayTitle = default, Client.Option<string> varEvent = default, Client.Option<string> headBranch = default, Client.Option<string> headSha = default, Client.Option<long?> id = default, Client.Option<string> name = default, Client.Option<long?> runNumber = default, Client.Option<DateTime?> runStartedAt = default, Client.Option<string> status = default, Client.Option<DateTime?> updatedAt = default, Client.Option<string> url = default, Client.Option<string> workflowId = default)
+    {
+        CreatedAtOption = createdAt;
+        DisplayTitleOption = displayTitle;
+        EventOption = varEvent;
+        HeadBranchOption = headBranch;
+        HeadShaOption = headSha;
+        IdOption = id;
+        NameOption = name;
+        RunNumberOption = runNumber;
+        RunStartedAtOption = runStartedAt;
+        StatusOption = status;
+        UpdatedAtOption = updatedAt;
+        UrlOption = url;
+        WorkflowIdOption = workflowId;
+    }
+
+    /// <summary>
+    /// Used to track the state of CreatedAt
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<DateTime?> CreatedAtOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets CreatedAt
+    /// </summary>
+    [JsonPropertyName("created_at")]
+    public DateTime? CreatedAt { get { return this.CreatedAtOption; } set { this.CreatedAtOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of DisplayTitle
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> DisplayTitleOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets DisplayTitle
+    /// </summary>
+    [JsonPropertyName("display_title")]
+    public string DisplayTitle { get { return this.DisplayTitleOption; } set { this.DisplayTitleOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Event
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> EventOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Event
+    /// </summary>
+    [JsonPropertyName("event")]
+    public string Event { get { return this.EventOption; } set { this.EventOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of HeadBranch
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> HeadBranchOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets HeadBranch
+    /// </summary>
+    [JsonPropertyName("head_branch")]
+    public string HeadBranch { get { return this.HeadBranchOption; } set { this.HeadBranchOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of HeadSha
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> HeadShaOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets HeadSha
+    /// </summary>
+    [JsonPropertyName("head_sha")]
+    public string HeadSha { get { return this.HeadShaOption; } set { this.HeadShaOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Id
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<long?> IdOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Id
+    /// </summary>
+    [JsonPropertyName("id")]
+    public long? Id { get { return this.IdOption; } set { this.IdOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Name
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> NameOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Name
+    /// </summary>
+    [JsonPropertyName("name")]
+    public string Name { get { return this.NameOption; } set { this.NameOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of RunNumber
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<long?> RunNumberOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets RunNumber
+    /// </summary>
+    [JsonPropertyName("run_number")]
+    public long? RunNumber { get { return this.RunNumberOption; } set { this.RunNumberOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of RunStartedAt
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<DateTime?> RunStartedAtOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets RunStartedAt
+    /// </summary>
+    [JsonPropertyName("run_started_at")]
+    public DateTime? RunStartedAt { get { return this.RunStartedAtOption; } set { this.RunStartedAtOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Status
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> StatusOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Status
+    /// </summary>
+    [JsonPropertyName("status")]
+    public string Status { get { return this.StatusOption; } set { this.StatusOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of UpdatedAt
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<DateTime?> UpdatedAtOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets UpdatedAt
+    /// </summary>
+    [JsonPropertyName("updated_at")]
+    public DateTime? UpdatedAt { get { return this.UpdatedAtOption; } set { this.UpdatedAtOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of Url
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> UrlOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets Url
+    /// </summary>
+    [JsonPropertyName("url")]
+    public string Url { get { return this.UrlOption; } set { this.UrlOption = new(value); } }
+
+    /// <summary>
+    /// Used to track the state of WorkflowId
+    /// </summary>
+    [JsonIgnore]
+    [EditorBrowsable(EditorBrowsableState.Never)]
+    public Client.Option<string> WorkflowIdOption { get; private set; }
+
+    /// <summary>
+    /// Gets or Sets WorkflowId
+    /// </summary>
+    [JsonPropertyName("workflow_id")]
+    public string WorkflowId { get { return this.WorkflowIdOption; } set { this.WorkflowIdOption = new(value); } }
+
+    /// <summary>
+    /// Returns the string presentation of the object
+    /// </summary>
+    /// <returns>String presentation of the object</returns>
+    public override string ToString()
+    {
+        StringBuilder sb = new StringBuilder();
+        sb.Append("class ActionTask {\n");
+        sb.Append("  CreatedAt: ").Append(CreatedAt).Append("\n");
+        sb.Append("  DisplayTitle: ").Append(DisplayTitle).Append("\n");
+        sb.Append("  Event: ").Append(Event).Append("\n");
+        sb.Append("  HeadBranch: ").Append(HeadBranch).Append("\n");
+        sb.Append("  HeadSha: ").Append(HeadSha).Append("\n");
+        sb.Append("  Id: ").Append(Id).Append("\n");
+        sb.Append("  Name: ").Append(Name).Append("\n");
+        sb.Append("  RunNumber: ").Append(RunNumber).Append("\n");
+        sb.Append("  RunStartedAt: ").Append(RunStartedAt).Append("\n");
+        sb.Append("  Status: ").Append(Status).Append("\n");
+        sb.Append("  UpdatedAt: ").Append(UpdatedAt).Append("\n");
+        sb.Append("  Url: ").Append(Url).Append("\n");
+        sb.Append("  WorkflowId: ").Append(WorkflowId).Append("\n");
+        sb.Append("}\n");
+        return sb.ToString();
+    }
+
+    /// <summary>
+    /// To validate all properties of the instance
+    /// </summary>
+    /// <param name="validationContext">Validation context</param>
+    /// <returns>Validation Result</returns>
+    IEnumerable<System.ComponentModel.DataAnnotations.ValidationResult> IValidatableObject.Validate(ValidationContext validationContext)
+    {
+        yield break;
+    }
+}
 
 /// <summary>
 /// A Json converter for type <see cref="ActionTask" />
