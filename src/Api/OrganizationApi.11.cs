@@ -20,45 +20,6 @@ namespace Mivaza.Net.Api
     public sealed partial class OrganizationApi : IOrganizationApi, IApi
     {
         /// <summary>
-        /// These serializer options are passed to every response object, which uses them to
-        /// deserialize the body.
-        /// </summary>
-        private JsonSerializerOptions _jsonSerializerOptions;
-
-        /// <summary>
-        /// The logger factory
-        /// </summary>
-        public ILoggerFactory LoggerFactory { get; }
-
-        /// <summary>
-        /// The logger
-        /// </summary>
-        public ILogger<OrganizationApi> Logger { get; }
-
-        /// <summary>
-        /// A token provider for API Keys
-        /// </summary>
-        public TokenProvider<ApiKeyToken> ApiKeyProvider { get; }
-
-        /// <summary>
-        /// An HTTP client
-        /// </summary>
-        public HttpClient HttpClient { get; }
-
-        /// <summary>
-        /// The event container
-        /// </summary>
-        public OrganizationApiEvents Events { get; }
-
-
-        /// <summary>
-        /// A token provider for Basic Authentication
-        /// </summary>
-        public TokenProvider<BasicToken> BasicTokenProvider { get; }
-
-
-
-        /// <summary>
         /// Get an org's actions secrets
         /// </summary>
         /// <exception cref="ApiException">Thrown when fails to make API call</exception>

@@ -726,5 +726,466 @@ namespace Mivaza.Net.Api
                 throw;
             }
         }
+
+        /// <summary>
+        /// Validates the request parameters
+        /// </summary>
+        private void ValidateOrgPublicizeMember(string org, string username)
+        {
+            // Only null is rejected.
+            if (org == null)
+                throw new ArgumentNullException(nameof(org));
+
+            if (username == null)
+                throw new ArgumentNullException(nameof(username));
+        }
+
+        private void AfterOrgPublicizeMemberDefaultImplementation(IOrgPublicizeMemberApiResponse apiResponseLocalVar, string org, string username)
+        {
+            Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
+        }
+
+        private void OnErrorOrgPublicizeMemberDefaultImplementation(Exception exception, string pathFormat, string path, string org, string username)
+        {
+            Logger.LogError(exception, "An error occurred while sending the request to the server.");
+        }
+
+        /// <summary>
+        /// Publicize a user&#x27;s membership
+        /// </summary>
+        /// <param name="org">name of the organization</param>
+        /// <param name="username">username of the user</param>
+        /// <param name="cancellationToken">Cancellation Token to cancel the request in flight.<see cref="System.Threading.CancellationToken" /></param>
+        /// <returns>Task of <see cref="IOrgPublicizeMemberApiResponse"/>?</returns>
+        public async System.Threading.Tasks.Task<IOrgPublicizeMemberApiResponse> OrgPublicizeMemberOrDefaultAsync(string org, string username, System.Threading.CancellationToken cancellationToken = default)
+        {
+            // Swallows every exception, cancellation included, and returns null.
+            try
+            {
+                return await OrgPublicizeMemberAsync(org, username, cancellationToken).ConfigureAwait(false);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Publicize a user&#x27;s membership
+        /// </summary>
+        /// <param name="org">name of the organization</param>
+        /// <param name="username">username of the user</param>
+        /// <param name="cancellationToken">Cancellation Token to cancel the request in flight.<see cref="System.Threading.CancellationToken" /></param>
+        /// <returns>Task of <see cref="IOrgPublicizeMemberApiResponse"/></returns>
+        public async System.Threading.Tasks.Task<IOrgPublicizeMemberApiResponse> OrgPublicizeMemberAsync(string org, string username, System.Threading.CancellationToken cancellationToken = default)
+        {
+            UriBuilder uriBuilderLocalVar = new UriBuilder();
+
+            try
+            {
+                ValidateOrgPublicizeMember(org, username);
+
+                using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
+                {
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
+                    uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/orgs/{org}/public_members/{username}" : HttpClient.BaseAddress.AbsolutePath + "/orgs/{org}/public_members/{username}";
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Borg%7D", Uri.EscapeDataString(org.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
+
+                    NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
+
+                    List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
+
+                    ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
+
+                    BasicToken basicTokenLocalVar7 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar7);
+                    basicTokenLocalVar7.UseInHeader(httpRequestMessageLocalVar, "");
+
+                    // No request body and no Accept header: the path alone names the target.
+                    httpRequestMessageLocalVar.Method = new HttpMethod("PUT");
+
+                    DateTime requestedAtLocalVar = DateTime.UtcNow;
+                    using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
+                    {
+                        String responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+                        OrganizationApi.OrgPublicizeMemberApiResponse apiResponseLocalVar = new OrganizationApi.OrgPublicizeMemberApiResponse(LoggerFactory.CreateLogger<OrganizationApi.OrgPublicizeMemberApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/orgs/{org}/public_members/{username}", requestedAtLocalVar, _jsonSerializerOptions);
+
+                        AfterOrgPublicizeMemberDefaultImplementation(apiResponseLocalVar, org, username);
+
+                        Events.ExecuteOnOrgPublicizeMember(apiResponseLocalVar);
+
+                        // Status 429 puts every token used in this request into rate limiting.
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        {
+                            foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                            {
+                                tokenBaseLocalVar.BeginRateLimit();
+                            }
+                        }
+
+                        return apiResponseLocalVar;
+                    }
+                }
+            }
+            catch(Exception e)
+            {
+                OnErrorOrgPublicizeMemberDefaultImplementation(e, "/orgs/{org}/public_members/{username}", uriBuilderLocalVar.Path, org, username);
+                Events.ExecuteOnErrorOrgPublicizeMember(e);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Validates the request parameters
+        /// </summary>
+        private void ValidateOrgRemoveTeamMember(string username)
+        {
+            // Only null is rejected.
+            if (username == null)
+                throw new ArgumentNullException(nameof(username));
+        }
+
+        private void AfterOrgRemoveTeamMemberDefaultImplementation(IOrgRemoveTeamMemberApiResponse apiResponseLocalVar, long id, string username)
+        {
+            Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
+        }
+
+        private void OnErrorOrgRemoveTeamMemberDefaultImplementation(Exception exception, string pathFormat, string path, long id, string username)
+        {
+            Logger.LogError(exception, "An error occurred while sending the request to the server.");
+        }
+
+        /// <summary>
+        /// Remove a team member
+        /// </summary>
+        /// <param name="id">id of the team</param>
+        /// <param name="username">username of the user to remove</param>
+        /// <param name="cancellationToken">Cancellation Token to cancel the request in flight.<see cref="System.Threading.CancellationToken" /></param>
+        /// <returns>Task of <see cref="IOrgRemoveTeamMemberApiResponse"/>?</returns>
+        public async System.Threading.Tasks.Task<IOrgRemoveTeamMemberApiResponse> OrgRemoveTeamMemberOrDefaultAsync(long id, string username, System.Threading.CancellationToken cancellationToken = default)
+        {
+            // Swallows every exception, cancellation included, and returns null.
+            try
+            {
+                return await OrgRemoveTeamMemberAsync(id, username, cancellationToken).ConfigureAwait(false);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Remove a team member
+        /// </summary>
+        /// <param name="id">id of the team</param>
+        /// <param name="username">username of the user to remove</param>
+        /// <param name="cancellationToken">Cancellation Token to cancel the request in flight.<see cref="System.Threading.CancellationToken" /></param>
+        /// <returns>Task of <see cref="IOrgRemoveTeamMemberApiResponse"/></returns>
+        public async System.Threading.Tasks.Task<IOrgRemoveTeamMemberApiResponse> OrgRemoveTeamMemberAsync(long id, string username, System.Threading.CancellationToken cancellationToken = default)
+        {
+            UriBuilder uriBuilderLocalVar = new UriBuilder();
+
+            try
+            {
+                ValidateOrgRemoveTeamMember(username);
+
+                using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
+                {
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
+                    uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/teams/{id}/members/{username}" : HttpClient.BaseAddress.AbsolutePath + "/teams/{id}/members/{username}";
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bid%7D", Uri.EscapeDataString(id.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
+
+                    NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
+
+                    List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
+
+                    ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
+
+                    BasicToken basicTokenLocalVar7 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar7);
+                    basicTokenLocalVar7.UseInHeader(httpRequestMessageLocalVar, "");
+
+                    // No request body and no Accept header: the path alone names the target.
+                    httpRequestMessageLocalVar.Method = new HttpMethod("DELETE");
+
+                    DateTime requestedAtLocalVar = DateTime.UtcNow;
+                    using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
+                    {
+                        String responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+                        OrganizationApi.OrgRemoveTeamMemberApiResponse apiResponseLocalVar = new OrganizationApi.OrgRemoveTeamMemberApiResponse(LoggerFactory.CreateLogger<OrganizationApi.OrgRemoveTeamMemberApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/teams/{id}/members/{username}", requestedAtLocalVar, _jsonSerializerOptions);
+
+                        AfterOrgRemoveTeamMemberDefaultImplementation(apiResponseLocalVar, id, username);
+
+                        Events.ExecuteOnOrgRemoveTeamMember(apiResponseLocalVar);
+
+                        // Status 429 puts every token used in this request into rate limiting.
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        {
+                            foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                            {
+                                tokenBaseLocalVar.BeginRateLimit();
+                            }
+                        }
+
+                        return apiResponseLocalVar;
+                    }
+                }
+            }
+            catch(Exception e)
+            {
+                OnErrorOrgRemoveTeamMemberDefaultImplementation(e, "/teams/{id}/members/{username}", uriBuilderLocalVar.Path, id, username);
+                Events.ExecuteOnErrorOrgRemoveTeamMember(e);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Validates the request parameters
+        /// </summary>
+        private void ValidateOrgRemoveTeamRepository(string org, string repo)
+        {
+            // Only null is rejected.
+            if (org == null)
+                throw new ArgumentNullException(nameof(org));
+
+            if (repo == null)
+                throw new ArgumentNullException(nameof(repo));
+        }
+
+        private void AfterOrgRemoveTeamRepositoryDefaultImplementation(IOrgRemoveTeamRepositoryApiResponse apiResponseLocalVar, long id, string org, string repo)
+        {
+            Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
+        }
+
+        private void OnErrorOrgRemoveTeamRepositoryDefaultImplementation(Exception exception, string pathFormat, string path, long id, string org, string repo)
+        {
+            Logger.LogError(exception, "An error occurred while sending the request to the server.");
+        }
+
+        /// <summary>
+        /// Remove a repository from a team
+        /// </summary>
+        /// <param name="id">id of the team</param>
+        /// <param name="org">organization that owns the repo to remove</param>
+        /// <param name="repo">name of the repo to remove</param>
+        /// <param name="cancellationToken">Cancellation Token to cancel the request in flight.<see cref="System.Threading.CancellationToken" /></param>
+        /// <returns>Task of <see cref="IOrgRemoveTeamRepositoryApiResponse"/>?</returns>
+        public async System.Threading.Tasks.Task<IOrgRemoveTeamRepositoryApiResponse> OrgRemoveTeamRepositoryOrDefaultAsync(long id, string org, string repo, System.Threading.CancellationToken cancellationToken = default)
+        {
+            // Swallows every exception, cancellation included, and returns null.
+            try
+            {
+                return await OrgRemoveTeamRepositoryAsync(id, org, repo, cancellationToken).ConfigureAwait(false);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Remove a repository from a team
+        /// </summary>
+        /// <param name="id">id of the team</param>
+        /// <param name="org">organization that owns the repo to remove</param>
+        /// <param name="repo">name of the repo to remove</param>
+        /// <param name="cancellationToken">Cancellation Token to cancel the request in flight.<see cref="System.Threading.CancellationToken" /></param>
+        /// <returns>Task of <see cref="IOrgRemoveTeamRepositoryApiResponse"/></returns>
+        public async System.Threading.Tasks.Task<IOrgRemoveTeamRepositoryApiResponse> OrgRemoveTeamRepositoryAsync(long id, string org, string repo, System.Threading.CancellationToken cancellationToken = default)
+        {
+            UriBuilder uriBuilderLocalVar = new UriBuilder();
+
+            try
+            {
+                ValidateOrgRemoveTeamRepository(org, repo);
+
+                using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
+                {
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
+                    uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/teams/{id}/repos/{org}/{repo}" : HttpClient.BaseAddress.AbsolutePath + "/teams/{id}/repos/{org}/{repo}";
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bid%7D", Uri.EscapeDataString(id.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Borg%7D", Uri.EscapeDataString(org.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Brepo%7D", Uri.EscapeDataString(repo.ToString()));
+
+                    NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
+
+                    List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
+
+                    ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
+
+                    BasicToken basicTokenLocalVar7 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar7);
+                    basicTokenLocalVar7.UseInHeader(httpRequestMessageLocalVar, "");
+
+                    // No request body and no Accept header: the path alone names the target.
+                    httpRequestMessageLocalVar.Method = new HttpMethod("DELETE");
+
+                    DateTime requestedAtLocalVar = DateTime.UtcNow;
+                    using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
+                    {
+                        String responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+                        OrganizationApi.OrgRemoveTeamRepositoryApiResponse apiResponseLocalVar = new OrganizationApi.OrgRemoveTeamRepositoryApiResponse(LoggerFactory.CreateLogger<OrganizationApi.OrgRemoveTeamRepositoryApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/teams/{id}/repos/{org}/{repo}", requestedAtLocalVar, _jsonSerializerOptions);
+
+                        AfterOrgRemoveTeamRepositoryDefaultImplementation(apiResponseLocalVar, id, org, repo);
+
+                        Events.ExecuteOnOrgRemoveTeamRepository(apiResponseLocalVar);
+
+                        // Status 429 puts every token used in this request into rate limiting.
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        {
+                            foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                            {
+                                tokenBaseLocalVar.BeginRateLimit();
+                            }
+                        }
+
+                        return apiResponseLocalVar;
+                    }
+                }
+            }
+            catch(Exception e)
+            {
+                OnErrorOrgRemoveTeamRepositoryDefaultImplementation(e, "/teams/{id}/repos/{org}/{repo}", uriBuilderLocalVar.Path, id, org, repo);
+                Events.ExecuteOnErrorOrgRemoveTeamRepository(e);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Validates the request parameters
+        /// </summary>
+        private void ValidateOrgUpdateAvatar(string org, Option<UpdateUserAvatarOption> body)
+        {
+            // Only null is rejected. An unset body sends no content; a set body holding null is
+            // a caller error.
+            if (org == null)
+                throw new ArgumentNullException(nameof(org));
+
+            if (body.IsSet && body.Value == null)
+                throw new ArgumentNullException(nameof(body));
+        }
+
+        private void AfterOrgUpdateAvatarDefaultImplementation(IOrgUpdateAvatarApiResponse apiResponseLocalVar, string org, Option<UpdateUserAvatarOption> body)
+        {
+            Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
+        }
+
+        private void OnErrorOrgUpdateAvatarDefaultImplementation(Exception exception, string pathFormat, string path, string org, Option<UpdateUserAvatarOption> body)
+        {
+            Logger.LogError(exception, "An error occurred while sending the request to the server.");
+        }
+
+        /// <summary>
+        /// Update Avatar
+        /// </summary>
+        /// <param name="org">name of the organization</param>
+        /// <param name="body"> (optional)</param>
+        /// <param name="cancellationToken">Cancellation Token to cancel the request in flight.<see cref="System.Threading.CancellationToken" /></param>
+        /// <returns>Task of <see cref="IOrgUpdateAvatarApiResponse"/>?</returns>
+        public async System.Threading.Tasks.Task<IOrgUpdateAvatarApiResponse> OrgUpdateAvatarOrDefaultAsync(string org, Option<UpdateUserAvatarOption> body = default, System.Threading.CancellationToken cancellationToken = default)
+        {
+            // Swallows every exception, cancellation included, and returns null.
+            try
+            {
+                return await OrgUpdateAvatarAsync(org, body, cancellationToken).ConfigureAwait(false);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
     }
 }

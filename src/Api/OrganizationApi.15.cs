@@ -142,7 +142,7 @@ namespace Mivaza.Net.Api
                         // response is disposed when this block exits, so the returned object has
                         // to carry the text rather than the stream.
                         string rawContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
-                        OrganizationApi.OrgUpdateAvatarApiResponse apiResponseLocalVar = new OrganizationApi.OrgUpdateAvatarApiResponse(LoggerFactory.CreateLogger<OrganizationApi.OrgUpdateAvatarApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, pathTemplate: "/orgs/{org}/avatar", requestedAt: requestedAtLocalVar, jsonSerializerOptions: _jsonSerializerOptions);
+                        OrganizationApi.OrgUpdateAvatarApiResponse apiResponseLocalVar = new OrganizationApi.OrgUpdateAvatarApiResponse(LoggerFactory.CreateLogger<OrganizationApi.OrgUpdateAvatarApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, path: "/orgs/{org}/avatar", requestedAt: requestedAtLocalVar, jsonSerializerOptions: _jsonSerializerOptions);
 
                         // The log hook runs before the event, so subscribers see a call that has
                         // already been logged. Both run before the rate-limit check.
@@ -329,7 +329,7 @@ namespace Mivaza.Net.Api
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         string rawContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
-                        OrganizationApi.OrganizationBlockUserApiResponse apiResponseLocalVar = new OrganizationApi.OrganizationBlockUserApiResponse(LoggerFactory.CreateLogger<OrganizationApi.OrganizationBlockUserApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, pathTemplate: "/orgs/{org}/blocks/{username}", requestedAt: requestedAtLocalVar, jsonSerializerOptions: _jsonSerializerOptions);
+                        OrganizationApi.OrganizationBlockUserApiResponse apiResponseLocalVar = new OrganizationApi.OrganizationBlockUserApiResponse(LoggerFactory.CreateLogger<OrganizationApi.OrganizationBlockUserApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, path: "/orgs/{org}/blocks/{username}", requestedAt: requestedAtLocalVar, jsonSerializerOptions: _jsonSerializerOptions);
 
                         AfterOrganizationBlockUserDefaultImplementation(apiResponseLocalVar, org, username, note);
 
@@ -487,7 +487,7 @@ namespace Mivaza.Net.Api
                         string rawContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
                         // The template is stored beside the real path so the response can be
                         // matched to the endpoint without the escaped names.
-                        OrganizationApi.OrganizationCheckUserBlockApiResponse apiResponseLocalVar = new OrganizationApi.OrganizationCheckUserBlockApiResponse(LoggerFactory.CreateLogger<OrganizationApi.OrganizationCheckUserBlockApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, pathTemplate: "/orgs/{org}/blocks/{username}", requestedAt: requestedAtLocalVar, jsonSerializerOptions: _jsonSerializerOptions);
+                        OrganizationApi.OrganizationCheckUserBlockApiResponse apiResponseLocalVar = new OrganizationApi.OrganizationCheckUserBlockApiResponse(LoggerFactory.CreateLogger<OrganizationApi.OrganizationCheckUserBlockApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, path: "/orgs/{org}/blocks/{username}", requestedAt: requestedAtLocalVar, jsonSerializerOptions: _jsonSerializerOptions);
 
                         AfterOrganizationCheckUserBlockDefaultImplementation(apiResponseLocalVar, org, username);
 
@@ -663,7 +663,7 @@ namespace Mivaza.Net.Api
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
                         string rawContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
-                        OrganizationApi.OrganizationListBlocksApiResponse apiResponseLocalVar = new OrganizationApi.OrganizationListBlocksApiResponse(LoggerFactory.CreateLogger<OrganizationApi.OrganizationListBlocksApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, pathTemplate: "/orgs/{org}/blocks", requestedAt: requestedAtLocalVar, jsonSerializerOptions: _jsonSerializerOptions);
+                        OrganizationApi.OrganizationListBlocksApiResponse apiResponseLocalVar = new OrganizationApi.OrganizationListBlocksApiResponse(LoggerFactory.CreateLogger<OrganizationApi.OrganizationListBlocksApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, path: "/orgs/{org}/blocks", requestedAt: requestedAtLocalVar, jsonSerializerOptions: _jsonSerializerOptions);
 
                         AfterOrganizationListBlocksDefaultImplementation(apiResponseLocalVar, org, page, limit);
 

@@ -42,6 +42,11 @@ namespace Mivaza.Net.Api
         }
 
         /// <summary>
+        /// Processes the server error
+        /// </summary>
+        partial void OnErrorOrganizationUnblockUser(ref bool suppressDefaultLog, Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string org, string username);
+
+        /// <summary>
         /// Unblock a user from the organization
         /// </summary>
         /// <exception cref="ApiException">A server-side error occurred.</exception>
@@ -216,6 +221,11 @@ namespace Mivaza.Net.Api
         }
 
         /// <summary>
+        /// Processes the server response
+        /// </summary>
+        partial void AfterRenameOrg(ref bool suppressDefaultLog, IRenameOrgApiResponse apiResponseLocalVar, string org, Model.RenameOrgOption body);
+
+        /// <summary>
         /// Processes the server error
         /// </summary>
         /// <param name="org">name of the organization</param>
@@ -226,6 +236,11 @@ namespace Mivaza.Net.Api
             if (!suppressDefaultLog)
                 Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
         }
+
+        /// <summary>
+        /// Processes the server error
+        /// </summary>
+        partial void OnErrorRenameOrg(ref bool suppressDefaultLog, Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string org, Model.RenameOrgOption body);
 
         /// <summary>
         /// Rename an organization
@@ -392,6 +407,11 @@ namespace Mivaza.Net.Api
         }
 
         /// <summary>
+        /// Processes the server response
+        /// </summary>
+        partial void AfterTeamSearch(ref bool suppressDefaultLog, ITeamSearchApiResponse apiResponseLocalVar, string org, Option<string> q, Option<bool> includeDesc, Option<int> page, Option<int> limit);
+
+        /// <summary>
         /// Processes the server error
         /// </summary>
         /// <param name="org">name of the organization</param>
@@ -406,6 +426,11 @@ namespace Mivaza.Net.Api
             if (!suppressDefaultLog)
                 Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
         }
+
+        /// <summary>
+        /// Processes the server error
+        /// </summary>
+        partial void OnErrorTeamSearch(ref bool suppressDefaultLog, Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string org, Option<string> q, Option<bool> includeDesc, Option<int> page, Option<int> limit);
 
         /// <summary>
         /// Search for teams within an organization.
@@ -589,6 +614,11 @@ namespace Mivaza.Net.Api
         }
 
         /// <summary>
+        /// Processes the server response
+        /// </summary>
+        partial void AfterUpdateOrgSecret(ref bool suppressDefaultLog, IUpdateOrgSecretApiResponse apiResponseLocalVar, string org, string secretname, Option<Model.CreateOrUpdateSecretOption> body);
+
+        /// <summary>
         /// Processes the server error
         /// </summary>
         /// <param name="org">name of organization</param>
@@ -601,6 +631,11 @@ namespace Mivaza.Net.Api
             if (!suppressDefaultLog)
                 Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
         }
+
+        /// <summary>
+        /// Processes the server error
+        /// </summary>
+        partial void OnErrorUpdateOrgSecret(ref bool suppressDefaultLog, Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string org, string secretname, Option<Model.CreateOrUpdateSecretOption> body);
 
         /// <summary>
         /// update or create secret

@@ -11,42 +11,6 @@ namespace Mivaza.Net.Api
     public sealed partial class OrganizationApi : IOrganizationApi, IApi
     {
         /// <summary>
-        /// These options are handed to every response object and control how each response body is
-        /// deserialized.
-        /// </summary>
-        private JsonSerializerOptions _jsonSerializerOptions;
-
-        /// <summary>
-        /// The logger factory.
-        /// </summary>
-        public Microsoft.Extensions.Logging.ILoggerFactory LoggerFactory { get; }
-
-        /// <summary>
-        /// The logger.
-        /// </summary>
-        public Microsoft.Extensions.Logging.ILogger<OrganizationApi> Logger { get; }
-
-        /// <summary>
-        /// The <see cref="HttpClient"/> to use when sending requests.
-        /// </summary>
-        public System.Net.Http.HttpClient HttpClient { get; }
-
-        /// <summary>
-        /// Provides the API events.
-        /// </summary>
-        public OrganizationApiEvents Events { get; }
-
-        /// <summary>
-        /// A token provider to use for the 'X-MIVAZA-OTP' header.
-        /// </summary>
-        public Mivaza.Net.Client.TokenProvider<Mivaza.Net.Client.ApiKeyToken> ApiKeyProvider { get; }
-
-        /// <summary>
-        /// A token provider to use for the 'BasicAuth' header.
-        /// </summary>
-        public Mivaza.Net.Client.TokenProvider<Mivaza.Net.Client.BasicToken> BasicTokenProvider { get; }
-
-        /// <summary>
         /// List an organization&#x27;s action runners
         /// </summary>
         /// <exception cref="Mivaza.Net.Client.ApiException">Thrown when fails to make API call.</exception>

@@ -1,6 +1,12 @@
 using Mivaza.Net.Client;
 using Mivaza.Net.Model;
 using Microsoft.Extensions.Logging;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Net.Mail;
 using System.Net.Mime;
 using System.Text.Json;
@@ -179,7 +185,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
                 {
                     // A Stream body is sent as raw bytes without serialization. Any other value is
                     // written as JSON using the shared serializer options.
-                    if (body.Value is Stream stream)
+                    if ((object)body.Value is Stream stream)
                         httpRequestMessageLocalVar.Content = new StreamContent(stream);
                     else
                         httpRequestMessageLocalVar.Content = new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
@@ -262,7 +268,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
                     // A 429 starts rate limiting on every token used for this call, including
                     // those whose values did not go into the request. The response is still
                     // returned to the caller and is not thrown.
-                    if (apiResponseLocalVar.StatusCode == 429)
+                    if ((int)apiResponseLocalVar.StatusCode == 429)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {
@@ -381,7 +387,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
 
                 if (body.IsSet)
                 {
-                    if (body.Value is Stream stream)
+                    if ((object)body.Value is Stream stream)
                         httpRequestMessageLocalVar.Content = new StreamContent(stream);
                     else
                         httpRequestMessageLocalVar.Content = new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
@@ -442,7 +448,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
 
                     // A 429 rate-limits every token gathered for this request, and the response is
                     // still returned.
-                    if (apiResponseLocalVar.StatusCode == 429)
+                    if ((int)apiResponseLocalVar.StatusCode == 429)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {
@@ -570,7 +576,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
 
                 if (body.IsSet)
                 {
-                    if (body.Value is Stream stream)
+                    if ((object)body.Value is Stream stream)
                         httpRequestMessageLocalVar.Content = new StreamContent(stream);
                     else
                         httpRequestMessageLocalVar.Content = new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
@@ -626,7 +632,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
                     Events.ExecuteOnCreateOrgVariable(apiResponseLocalVar);
 
                     // A 429 starts rate limiting on all tokens used for this variable request.
-                    if (apiResponseLocalVar.StatusCode == 429)
+                    if ((int)apiResponseLocalVar.StatusCode == 429)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {
