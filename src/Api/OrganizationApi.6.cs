@@ -6,7 +6,6 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using Microsoft.Extensions.Logging;
 using Mivaza.Net.Client;
-using FileParameter = Mivaza.Net.Client.FileParameter;
 
 #pragma warning disable 1591
 
