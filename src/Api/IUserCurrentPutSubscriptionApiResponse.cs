@@ -1,0 +1,24 @@
+using Mivaza.Net.Client;
+using Mivaza.Net.Model;
+namespace Mivaza.Net.Api;
+
+/// <summary>
+/// API response object
+/// </summary>
+public partial interface IUserCurrentPutSubscriptionApiResponse : IApiResponse, IOk<WatchInfo?>
+{
+    /// <summary>
+    /// Returns <c>true</c> if Success
+    /// </summary>
+    bool IsOk { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if Forbidden
+    /// </summary>
+    bool IsForbidden { get; }
+
+    /// <summary>
+    /// Returns <c>true</c> if Not Found
+    /// </summary>
+    bool IsNotFound { get; }
+}
