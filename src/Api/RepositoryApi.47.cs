@@ -801,5 +801,500 @@ namespace Mivaza.Net.Api
             if (body.IsSet && body.Value == null)
                 throw new ArgumentNullException(nameof(body));
         }
+
+        /// <summary>
+        /// Processes the server response
+        /// </summary>
+        /// <param name="apiResponseLocalVar"></param>
+        /// <param name="owner"></param>
+        /// <param name="repo"></param>
+        /// <param name="index"></param>
+        /// <param name="body"></param>
+        /// <returns></returns>
+        private void AfterRepoMergePullRequestDefaultImplementation(IRepoMergePullRequestApiResponse apiResponseLocalVar, string owner, string repo, long index, Option<MergePullRequestOption?> body)
+        {
+            Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
+        }
+
+        /// <summary>
+        /// Processes the server error response
+        /// </summary>
+        /// <param name="exceptionLocalVar"></param>
+        /// <param name="pathFormatLocalVar"></param>
+        /// <param name="pathLocalVar"></param>
+        /// <param name="owner"></param>
+        /// <param name="repo"></param>
+        /// <param name="index"></param>
+        /// <param name="body"></param>
+        /// <returns></returns>
+        private void OnErrorRepoMergePullRequestDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, long index, Option<MergePullRequestOption?> body)
+        {
+            Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
+        }
+
+        /// <inheritdoc/>
+        /// <exception cref="ApiException"></exception>
+        public async Task<IRepoMergePullRequestApiResponse?> RepoMergePullRequestOrDefaultAsync(string owner, string repo, long index, Option<MergePullRequestOption?> body = default, CancellationToken cancellationToken = default)
+        {
+            // Returns null on any exception, including cancellation and argument errors.
+            try
+            {
+                return await RepoMergePullRequestAsync(owner, repo, index, body, cancellationToken).ConfigureAwait(false);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Merge a pull request
+        /// </summary>
+        /// <exception cref="ApiException"></exception>
+        /// <param name="owner">owner of the repo</param>
+        /// <param name="repo">name of the repo</param>
+        /// <param name="index">index of the pull request to merge</param>
+        /// <param name="body">(optional)</param>
+        /// <param name="cancellationToken"><see cref="CancellationToken"/></param>
+        /// <returns><see cref="Task"/> of <see cref="IRepoMergePullRequestApiResponse"/></returns>
+        public async Task<IRepoMergePullRequestApiResponse> RepoMergePullRequestAsync(string owner, string repo, long index, Option<MergePullRequestOption?> body = default, CancellationToken cancellationToken = default)
+        {
+            // Declared outside the try so the catch can report the path.
+            UriBuilder uriBuilderLocalVar = new UriBuilder();
+            try
+            {
+                ValidateRepoMergePullRequest(owner, repo, body);
+                using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
+                {
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
+                    uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/repos/{owner}/{repo}/pulls/{index}/merge" : HttpClient.BaseAddress.AbsolutePath + "/repos/{owner}/{repo}/pulls/{index}/merge";
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bowner%7D", Uri.EscapeDataString(owner.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Brepo%7D", Uri.EscapeDataString(repo.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bindex%7D", Uri.EscapeDataString(index.ToString()));
+
+                    System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
+
+                    // An unset body sends no content. A Stream body is sent as it is, and any
+                    // other body is serialized to JSON with the shared options.
+                    if (body.IsSet)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as System.IO.Stream) != null
+                            ? new StreamContent(body.Value as object as System.IO.Stream)
+                            : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+
+                    // This collects the credentials for the rate-limit marking below.
+                    List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
+
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                    apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenAuthorization = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
+                    apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenSudo = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenSudo);
+                    apiKeyTokenSudo.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenaccess_token = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenaccess_token);
+                    apiKeyTokenaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    ApiKeyToken apiKeyTokensudo = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokensudo);
+                    apiKeyTokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    ApiKeyToken apiKeyTokentoken = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokentoken);
+                    apiKeyTokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    // The URI is set only after all query credentials are in the collection.
+                    httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
+
+                    BasicToken basicTokenBasicAuthentication = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenBasicAuthentication);
+                    basicTokenBasicAuthentication.UseInHeader(httpRequestMessageLocalVar, "");
+
+                    // The content type goes on the content, so it is set only when a body is sent.
+                    string? contentTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
+                    if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
+
+                    httpRequestMessageLocalVar.Method = new HttpMethod("POST");
+
+                    DateTime requestedAtLocalVar = DateTime.UtcNow;
+                    using (HttpResponseMessage httpResponseMessageLocalVar = await this.HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
+                    {
+                        // The body is buffered before the response is disposed.
+                        string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+                        RepoMergePullRequestApiResponse apiResponseLocalVar = new RepoMergePullRequestApiResponse(LoggerFactory.CreateLogger<RepoMergePullRequestApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/pulls/{index}/merge", requestedAtLocalVar, _jsonSerializerOptions);
+
+                        this.AfterRepoMergePullRequestDefaultImplementation(apiResponseLocalVar, owner, repo, index, body);
+
+                        Events.ExecuteOnRepoMergePullRequest(apiResponseLocalVar);
+
+                        // A 429 marks every credential used here as rate limited. The response is
+                        // still returned, not thrown.
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        {
+                            foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                                tokenBaseLocalVar.BeginRateLimit();
+                        }
+
+                        return apiResponseLocalVar;
+                    }
+                }
+            }
+            catch (Exception exceptionLocalVar)
+            {
+                OnErrorRepoMergePullRequestDefaultImplementation(exceptionLocalVar, "/repos/{owner}/{repo}/pulls/{index}/merge", uriBuilderLocalVar.Path, owner, repo, index, body);
+                Events.ExecuteOnErrorRepoMergePullRequest(exceptionLocalVar);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Validates the request parameters
+        /// </summary>
+        /// <param name="owner"></param>
+        /// <param name="repo"></param>
+        /// <param name="body"></param>
+        /// <returns></returns>
+        private void ValidateRepoMergeUpstream(string owner, string repo, Option<MergeUpstreamRequest?> body)
+        {
+            if (owner == null)
+                throw new ArgumentNullException(nameof(owner));
+
+            if (repo == null)
+                throw new ArgumentNullException(nameof(repo));
+
+            // An unset body is allowed. A body that is set must not hold null.
+            if (body.IsSet && body.Value == null)
+                throw new ArgumentNullException(nameof(body));
+        }
+
+        /// <summary>
+        /// Processes the server response
+        /// </summary>
+        /// <param name="apiResponseLocalVar"></param>
+        /// <param name="owner"></param>
+        /// <param name="repo"></param>
+        /// <param name="body"></param>
+        /// <returns></returns>
+        private void AfterRepoMergeUpstreamDefaultImplementation(IRepoMergeUpstreamApiResponse apiResponseLocalVar, string owner, string repo, Option<MergeUpstreamRequest?> body)
+        {
+            Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
+        }
+
+        /// <summary>
+        /// Processes the server error response
+        /// </summary>
+        /// <param name="exceptionLocalVar"></param>
+        /// <param name="pathFormatLocalVar"></param>
+        /// <param name="pathLocalVar"></param>
+        /// <param name="owner"></param>
+        /// <param name="repo"></param>
+        /// <param name="body"></param>
+        /// <returns></returns>
+        private void OnErrorRepoMergeUpstreamDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, Option<MergeUpstreamRequest?> body)
+        {
+            Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
+        }
+
+        /// <inheritdoc/>
+        /// <exception cref="ApiException"></exception>
+        public async Task<IRepoMergeUpstreamApiResponse?> RepoMergeUpstreamOrDefaultAsync(string owner, string repo, Option<MergeUpstreamRequest?> body = default, CancellationToken cancellationToken = default)
+        {
+            // Returns null on any exception, including cancellation and argument errors.
+            try
+            {
+                return await RepoMergeUpstreamAsync(owner, repo, body, cancellationToken).ConfigureAwait(false);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Merge a branch from upstream
+        /// </summary>
+        /// <exception cref="ApiException"></exception>
+        /// <param name="owner">owner of the repo</param>
+        /// <param name="repo">name of the repo</param>
+        /// <param name="body">(optional)</param>
+        /// <param name="cancellationToken"><see cref="CancellationToken"/></param>
+        /// <returns><see cref="Task"/> of <see cref="IRepoMergeUpstreamApiResponse"/></returns>
+        public async Task<IRepoMergeUpstreamApiResponse> RepoMergeUpstreamAsync(string owner, string repo, Option<MergeUpstreamRequest?> body = default, CancellationToken cancellationToken = default)
+        {
+            // Declared outside the try so the catch can report the path.
+            UriBuilder uriBuilderLocalVar = new UriBuilder();
+            try
+            {
+                ValidateRepoMergeUpstream(owner, repo, body);
+                using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
+                {
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
+                    uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/repos/{owner}/{repo}/merge-upstream" : HttpClient.BaseAddress.AbsolutePath + "/repos/{owner}/{repo}/merge-upstream";
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bowner%7D", Uri.EscapeDataString(owner.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Brepo%7D", Uri.EscapeDataString(repo.ToString()));
+
+                    System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
+
+                    // An unset body sends no content. A Stream body is sent as it is, and any
+                    // other body is serialized to JSON with the shared options.
+                    if (body.IsSet)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as System.IO.Stream) != null
+                            ? new StreamContent(body.Value as object as System.IO.Stream)
+                            : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+
+                    // This collects the credentials for the rate-limit marking below.
+                    List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
+
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                    apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenAuthorization = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
+                    apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenSudo = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenSudo);
+                    apiKeyTokenSudo.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenaccess_token = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenaccess_token);
+                    apiKeyTokenaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    ApiKeyToken apiKeyTokensudo = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokensudo);
+                    apiKeyTokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    ApiKeyToken apiKeyTokentoken = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokentoken);
+                    apiKeyTokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    // The URI is set only after all query credentials are in the collection.
+                    httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
+
+                    BasicToken basicTokenBasicAuthentication = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenBasicAuthentication);
+                    basicTokenBasicAuthentication.UseInHeader(httpRequestMessageLocalVar, "");
+
+                    // The content type goes on the content, so it is set only when a body is sent.
+                    string? contentTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
+                    if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
+
+                    string? acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
+
+                    httpRequestMessageLocalVar.Method = new HttpMethod("POST");
+
+                    DateTime requestedAtLocalVar = DateTime.UtcNow;
+                    using (HttpResponseMessage httpResponseMessageLocalVar = await this.HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
+                    {
+                        // The body is buffered before the response is disposed.
+                        string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+                        RepoMergeUpstreamApiResponse apiResponseLocalVar = new RepoMergeUpstreamApiResponse(LoggerFactory.CreateLogger<RepoMergeUpstreamApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/merge-upstream", requestedAtLocalVar, _jsonSerializerOptions);
+
+                        this.AfterRepoMergeUpstreamDefaultImplementation(apiResponseLocalVar, owner, repo, body);
+
+                        Events.ExecuteOnRepoMergeUpstream(apiResponseLocalVar);
+
+                        // A 429 marks every credential used here as rate limited. The response is
+                        // still returned, not thrown.
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        {
+                            foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                                tokenBaseLocalVar.BeginRateLimit();
+                        }
+
+                        return apiResponseLocalVar;
+                    }
+                }
+            }
+            catch (Exception exceptionLocalVar)
+            {
+                OnErrorRepoMergeUpstreamDefaultImplementation(exceptionLocalVar, "/repos/{owner}/{repo}/merge-upstream", uriBuilderLocalVar.Path, owner, repo, body);
+                Events.ExecuteOnErrorRepoMergeUpstream(exceptionLocalVar);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Validates the request parameters
+        /// </summary>
+        /// <param name="body"></param>
+        /// <returns></returns>
+        private void ValidateRepoMigrate(Option<MigrateRepoOptions?> body)
+        {
+            // An unset body is allowed. A body that is set must not hold null.
+            if (body.IsSet && body.Value == null)
+                throw new ArgumentNullException(nameof(body));
+        }
+
+        /// <summary>
+        /// Processes the server response
+        /// </summary>
+        /// <param name="apiResponseLocalVar"></param>
+        /// <param name="body"></param>
+        /// <returns></returns>
+        private void AfterRepoMigrateDefaultImplementation(IRepoMigrateApiResponse apiResponseLocalVar, Option<MigrateRepoOptions?> body)
+        {
+            Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
+        }
+
+        /// <summary>
+        /// Processes the server error response
+        /// </summary>
+        /// <param name="exceptionLocalVar"></param>
+        /// <param name="pathFormatLocalVar"></param>
+        /// <param name="pathLocalVar"></param>
+        /// <param name="body"></param>
+        /// <returns></returns>
+        private void OnErrorRepoMigrateDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, Option<MigrateRepoOptions?> body)
+        {
+            Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
+        }
+
+        /// <inheritdoc/>
+        /// <exception cref="ApiException"></exception>
+        public async Task<IRepoMigrateApiResponse?> RepoMigrateOrDefaultAsync(Option<MigrateRepoOptions?> body = default, CancellationToken cancellationToken = default)
+        {
+            // Returns null on any exception, including cancellation and argument errors.
+            try
+            {
+                return await RepoMigrateAsync(body, cancellationToken).ConfigureAwait(false);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Migrate a remote git repository
+        /// </summary>
+        /// <exception cref="ApiException"></exception>
+        /// <param name="body">(optional)</param>
+        /// <param name="cancellationToken"><see cref="CancellationToken"/></param>
+        /// <returns><see cref="Task"/> of <see cref="IRepoMigrateApiResponse"/></returns>
+        public async Task<IRepoMigrateApiResponse> RepoMigrateAsync(Option<MigrateRepoOptions?> body = default, CancellationToken cancellationToken = default)
+        {
+            // Declared outside the try so the catch can report the path.
+            UriBuilder uriBuilderLocalVar = new UriBuilder();
+            try
+            {
+                ValidateRepoMigrate(body);
+                using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
+                {
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
+                    uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/repos/migrate" : HttpClient.BaseAddress.AbsolutePath + "/repos/migrate";
+
+                    System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
+
+                    // An unset body sends no content. A Stream body is sent as it is, and any
+                    // other body is serialized to JSON with the shared options.
+                    if (body.IsSet)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as System.IO.Stream) != null
+                            ? new StreamContent(body.Value as object as System.IO.Stream)
+                            : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+
+                    // This collects the credentials for the rate-limit marking below.
+                    List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
+
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                    apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenAuthorization = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
+                    apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenSudo = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenSudo);
+                    apiKeyTokenSudo.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenaccess_token = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenaccess_token);
+                    apiKeyTokenaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    ApiKeyToken apiKeyTokensudo = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokensudo);
+                    apiKeyTokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    ApiKeyToken apiKeyTokentoken = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokentoken);
+                    apiKeyTokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    // The URI is set only after all query credentials are in the collection.
+                    httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
+
+                    BasicToken basicTokenBasicAuthentication = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenBasicAuthentication);
+                    basicTokenBasicAuthentication.UseInHeader(httpRequestMessageLocalVar, "");
+
+                    // The content type goes on the content, so it is set only when a body is sent.
+                    string? contentTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
+                    if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
+
+                    string? acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
+
+                    httpRequestMessageLocalVar.Method = new HttpMethod("POST");
+
+                    DateTime requestedAtLocalVar = DateTime.UtcNow;
+                    using (HttpResponseMessage httpResponseMessageLocalVar = await this.HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
+                    {
+                        // The body is buffered before the response is disposed.
+                        string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+                        RepoMigrateApiResponse apiResponseLocalVar = new RepoMigrateApiResponse(LoggerFactory.CreateLogger<RepoMigrateApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/migrate", requestedAtLocalVar, _jsonSerializerOptions);
+
+                        this.AfterRepoMigrateDefaultImplementation(apiResponseLocalVar, body);
+
+                        Events.ExecuteOnRepoMigrate(apiResponseLocalVar);
+
+                        // A 429 marks every credential used here as rate limited. The response is
+                        // still returned, not thrown.
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        {
+                            foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                                tokenBaseLocalVar.BeginRateLimit();
+                        }
+
+                        return apiResponseLocalVar;
+                    }
+                }
+            }
+            catch (Exception exceptionLocalVar)
+            {
+                OnErrorRepoMigrateDefaultImplementation(exceptionLocalVar, "/repos/migrate", uriBuilderLocalVar.Path, body);
+                Events.ExecuteOnErrorRepoMigrate(exceptionLocalVar);
+                throw;
+            }
+        }
     }
 }

@@ -15,6 +15,70 @@ namespace Mivaza.Net.Api
     public sealed partial class RepositoryApi : IRepositoryApi
     {
         /// <summary>
+        /// Validates the request parameters
+        /// </summary>
+        /// <param name="owner"></param>
+        /// <param name="repo"></param>
+        /// <returns></returns>
+        private void ValidateRepoMirrorSync(string owner, string repo)
+        {
+            // Only null is rejected. An empty owner or repo still builds a URL with an empty path
+            // segment.
+            if (owner == null)
+                throw new ArgumentNullException(nameof(owner));
+
+            if (repo == null)
+                throw new ArgumentNullException(nameof(repo));
+        }
+
+        /// <summary>
+        /// Processes the server response
+        /// </summary>
+        /// <param name="apiResponseLocalVar"></param>
+        /// <param name="owner"></param>
+        /// <param name="repo"></param>
+        /// <returns></returns>
+        private void AfterRepoMirrorSyncDefaultImplementation(IRepoMirrorSyncApiResponse apiResponseLocalVar, string owner, string repo)
+        {
+            Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
+        }
+
+        /// <summary>
+        /// Logs exceptions that occur while retrieving the server response
+        /// </summary>
+        /// <param name="exceptionLocalVar"></param>
+        /// <param name="pathFormatLocalVar"></param>
+        /// <param name="pathLocalVar"></param>
+        /// <param name="owner"></param>
+        /// <param name="repo"></param>
+        /// <returns></returns>
+        private void OnErrorRepoMirrorSyncDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo)
+        {
+            Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
+        }
+
+        /// <summary>
+        /// Mirror sync a repo
+        /// </summary>
+        /// <exception cref="MivazaApiException">Thrown when fails to make API call</exception>
+        /// <param name="owner">owner of the repo to sync</param>
+        /// <param name="repo">name of the repo to sync</param>
+        /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
+        /// <returns><see cref="Task"/> of <see cref="IRepoMirrorSyncApiResponse"/></returns>
+        public async Task<IRepoMirrorSyncApiResponse> RepoMirrorSyncOrDefaultAsync(string owner,string repo, System.Threading.CancellationToken cancellationToken = default)
+        {
+            // Every exception is swallowed here. The error hooks in the inner call still run first.
+            try
+            {
+                return await RepoMirrorSyncAsync(owner, repo, cancellationToken).ConfigureAwait(false);
+            }
+            catch(Exception)
+            {
+                return default;
+            }
+        }
+
+        /// <summary>
         /// Mirror sync a repo
         /// </summary>
         /// <exception cref="MivazaApiException">Thrown when fails to make API call</exception>
@@ -103,7 +167,7 @@ namespace Mivaza.Net.Api
                 string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
                 // The unexpanded template is passed here rather than the concrete path, so the
                 // response records which endpoint it came from.
-                IRepoMirrorSyncApiResponse apiResponseLocalVar = new RepoMirrorSyncApiResponse(LoggerFactory.CreateLogger<RepoMirrorSyncApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/mirror-sync", requestedAtLocalVar, _jsonSerializerOptions);
+                RepoMirrorSyncApiResponse apiResponseLocalVar = new RepoMirrorSyncApiResponse(LoggerFactory.CreateLogger<RepoMirrorSyncApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/mirror-sync", requestedAtLocalVar, _jsonSerializerOptions);
                 // The default logging runs before the event hooks, so subscribers see the same
                 // response object after it has been logged.
                 AfterRepoMirrorSyncDefaultImplementation(apiResponseLocalVar, owner, repo);
@@ -282,7 +346,7 @@ namespace Mivaza.Net.Api
                 // The body is read before the response wrapper is built so the wrapper can
                 // deserialize it.
                 string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
-                IRepoNewPinAllowedApiResponse apiResponseLocalVar = new RepoNewPinAllowedApiResponse(LoggerFactory.CreateLogger<RepoNewPinAllowedApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/new_pin_allowed", requestedAtLocalVar, _jsonSerializerOptions);
+                RepoNewPinAllowedApiResponse apiResponseLocalVar = new RepoNewPinAllowedApiResponse(LoggerFactory.CreateLogger<RepoNewPinAllowedApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/new_pin_allowed", requestedAtLocalVar, _jsonSerializerOptions);
                 AfterRepoNewPinAllowedDefaultImplementation(apiResponseLocalVar, owner, repo);
                 Events.ExecuteOnRepoNewPinAllowed(apiResponseLocalVar);
 
@@ -445,7 +509,7 @@ namespace Mivaza.Net.Api
                 using HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false);
                 // The full body is read before the wrapper is built.
                 string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
-                IRepoPullRequestIsMergedApiResponse apiResponseLocalVar = new RepoPullRequestIsMergedApiResponse(LoggerFactory.CreateLogger<RepoPullRequestIsMergedApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/pulls/{index}/merge", requestedAtLocalVar, _jsonSerializerOptions);
+                RepoPullRequestIsMergedApiResponse apiResponseLocalVar = new RepoPullRequestIsMergedApiResponse(LoggerFactory.CreateLogger<RepoPullRequestIsMergedApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/pulls/{index}/merge", requestedAtLocalVar, _jsonSerializerOptions);
                 AfterRepoPullRequestIsMergedDefaultImplementation(apiResponseLocalVar, owner, repo, index);
                 Events.ExecuteOnRepoPullRequestIsMerged(apiResponseLocalVar);
 
@@ -601,7 +665,7 @@ namespace Mivaza.Net.Api
                 using HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false);
                 // The body is read before the wrapper is built.
                 string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
-                IRepoPushMirrorSyncApiResponse apiResponseLocalVar = new RepoPushMirrorSyncApiResponse(LoggerFactory.CreateLogger<RepoPushMirrorSyncApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/push_mirrors-sync", requestedAtLocalVar, _jsonSerializerOptions);
+                RepoPushMirrorSyncApiResponse apiResponseLocalVar = new RepoPushMirrorSyncApiResponse(LoggerFactory.CreateLogger<RepoPushMirrorSyncApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/push_mirrors-sync", requestedAtLocalVar, _jsonSerializerOptions);
                 AfterRepoPushMirrorSyncDefaultImplementation(apiResponseLocalVar, owner, repo);
                 Events.ExecuteOnRepoPushMirrorSync(apiResponseLocalVar);
 
