@@ -62,8 +62,8 @@ namespace Mivaza.Net.Api
                     // is set the request has no content, and the Content-Type step further down is
                     // skipped.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value as System.IO.Stream) != null
-                            ? new StreamContent(body.Value as System.IO.Stream)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as System.IO.Stream) != null
+                            ? new StreamContent(body.Value as object as System.IO.Stream)
                             : new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
     

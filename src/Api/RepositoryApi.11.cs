@@ -14,7 +14,6 @@ using System.Web;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 using Mivaza.Net.Client;
-using Mivaza.Net.Client.Authenticators;
 using Mivaza.Net.Model;
 
 namespace Mivaza.Net.Api
@@ -126,7 +125,7 @@ namespace Mivaza.Net.Api
                         // because the response is disposed when this block ends.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IRepoApplyDiffPatchApiResponse apiResponseLocalVar = new RepoApplyDiffPatchApiResponse(LoggerFactory.CreateLogger<RepoApplyDiffPatchApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/diffpatch", requestedAtLocalVar, _jsonSerializerOptions);
+                        RepoApplyDiffPatchApiResponse apiResponseLocalVar = new RepoApplyDiffPatchApiResponse(LoggerFactory.CreateLogger<RepoApplyDiffPatchApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/diffpatch", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // The after hook and its default log run before the event is raised and
                         // before the rate-limit check. A handler therefore sees the response
@@ -186,6 +185,8 @@ namespace Mivaza.Net.Api
             Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
         }
 
+        partial void AfterRepoCancelScheduledAutoMerge(ref bool suppressDefaultLog, IRepoCancelScheduledAutoMergeApiResponse apiResponseLocalVar, string owner, string repo, long index);
+
         private void OnErrorRepoCancelScheduledAutoMergeDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, long index)
         {
             bool suppressDefaultLog = false;
@@ -199,6 +200,8 @@ namespace Mivaza.Net.Api
 
             Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
         }
+
+        partial void OnErrorRepoCancelScheduledAutoMerge(ref bool suppressDefaultLog, Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, long index);
 
         /// <summary>
         /// Cancel the scheduled auto merge for the given pull request 
@@ -298,7 +301,7 @@ namespace Mivaza.Net.Api
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IRepoCancelScheduledAutoMergeApiResponse apiResponseLocalVar = new RepoCancelScheduledAutoMergeApiResponse(LoggerFactory.CreateLogger<RepoCancelScheduledAutoMergeApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/pulls/{index}/merge", requestedAtLocalVar, _jsonSerializerOptions);
+                        RepoCancelScheduledAutoMergeApiResponse apiResponseLocalVar = new RepoCancelScheduledAutoMergeApiResponse(LoggerFactory.CreateLogger<RepoCancelScheduledAutoMergeApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/pulls/{index}/merge", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterRepoCancelScheduledAutoMergeDefaultImplementation(apiResponseLocalVar, owner, repo, index);
 
@@ -352,6 +355,8 @@ namespace Mivaza.Net.Api
             Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
         }
 
+        partial void AfterRepoChangeFiles(ref bool suppressDefaultLog, IRepoChangeFilesApiResponse apiResponseLocalVar, string owner, string repo, ChangeFilesOptions body);
+
         private void OnErrorRepoChangeFilesDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, ChangeFilesOptions body)
         {
             bool suppressDefaultLog = false;
@@ -363,6 +368,8 @@ namespace Mivaza.Net.Api
 
             Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
         }
+
+        partial void OnErrorRepoChangeFiles(ref bool suppressDefaultLog, Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, ChangeFilesOptions body);
 
         /// <summary>
         /// Modify multiple files in a repository 
@@ -472,7 +479,7 @@ namespace Mivaza.Net.Api
                     {
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IRepoChangeFilesApiResponse apiResponseLocalVar = new RepoChangeFilesApiResponse(LoggerFactory.CreateLogger<RepoChangeFilesApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/contents", requestedAtLocalVar, _jsonSerializerOptions);
+                        RepoChangeFilesApiResponse apiResponseLocalVar = new RepoChangeFilesApiResponse(LoggerFactory.CreateLogger<RepoChangeFilesApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/contents", requestedAtLocalVar, _jsonSerializerOptions);
 
                         AfterRepoChangeFilesDefaultImplementation(apiResponseLocalVar, owner, repo, body);
 
@@ -527,6 +534,8 @@ namespace Mivaza.Net.Api
             Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
         }
 
+        partial void AfterRepoCheckCollaborator(ref bool suppressDefaultLog, IRepoCheckCollaboratorApiResponse apiResponseLocalVar, string owner, string repo, string collaborator);
+
         private void OnErrorRepoCheckCollaboratorDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, string collaborator)
         {
             bool suppressDefaultLog = false;
@@ -538,6 +547,8 @@ namespace Mivaza.Net.Api
 
             Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
         }
+
+        partial void OnErrorRepoCheckCollaborator(ref bool suppressDefaultLog, Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, string collaborator);
 
         /// <summary>
         /// Check if a user is a collaborator of a repository 

@@ -60,8 +60,8 @@ namespace Mivaza.Net.Api
                     // further down is skipped. A Stream body is sent as raw bytes; anything else
                     // is serialized to JSON with the shared options.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value as System.IO.Stream) != null
-                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as Stream)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as System.IO.Stream) != null
+                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as object as Stream)
                         : httpRequestMessageLocalVar.Content = new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     // Every token fetched for this request is kept here, so a 429 response can put
@@ -270,8 +270,8 @@ namespace Mivaza.Net.Api
                     // When body is unset, no content is sent. A Stream body is sent raw; other
                     // values are serialized as JSON.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value as System.IO.Stream) != null
-                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as Stream)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as System.IO.Stream) != null
+                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as object as Stream)
                         : httpRequestMessageLocalVar.Content = new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
@@ -446,8 +446,8 @@ namespace Mivaza.Net.Api
 
                     // With no body set, the request carries no content and no Content-Type.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value as System.IO.Stream) != null
-                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as Stream)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as System.IO.Stream) != null
+                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as object as Stream)
                         : httpRequestMessageLocalVar.Content = new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();

@@ -19,7 +19,6 @@ using Mivaza.Net.Extensions;
 using Polly;
 
 using Mivaza.Net.Client;
-using Mivaza.Net.Converters;
 using Mivaza.Net.Model;
 
 namespace Mivaza.Net.Api

@@ -20,38 +20,6 @@ namespace Mivaza.Net.Api
     /// </summary>
     public sealed partial class RepositoryApi : IRepositoryApi, IApi
     {
-        private JsonSerializerOptions _jsonSerializerOptions;
-
-        /// <summary>
-        /// The logger factory
-        /// </summary>
-        public ILoggerFactory LoggerFactory { get; }
-
-        /// <summary>
-        /// The logger
-        /// </summary>
-        public ILogger<RepositoryApi> Logger { get; }
-
-        /// <summary>
-        /// The HTTP client
-        /// </summary>
-        public HttpClient HttpClient { get; }
-
-        /// <summary>
-        /// Provides a collection of events for all of the operations on this API
-        /// </summary>
-        public RepositoryApiEvents Events { get; }
-
-        /// <summary>
-        /// A token provider for the ApiKeyToken security
-        /// </summary>
-        public TokenProvider<ApiKeyToken> ApiKeyProvider { get; }
-
-        /// <summary>
-        /// A token provider for the BasicToken security
-        /// </summary>
-        public TokenProvider<BasicToken> BasicTokenProvider { get; }
-
         /// <summary>
         /// creates an attachment and saves the given file
         /// </summary>

@@ -216,6 +216,8 @@ namespace Mivaza.Net.Api
                 Logger.LogInformation("{0,-9} | {1} | {3}",(apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds,apiResponseLocalVar.StatusCode,apiResponseLocalVar.Path);
         }
 
+        partial void AfterRepoCreateTagProtection(ref bool suppressDefaultLog, IRepoCreateTagProtectionApiResponse apiResponseLocalVar, string owner, string repo, Option<CreateTagProtectionOption> body);
+
         private void OnErrorRepoCreateTagProtectionDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, Option<CreateTagProtectionOption> body)
         {
             // The partial hook can set this flag to suppress the default error log. The exception
@@ -225,6 +227,8 @@ namespace Mivaza.Net.Api
             if (!suppressDefaultLog)
                 Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
         }
+
+        partial void OnErrorRepoCreateTagProtection(ref bool suppressDefaultLog, Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, Option<CreateTagProtectionOption> body);
 
         /// <summary>
         /// create a new tag protection for repository
@@ -396,6 +400,8 @@ namespace Mivaza.Net.Api
                 Logger.LogInformation("{0,-9} | {1} | {3}",(apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds,apiResponseLocalVar.StatusCode,apiResponseLocalVar.Path);
         }
 
+        partial void AfterRepoCreateWikiPage(ref bool suppressDefaultLog, IRepoCreateWikiPageApiResponse apiResponseLocalVar, string owner, string repo, Option<CreateWikiPageOptions> body);
+
         private void OnErrorRepoCreateWikiPageDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, Option<CreateWikiPageOptions> body)
         {
             // The custom hook can suppress the default error log. The exception is still raised
@@ -405,6 +411,8 @@ namespace Mivaza.Net.Api
             if (!suppressDefaultLog)
                 Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
         }
+
+        partial void OnErrorRepoCreateWikiPage(ref bool suppressDefaultLog, Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, Option<CreateWikiPageOptions> body);
 
         /// <summary>
         /// Create a wiki page
@@ -574,6 +582,8 @@ namespace Mivaza.Net.Api
                 Logger.LogInformation("{0,-9} | {1} | {3}",(apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds,apiResponseLocalVar.StatusCode,apiResponseLocalVar.Path);
         }
 
+        partial void AfterRepoDelete(ref bool suppressDefaultLog, IRepoDeleteApiResponse apiResponseLocalVar, string owner, string repo);
+
         private void OnErrorRepoDeleteDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo)
         {
             bool suppressDefaultLog = false;
@@ -583,6 +593,8 @@ namespace Mivaza.Net.Api
             if (!suppressDefaultLog)
                 Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
         }
+
+        partial void OnErrorRepoDelete(ref bool suppressDefaultLog, Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo);
 
         /// <summary>
         /// Delete a repository

@@ -19,41 +19,6 @@ namespace Mivaza.Net.Api
     /// </summary>
     public sealed partial class RepositoryApi : IRepositoryApi, IApi
     {
-        /// <summary>
-        /// Set elsewhere in the class and passed to every response object so bodies are read with
-        /// the same serializer settings used to write request bodies.
-        /// </summary>
-        private JsonSerializerOptions _jsonSerializerOptions;
-
-        /// <summary>
-        /// Gets the <see cref="ILoggerFactory"/> used to create loggers
-        /// </summary>
-        public ILoggerFactory LoggerFactory { get; }
-
-        /// <summary>
-        /// Gets the logger used to log messages
-        /// </summary>
-        public ILogger<RepositoryApi> Logger { get; }
-
-        /// <summary>
-        /// Gets the HTTP client
-        /// </summary>
-        public HttpClient HttpClient { get; }
-
-        /// <summary>
-        /// Provides events for the API
-        /// </summary>
-        public RepositoryApiEvents Events { get; }
-
-        /// <summary>
-        /// Gets the token provider for the API key
-        /// </summary>
-        public TokenProvider<ApiKeyToken> ApiKeyProvider { get; }
-
-        /// <summary>
-        /// Gets the token provider for the basic token
-        /// </summary>
-        public TokenProvider<BasicToken> BasicTokenProvider { get; }
 
 
         /// <summary>

@@ -13,7 +13,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
 using Mivaza.Net.Client;
-using Mivaza.Net.Client.Converters;
 using Mivaza.Net.Model;
 using Microsoft.Extensions.Logging;
 using Polly;
@@ -556,8 +555,8 @@ namespace Mivaza.Net.Api
                     // using the client's shared serializer options. When the body is unset,
                     // Content stays null.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value as Stream) != null
-                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as Stream)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as Stream) != null
+                        ? httpRequestMessageLocalVar.Content = new StreamContent(body.Value as object as Stream)
                         : httpRequestMessageLocalVar.Content = new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     // to determine the Accept header

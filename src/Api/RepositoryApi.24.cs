@@ -264,8 +264,8 @@ namespace Mivaza.Net.Api
                     // A body that is already a Stream is sent as-is. Any other value is serialised
                     // as JSON with the shared options. When the body is unset, Content stays null.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value as System.IO.Stream) != null
-                           ? (System.Net.Http.HttpContent)new System.Net.Http.StreamContent(body.Value as System.IO.Stream)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as System.IO.Stream) != null
+                           ? (System.Net.Http.HttpContent)new System.Net.Http.StreamContent(body.Value as object as System.IO.Stream)
                            : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     // Credentials for this request are gathered here, so a 429 response can rate
@@ -484,8 +484,8 @@ namespace Mivaza.Net.Api
                     // A Stream body is passed through unchanged, and anything else is serialised
                     // to JSON. No content is attached when the body is unset.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value as System.IO.Stream) != null
-                           ? (System.Net.Http.HttpContent)new System.Net.Http.StreamContent(body.Value as System.IO.Stream)
+                        httpRequestMessageLocalVar.Content = (body.Value as object as System.IO.Stream) != null
+                           ? (System.Net.Http.HttpContent)new System.Net.Http.StreamContent(body.Value as object as System.IO.Stream)
                            : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     System.Collections.Generic.List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new System.Collections.Generic.List<Mivaza.Net.Client.TokenBase>();

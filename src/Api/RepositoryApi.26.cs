@@ -100,7 +100,7 @@ namespace Mivaza.Net.Api
                         // A Stream body is sent as it is. Any other body is serialized with the
                         // shared JSON options. When the body is not set, the request has no
                         // content, and the Content-Type step below is skipped.
-                        httpRequestMessageLocalVar.Content = body.Value is System.IO.Stream stream
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream
                             ? new StreamContent(stream)
                             : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     }
@@ -181,7 +181,7 @@ namespace Mivaza.Net.Api
 
                         // The path passed in is the unfilled template, not the concrete path. This
                         // lets log entries and responses be grouped by endpoint.
-                        IRepoEditReleaseAttachmentApiResponse apiResponseLocalVar = new RepoEditReleaseAttachmentApiResponse(LoggerFactory.CreateLogger<RepoEditReleaseAttachmentApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/releases/{id}/assets/{attachment_id}", requestedAtLocalVar, _jsonSerializerOptions);
+                        RepoEditReleaseAttachmentApiResponse apiResponseLocalVar = new RepoEditReleaseAttachmentApiResponse(LoggerFactory.CreateLogger<RepoEditReleaseAttachmentApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/releases/{id}/assets/{attachment_id}", requestedAtLocalVar, _jsonSerializerOptions);
                         // Logging runs before the success event is raised.
                         AfterRepoEditReleaseAttachmentDefaultImplementation(apiResponseLocalVar, owner, repo, id, attachmentId, body);
 
@@ -190,7 +190,7 @@ namespace Mivaza.Net.Api
                         // Only 429 starts back-off. Every token used on this request is marked,
                         // including header, query and basic tokens. The response is still returned
                         // to the caller rather than thrown.
-                        if (apiResponseLocalVar.StatusCode == 429)
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -305,7 +305,7 @@ namespace Mivaza.Net.Api
                     {
                         // A Stream body is sent raw, and any other body is sent as JSON. With an
                         // unset body, the PATCH carries no content.
-                        httpRequestMessageLocalVar.Content = body.Value is System.IO.Stream stream
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream
                             ? new StreamContent(stream)
                             : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     }
@@ -375,14 +375,14 @@ namespace Mivaza.Net.Api
                         // Read fully before the response is disposed.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        IRepoEditReleaseApiResponse apiResponseLocalVar = new RepoEditReleaseApiResponse(LoggerFactory.CreateLogger<RepoEditReleaseApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/releases/{id}", requestedAtLocalVar, _jsonSerializerOptions);
+                        RepoEditReleaseApiResponse apiResponseLocalVar = new RepoEditReleaseApiResponse(LoggerFactory.CreateLogger<RepoEditReleaseApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/releases/{id}", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterRepoEditReleaseDefaultImplementation(apiResponseLocalVar, owner, repo, id, body);
 
                         Events.ExecuteOnRepoEditRelease(apiResponseLocalVar);
                         
                         // A 429 response starts back-off on every token used, and the response is
                         // still returned.
-                        if (apiResponseLocalVar.StatusCode == 429)
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -400,26 +400,6 @@ namespace Mivaza.Net.Api
                 Events.ExecuteOnErrorRepoEditRelease(exceptionLocalVar);
                 throw;
             }
-        }
-
-        /// <summary>
-        /// Validates the request parameters
-        /// </summary>
-        /// <param name="owner"></param>
-        /// <param name="repo"></param>
-        /// <param name="body"></param>
-        /// <returns></returns>
-        private void ValidateRepoEditRelease(string owner, string repo, Mivaza.Net.Client.Option<EditReleaseOption?> body)
-        {
-            if (owner == null)
-                throw new ArgumentNullException(nameof(owner));
-
-            if (repo == null)
-                throw new ArgumentNullException(nameof(repo));
-
-            // A set body must not be null. An unset body means no request content.
-            if (body.IsSet && body.Value == null)
-                throw new ArgumentNullException(nameof(body));
         }
 
         /// <summary>
@@ -483,7 +463,7 @@ namespace Mivaza.Net.Api
                     {
                         // Stream bodies are sent as they are, and other bodies are sent as JSON.
                         // Only the fields present in the body are sent.
-                        httpRequestMessageLocalVar.Content = body.Value is System.IO.Stream stream
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream
                             ? new StreamContent(stream)
                             : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     }
@@ -551,14 +531,14 @@ namespace Mivaza.Net.Api
 
                         // The unfilled template is passed as the path so responses can be grouped
                         // by endpoint.
-                        IRepoEditTagProtectionApiResponse apiResponseLocalVar = new RepoEditTagProtectionApiResponse(LoggerFactory.CreateLogger<RepoEditTagProtectionApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/tag_protections/{id}", requestedAtLocalVar, _jsonSerializerOptions);
+                        RepoEditTagProtectionApiResponse apiResponseLocalVar = new RepoEditTagProtectionApiResponse(LoggerFactory.CreateLogger<RepoEditTagProtectionApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/tag_protections/{id}", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterRepoEditTagProtectionDefaultImplementation(apiResponseLocalVar, owner, repo, id, body);
 
                         Events.ExecuteOnRepoEditTagProtection(apiResponseLocalVar);
                         
                         // A 429 response puts all tokens used on this call into back-off, and the
                         // response is still returned.
-                        if (apiResponseLocalVar.StatusCode == 429)
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {

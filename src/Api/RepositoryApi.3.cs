@@ -116,7 +116,7 @@ uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Brepo%7D", System.U
                     // serializer options.
                     if (body.IsSet)
                     {
-                        httpRequestMessageLocalVar.Content = body.Value is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     }
                     
                     // Collects every token applied to this request, so that a 429 response can put
@@ -309,7 +309,7 @@ uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bvariablename%7D", 
                     // set.
                     if (body.IsSet)
                     {
-                        httpRequestMessageLocalVar.Content = body.Value is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     }
                     
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();

@@ -15,7 +15,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Web;
 using Mivaza.Net.Client;
-using Mivaza.Net.JsonConverters;
 using Mivaza.Net.Model;
 
 namespace Mivaza.Net.Api

@@ -21,39 +21,6 @@ namespace Mivaza.Net.Api
     /// </summary>
     public sealed partial class RepositoryApi : IRepositoryApi, IApi
     {
-        /// <summary>
-        /// These options are passed to every response object built here and govern how each body is
-        /// deserialized.
-        /// </summary>
-        private JsonSerializerOptions _jsonSerializerOptions;
-
-        /// <summary>
-        /// Gets the <see cref="ILoggerFactory"/> used to create loggers.
-        /// </summary>
-        public ILoggerFactory LoggerFactory { get; }
-        /// <summary>
-        /// Gets the logger.
-        /// </summary>
-        public ILogger<RepositoryApi> Logger { get; }
-
-        /// <summary>
-        /// Gets the <see cref="System.Net.Http.HttpClient"/> instance used to send the request.
-        /// </summary>
-        public HttpClient HttpClient { get; }
-
-        /// <summary>
-        /// Provides a factory method hook for the creation of exceptions.
-        /// </summary>
-        public RepositoryApiEvents Events { get; }
-
-        /// <summary>
-        /// A token provider for the API key scheme.
-        /// </summary>
-        public TokenProvider<ApiKeyToken> ApiKeyProvider { get; }
-        /// <summary>
-        /// A token provider for the BasicAuth scheme.
-        /// </summary>
-        public TokenProvider<BasicToken> BasicTokenProvider { get; }
 
         /// <summary>
         /// Get a push mirror of the repository by remoteName

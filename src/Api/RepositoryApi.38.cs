@@ -29,35 +29,6 @@ namespace Mivaza.Net.Api;
 /// </summary>
 public sealed partial class RepositoryApi : IRepositoryApi, IApi
 {
-    /// <summary>
-    /// Handed to every response object so that all responses deserialize with the same settings.
-    /// </summary>
-    private JsonSerializerOptions _jsonSerializerOptions;
-        
-    /// <summary>
-    /// The logger factory.
-    /// </summary>
-    public ILoggerFactory LoggerFactory { get; }
-    /// <summary>
-    /// The logger.
-    /// </summary>
-    public ILogger<RepositoryApi> Logger { get; }
-    /// <summary>
-    /// An HTTP client.
-    /// </summary>
-    public HttpClient HttpClient { get; }
-    /// <summary>
-    /// The class containing the events.
-    /// </summary>
-    public RepositoryApiEvents Events { get; }
-    /// <summary>
-    /// A token provider for ApiKey.
-    /// </summary>
-    public TokenProvider<ApiKeyToken> ApiKeyProvider { get; }
-    /// <summary>
-    /// A token provider for Basic.
-    /// </summary>
-    public TokenProvider<BasicToken> BasicTokenProvider { get; }
 
     /// <summary>
     /// Validates the request parameters

@@ -12,7 +12,6 @@ using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Logging.Abstractions;
 
 using Mivaza.Net.Client;
-using Mivaza.Net.Models;
 
 namespace Mivaza.Net.Api
 {

@@ -27,7 +27,6 @@ using Polly;
 using Polly.Timeout;
 
 using Mivaza.Net.Client;
-using Mivaza.Net.Client.Authenticators;
 using Mivaza.Net.Model;
 
 namespace Mivaza.Net.Api

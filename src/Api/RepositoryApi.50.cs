@@ -25,39 +25,6 @@ namespace Mivaza.Net.Api
     /// </summary>
     public sealed partial class RepositoryApi : IRepositoryApi
     {
-        private JsonSerializerOptions _jsonSerializerOptions;
-
-        /// <summary>
-        /// The logger factory.
-        /// </summary>
-        public ILoggerFactory LoggerFactory { get; }
-
-        /// <summary>
-        /// The logger.
-        /// </summary>
-        public ILogger<RepositoryApi> Logger { get; }
-
-        /// <summary>
-        /// The <see cref="HttpClient"/>.
-        /// </summary>
-        public HttpClient HttpClient { get; }
-
-        /// <summary>
-        /// Provides the API events.
-        /// </summary>
-        public RepositoryApiEvents Events { get; }
-
-        /// <summary>
-        /// A token provider for API key authentication.
-        /// </summary>
-        public TokenProvider<ApiKeyToken> ApiKeyProvider { get; }
-
-        /// <summary>
-        /// A token provider for Basic authentication.
-        /// </summary>
-        public TokenProvider<BasicToken> BasicTokenProvider { get; }
-
-
 
 
         /// <summary>
@@ -282,7 +249,7 @@ namespace Mivaza.Net.Api
         /// <param name="before">Only show times updated before the given time. This is a timestamp in RFC 3339 format (optional)</param>
         /// <param name="page">page number of results to return (1-based) (optional)</param>
         /// <param name="limit">page size of results (optional)</param>
-        private void AfterRepoTrackedTimesDefaultImplementation(IRepoTrackedTimesApiResponse apiResponseLocalVar, string owner, string repo, Option<string?> user, Option<DateTime?> since, Option<DateTime?> before, Option<int?> page, Option<int?> limit)
+        private void AfterRepoTrackedTimesDefaultImplementation(IRepoTrackedTimesApiResponse apiResponseLocalVar, string owner, string repo, Option<string?> user, Option<DateTime> since, Option<DateTime> before, Option<int> page, Option<int> limit)
         {
             // The first value is the elapsed seconds between request and download, left-aligned to
             // a width of 9. For example, 0.25 seconds prints as "0.25     ".
@@ -309,10 +276,10 @@ namespace Mivaza.Net.Api
             string owner,
             string repo,
             Option<string?> user,
-            Option<DateTime?> since,
-            Option<DateTime?> before,
-            Option<int?> page,
-            Option<int?> limit
+            Option<DateTime> since,
+            Option<DateTime> before,
+            Option<int> page,
+            Option<int> limit
         )
         {
             Logger.LogError(exception, $"An error occurred while sending the request to the server.");
@@ -331,7 +298,7 @@ namespace Mivaza.Net.Api
         /// <param name="limit">page size of results (optional)</param>
         /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
         /// <returns>Task of IRepoTrackedTimesApiResponse</returns>
-        public async System.Threading.Tasks.Task<IRepoTrackedTimesApiResponse?> RepoTrackedTimesOrDefaultAsync(string owner, string repo, Option<string?> user = default, Option<DateTime?> since = default, Option<DateTime?> before = default, Option<int?> page = default, Option<int?> limit = default, System.Threading.CancellationToken cancellationToken = default)
+        public async System.Threading.Tasks.Task<IRepoTrackedTimesApiResponse?> RepoTrackedTimesOrDefaultAsync(string owner, string repo, Option<string?> user = default, Option<DateTime> since = default, Option<DateTime> before = default, Option<int> page = default, Option<int> limit = default, System.Threading.CancellationToken cancellationToken = default)
         {
             // All exceptions map to null, so callers cannot tell a bad argument from a network
             // failure or a cancellation.
@@ -358,7 +325,7 @@ namespace Mivaza.Net.Api
         /// <param name="limit">page size of results (optional)</param>
         /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
         /// <returns>Task of IRepoTrackedTimesApiResponse</returns>
-        public async System.Threading.Tasks.Task<IRepoTrackedTimesApiResponse?> RepoTrackedTimesAsync(string owner, string repo, Option<string?> user = default, Option<DateTime?> since = default, Option<DateTime?> before = default, Option<int?> page = default, Option<int?> limit = default, System.Threading.CancellationToken cancellationToken = default)
+        public async System.Threading.Tasks.Task<IRepoTrackedTimesApiResponse?> RepoTrackedTimesAsync(string owner, string repo, Option<string?> user = default, Option<DateTime> since = default, Option<DateTime> before = default, Option<int> page = default, Option<int> limit = default, System.Threading.CancellationToken cancellationToken = default)
         {
             // Kept outside the try so the error handler can log whatever path was built before the
             // failure.

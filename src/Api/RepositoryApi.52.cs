@@ -71,7 +71,7 @@ namespace Mivaza.Net.Api
 
                     // We can't know if the content that was sent is supposed to be a stream or a string, so we have to check.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = body.Value is Stream stream
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is Stream stream
                             ? new StreamContent(stream)
                             : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     #endregion Set HttpContent body properties
@@ -300,7 +300,7 @@ namespace Mivaza.Net.Api
                     #region Set HttpContent body properties
 
                     // We can't know if the content that was sent is supposed to be a stream or a string, so we have to check.
-                    httpRequestMessageLocalVar.Content = body is Stream stream
+                    httpRequestMessageLocalVar.Content = (body as object) is Stream stream
                         ? new StreamContent(stream)
                         : new StringContent(JsonSerializer.Serialize(body, _jsonSerializerOptions));
 

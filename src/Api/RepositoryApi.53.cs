@@ -60,7 +60,7 @@ namespace Mivaza.Net.Api
                     // serialized with the shared serializer options. When body is unset, the
                     // request goes out with no content.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value is System.IO.Stream stream) ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                        httpRequestMessageLocalVar.Content = ((body.Value as object) is System.IO.Stream stream) ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
     
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
     

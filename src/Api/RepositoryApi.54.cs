@@ -68,7 +68,7 @@ namespace Mivaza.Net.Api
                     {
                         // A Stream body is sent as-is. Any other value is serialized to JSON with
                         // the shared serializer options.
-                        httpRequestMessageLocalVar.Content = body.Value is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     }
 
                     // Every token used for this request is collected here so that a 429 reply can
@@ -291,7 +291,7 @@ namespace Mivaza.Net.Api
                     {
                         // A Stream is passed through unchanged; anything else becomes a JSON
                         // string body.
-                        httpRequestMessageLocalVar.Content = body.Value is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     }
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();

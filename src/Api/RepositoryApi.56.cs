@@ -18,11 +18,6 @@ namespace Mivaza.Net.Api
         public partial class ActionsGetWorkflowApiResponse : Mivaza.Net.Client.ApiResponse, IActionsGetWorkflowApiResponse, Mivaza.Net.Client.IOk<Mivaza.Net.Model.ActionWorkflow>
         {
             /// <summary>
-            /// The logger
-            /// </summary>
-            public Microsoft.Extensions.Logging.ILogger<ActionsGetWorkflowApiResponse> Logger { get; }
-
-            /// <summary>
             /// Shared by the Try method of this partial class to log a body that could not be
             /// turned into a model.
             /// </summary>

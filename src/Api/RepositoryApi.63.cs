@@ -16,7 +16,6 @@ using System.Text.Json;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Primitives;
 using Mivaza.Net.Client;
-using Mivaza.Net.Client.Authentication;
 using Mivaza.Net.Model;
 
 namespace Mivaza.Net.Api

@@ -2,7 +2,6 @@
 
 using System;
 using Mivaza.Net.Client;
-using Mivaza.Net.Models;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Primitives;
