@@ -555,5 +555,113 @@ namespace Mivaza.Net.Api
             }
             return null;
         }
+
+        /// <summary>
+        /// Update a milestone 
+        /// </summary>
+        /// <exception cref="Mivaza.Net.Client.ApiException">Thrown when fails to make API call</exception>
+        /// <param name="owner">owner of the repo</param>
+        /// <param name="repo">name of the repo</param>
+        /// <param name="id">the milestone to edit, identified by ID and if not available by name</param>
+        /// <param name="body"></param>
+        /// <param name="cancellationToken">Cancellation Token to cancel the request.</param>
+        /// <returns>A <see cref="Task"/> containing <see cref="IIssueEditMilestoneApiResponse"/></returns>
+        public async Task<IIssueEditMilestoneApiResponse?> IssueEditMilestoneAsync(string owner, string repo, string id, Option<EditMilestoneOption?> body = default, System.Threading.CancellationToken cancellationToken = default)
+        {
+            UriBuilder uriBuilderLocalVar = new UriBuilder();
+            try
+            {
+                
+                ValidateIssueEditMilestone(owner, repo, id, body);
+
+                using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
+                {
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
+
+                    uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/repos/{owner}/{repo}/milestones/{id}" : HttpClient.BaseAddress.AbsolutePath + "/repos/{owner}/{repo}/milestones/{id}";
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bowner%7D", Uri.EscapeDataString(owner.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Brepo%7D", Uri.EscapeDataString(repo.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bid%7D", Uri.EscapeDataString(id.ToString()));
+
+                    System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(string.Empty);
+
+                    if (body.IsSet)
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+
+                    List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
+
+                    ApiKeyToken tokenLocalVariableX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenLocalVariableX_MIVAZA_OTP);
+                    tokenLocalVariableX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenLocalVariableAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenLocalVariableAuthorization);
+                    tokenLocalVariableAuthorization.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenLocalVariableSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenLocalVariableSudo);
+                    tokenLocalVariableSudo.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenLocalVariableAccessToken = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenLocalVariableAccessToken);
+                    tokenLocalVariableAccessToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+                    ApiKeyToken tokenLocalVariablesudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenLocalVariablesudo);
+                    tokenLocalVariablesudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+                    ApiKeyToken tokenLocalVariableToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenLocalVariableToken);
+                    tokenLocalVariableToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                    httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
+
+                    BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(tokenBasicLocalVar); tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+
+                    String[] _contentTypes = new String[] {
+                        "application/json"
+                    };
+
+                    String? _contentType = ClientUtils.SelectHeaderContentType(_contentTypes);
+                    if (_contentType != null && httpRequestMessageLocalVar.Content != null)
+                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(_contentType);
+
+                    String[] _accepts = new String[] {
+                        "application/json"
+                    };
+
+                    String? _accept = ClientUtils.SelectHeaderAccept(_accepts);
+                    if (_accept != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(_accept));
+
+                    httpRequestMessageLocalVar.Method = new HttpMethod("PATCH");
+
+                    DateTime requestedAtLocalVar = DateTime.UtcNow;
+
+                    using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
+                    {
+                        string rawContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+                        IssueEditMilestoneApiResponse apiResponseLocalVar = new IssueEditMilestoneApiResponse(LoggerFactory.CreateLogger<IssueEditMilestoneApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, rawContentLocalVar, "/repos/{owner}/{repo}/milestones/{id}", requestedAtLocalVar, _jsonSerializerOptions);
+
+                        AfterIssueEditMilestoneDefaultImplementation(apiResponseLocalVar, owner, repo, id, body);
+
+                        Events.ExecuteOnIssueEditMilestone(apiResponseLocalVar);
+
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                            foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                                tokenBaseLocalVar.BeginRateLimit();
+
+                        return apiResponseLocalVar;
+                    }
+                }
+            }
+            catch(Exception e)
+            {
+                OnErrorIssueEditMilestoneDefaultImplementation(e, "/repos/{owner}/{repo}/milestones/{id}", uriBuilderLocalVar.Path, owner, repo, id, body);
+                Events.ExecuteOnErrorIssueEditMilestone(e);
+                throw;
+            }
+        }
     }
 }

@@ -19,6 +19,386 @@ namespace Mivaza.Net.Api;
 public sealed partial class IssueApi : IIssueApi, IApi
 {
     /// <summary>
+    /// Validates the request parameters
+    /// </summary>
+    /// <param name="owner"></param>
+    /// <param name="repo"></param>
+    /// <exception cref="System.ArgumentNullException"></exception>
+    private void ValidateIssueGetComment(string owner, string repo)
+    {
+        if (owner == null)
+            throw new System.ArgumentNullException(nameof(owner));
+
+        if (repo == null)
+            throw new System.ArgumentNullException(nameof(repo));
+    }
+
+    /// <summary>
+    /// Processes the server response
+    /// </summary>
+    /// <param name="apiResponseLocalVar"></param>
+    /// <param name="owner"></param>
+    /// <param name="repo"></param>
+    /// <param name="id"></param>
+    private void AfterIssueGetCommentDefaultImplementation(IIssueGetCommentApiResponse apiResponseLocalVar, string owner, string repo, long id)
+    {
+        this.Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
+    }
+
+    /// <summary>
+    /// Processes the server error response
+    /// </summary>
+    /// <param name="exceptionLocalVar"></param>
+    /// <param name="pathFormatLocalVar"></param>
+    /// <param name="pathLocalVar"></param>
+    /// <param name="owner"></param>
+    /// <param name="repo"></param>
+    /// <param name="id"></param>
+    private void OnErrorIssueGetCommentDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, long id)
+    {
+        this.Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
+    }
+
+    /// <summary>
+    /// Get a comment
+    /// </summary>
+    /// <exception cref="System.Net.Http.HttpRequestException">When fails to make API call</exception>
+    /// <param name="owner">owner of the repo</param>
+    /// <param name="repo">name of the repo</param>
+    /// <param name="id">id of comment to retrieve</param>
+    /// <param name="cancellationToken">Cancellationtoken to cancel the request.</param>
+    /// <returns><see cref="Task"/></returns>
+    public async System.Threading.Tasks.Task<IIssueGetCommentApiResponse> IssueGetCommentOrDefaultAsync(string owner, string repo, long id, System.Threading.CancellationToken cancellationToken = default)
+    {
+        try
+        {
+            return await this.IssueGetCommentAsync(owner, repo, id, cancellationToken).ConfigureAwait(false);
+        }
+        catch (Exception)
+        {
+            return default;
+        }
+    }
+
+    /// <summary>
+    /// Get a comment
+    /// </summary>
+    /// <exception cref="System.Net.Http.HttpRequestException">Thrown when fails to make API call</exception>
+    /// <param name="owner">owner of the repo</param>
+    /// <param name="repo">name of the repo</param>
+    /// <param name="id">id of comment to retrieve</param>
+    /// <param name="cancellationToken">Cancellationtoken to cancel the request.</param>
+    /// <returns><see cref="Task"/><see cref="IIssueGetCommentApiResponse"/></returns>
+    public async System.Threading.Tasks.Task<IIssueGetCommentApiResponse> IssueGetCommentAsync(string owner, string repo, long id, System.Threading.CancellationToken cancellationToken = default)
+    {
+        System.UriBuilder uriBuilderLocalVar = new System.UriBuilder();
+
+        try
+        {
+            ValidateIssueGetComment(owner, repo);
+
+            using (System.Net.Http.HttpRequestMessage httpRequestMessageLocalVar = new System.Net.Http.HttpRequestMessage())
+            {
+                uriBuilderLocalVar.Host = HttpClient.BaseAddress.Host;
+                uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
+                uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
+                uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/repos/{owner}/{repo}/issues/comments/{id}" : HttpClient.BaseAddress.AbsolutePath + "/repos/{owner}/{repo}/issues/comments/{id}";
+                uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7B" + "owner" + "%7D", System.Uri.EscapeDataString(owner.ToString()));
+                uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7B" + "repo" + "%7D", System.Uri.EscapeDataString(repo.ToString()));
+                uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7B" + "id" + "%7D", System.Uri.EscapeDataString(id.ToString()));
+
+                NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(string.Empty);
+
+                List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
+
+                Mivaza.Net.Client.ApiKeyToken tokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar1);
+                tokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                Mivaza.Net.Client.ApiKeyToken tokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar2);
+                tokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                Mivaza.Net.Client.ApiKeyToken tokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar3);
+                tokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                Mivaza.Net.Client.ApiKeyToken tokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar4);
+                tokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+                Mivaza.Net.Client.ApiKeyToken tokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar5);
+                tokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+                Mivaza.Net.Client.ApiKeyToken tokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar6);
+                tokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
+
+                Mivaza.Net.Client.BasicToken tokenLocalVar7 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar7);
+                tokenLocalVar7.UseInHeader(httpRequestMessageLocalVar, "");
+
+                string acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept("application/json");
+                if (acceptLocalVar != null)
+                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
+
+                httpRequestMessageLocalVar.Method = new System.Net.Http.HttpMethod("GET");
+
+                System.DateTime requestedAtLocalVar = System.DateTime.UtcNow;
+
+                using (System.Net.Http.HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
+                {
+                    string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+                    var apiResponseLocalVar = new IssueGetCommentApiResponse(LoggerFactory.CreateLogger<IssueGetCommentApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/comments/{id}", requestedAtLocalVar, _jsonSerializerOptions);
+
+                    AfterIssueGetCommentDefaultImplementation(apiResponseLocalVar, owner, repo, id);
+
+                    Events.ExecuteOnIssueGetComment(apiResponseLocalVar);
+                    if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                    {
+                        foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                            tokenBaseLocalVar.BeginRateLimit();
+                    }
+
+                    return apiResponseLocalVar;
+                }
+            }
+        }
+        catch (Exception _exception)
+        {
+            OnErrorIssueGetCommentDefaultImplementation(_exception, "/repos/{owner}/{repo}/issues/comments/{id}", uriBuilderLocalVar.Path, owner, repo, id);
+            Events.ExecuteOnErrorIssueGetComment(_exception);
+            throw;
+        }
+    }
+
+    /// <summary>
+    /// Validates the request parameters
+    /// </summary>
+    /// <param name="owner"></param>
+    /// <param name="repo"></param>
+    /// <exception cref="System.ArgumentNullException"></exception>
+    private void ValidateIssueGetCommentReactions(string owner, string repo)
+    {
+        if (owner == null)
+            throw new System.ArgumentNullException(nameof(owner));
+
+        if (repo == null)
+            throw new System.ArgumentNullException(nameof(repo));
+    }
+
+    /// <summary>
+    /// Processes the server response
+    /// </summary>
+    /// <param name="apiResponseLocalVar"></param>
+    /// <param name="owner"></param>
+    /// <param name="repo"></param>
+    /// <param name="id"></param>
+    private void AfterIssueGetCommentReactionsDefaultImplementation(IIssueGetCommentReactionsApiResponse apiResponseLocalVar, string owner, string repo, long id)
+    {
+        this.Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
+    }
+
+    /// <summary>
+    /// Processes the server error response
+    /// </summary>
+    /// <param name="exceptionLocalVar"></param>
+    /// <param name="pathFormatLocalVar"></param>
+    /// <param name="pathLocalVar"></param>
+    /// <param name="owner"></param>
+    /// <param name="repo"></param>
+    /// <param name="id"></param>
+    private void OnErrorIssueGetCommentReactionsDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, long id)
+    {
+        this.Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
+    }
+
+    /// <summary>
+    /// Get a list of reactions from a comment of an issue
+    /// </summary>
+    /// <exception cref="System.Net.Http.HttpRequestException">When fails to make API call</exception>
+    /// <param name="owner">owner of the repo</param>
+    /// <param name="repo">name of the repo</param>
+    /// <param name="id">the comment identifier</param>
+    /// <param name="cancellationToken">Cancellationtoken to cancel the request.</param>
+    /// <returns><see cref="Task"/></returns>
+    public async System.Threading.Tasks.Task<IIssueGetCommentReactionsApiResponse> IssueGetCommentReactionsOrDefaultAsync(string owner, string repo, long id, System.Threading.CancellationToken cancellationToken = default)
+    {
+        try
+        {
+            return await this.IssueGetCommentReactionsAsync(owner, repo, id, cancellationToken).ConfigureAwait(false);
+        }
+        catch (Exception)
+        {
+            return default;
+        }
+    }
+
+    /// <summary>
+    /// Get a list of reactions from a comment of an issue
+    /// </summary>
+    /// <exception cref="System.Net.Http.HttpRequestException">Thrown when fails to make API call</exception>
+    /// <param name="owner">owner of the repo</param>
+    /// <param name="repo">name of the repo</param>
+    /// <param name="id">the comment identifier</param>
+    /// <param name="cancellationToken">Cancellationtoken to cancel the request.</param>
+    /// <returns><see cref="Task"/><see cref="IIssueGetCommentReactionsApiResponse"/></returns>
+    public async System.Threading.Tasks.Task<IIssueGetCommentReactionsApiResponse> IssueGetCommentReactionsAsync(string owner, string repo, long id, System.Threading.CancellationToken cancellationToken = default)
+    {
+        System.UriBuilder uriBuilderLocalVar = new System.UriBuilder();
+
+        try
+        {
+            ValidateIssueGetCommentReactions(owner, repo);
+
+            using (System.Net.Http.HttpRequestMessage httpRequestMessageLocalVar = new System.Net.Http.HttpRequestMessage())
+            {
+                uriBuilderLocalVar.Host = HttpClient.BaseAddress.Host;
+                uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
+                uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
+                uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/repos/{owner}/{repo}/issues/comments/{id}/reactions" : HttpClient.BaseAddress.AbsolutePath + "/repos/{owner}/{repo}/issues/comments/{id}/reactions";
+                uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7B" + "owner" + "%7D", System.Uri.EscapeDataString(owner.ToString()));
+                uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7B" + "repo" + "%7D", System.Uri.EscapeDataString(repo.ToString()));
+                uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7B" + "id" + "%7D", System.Uri.EscapeDataString(id.ToString()));
+
+                NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(string.Empty);
+
+                List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
+
+                Mivaza.Net.Client.ApiKeyToken tokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar1);
+                tokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                Mivaza.Net.Client.ApiKeyToken tokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar2);
+                tokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                Mivaza.Net.Client.ApiKeyToken tokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar3);
+                tokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                Mivaza.Net.Client.ApiKeyToken tokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar4);
+                tokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+                Mivaza.Net.Client.ApiKeyToken tokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar5);
+                tokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+                Mivaza.Net.Client.ApiKeyToken tokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar6);
+                tokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
+
+                httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
+
+                Mivaza.Net.Client.BasicToken tokenLocalVar7 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVar7);
+                tokenLocalVar7.UseInHeader(httpRequestMessageLocalVar, "");
+
+                string acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept("application/json");
+                if (acceptLocalVar != null)
+                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
+
+                httpRequestMessageLocalVar.Method = new System.Net.Http.HttpMethod("GET");
+
+                System.DateTime requestedAtLocalVar = System.DateTime.UtcNow;
+
+                using (System.Net.Http.HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
+                {
+                    string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+                    var apiResponseLocalVar = new IssueGetCommentReactionsApiResponse(LoggerFactory.CreateLogger<IssueGetCommentReactionsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/issues/comments/{id}/reactions", requestedAtLocalVar, _jsonSerializerOptions);
+
+                    AfterIssueGetCommentReactionsDefaultImplementation(apiResponseLocalVar, owner, repo, id);
+
+                    Events.ExecuteOnIssueGetCommentReactions(apiResponseLocalVar);
+                    if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                    {
+                        foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
+                            tokenBaseLocalVar.BeginRateLimit();
+                    }
+
+                    return apiResponseLocalVar;
+                }
+            }
+        }
+        catch (Exception _exception)
+        {
+            OnErrorIssueGetCommentReactionsDefaultImplementation(_exception, "/repos/{owner}/{repo}/issues/comments/{id}/reactions", uriBuilderLocalVar.Path, owner, repo, id);
+            Events.ExecuteOnErrorIssueGetCommentReactions(_exception);
+            throw;
+        }
+    }
+
+    /// <summary>
+    /// Validates the request parameters
+    /// </summary>
+    /// <param name="owner"></param>
+    /// <param name="repo"></param>
+    /// <exception cref="System.ArgumentNullException"></exception>
+    private void ValidateIssueGetComments(string owner, string repo)
+    {
+        if (owner == null)
+            throw new System.ArgumentNullException(nameof(owner));
+
+        if (repo == null)
+            throw new System.ArgumentNullException(nameof(repo));
+    }
+
+    /// <summary>
+    /// Processes the server response
+    /// </summary>
+    /// <param name="apiResponseLocalVar"></param>
+    /// <param name="owner"></param>
+    /// <param name="repo"></param>
+    /// <param name="index"></param>
+    /// <param name="since"></param>
+    /// <param name="before"></param>
+    private void AfterIssueGetCommentsDefaultImplementation(IIssueGetCommentsApiResponse apiResponseLocalVar, string owner, string repo, long index, Option<System.DateTime> since, Option<System.DateTime> before)
+    {
+        this.Logger.LogInformation("{0,-9} | {1} | {3}", (apiResponseLocalVar.DownloadedAt - apiResponseLocalVar.RequestedAt).TotalSeconds, apiResponseLocalVar.StatusCode, apiResponseLocalVar.Path);
+    }
+
+    /// <summary>
+    /// Processes the server error response
+    /// </summary>
+    /// <param name="exceptionLocalVar"></param>
+    /// <param name="pathFormatLocalVar"></param>
+    /// <param name="pathLocalVar"></param>
+    /// <param name="owner"></param>
+    /// <param name="repo"></param>
+    /// <param name="index"></param>
+    /// <param name="since"></param>
+    /// <param name="before"></param>
+    private void OnErrorIssueGetCommentsDefaultImplementation(Exception exceptionLocalVar, string pathFormatLocalVar, string pathLocalVar, string owner, string repo, long index, Option<System.DateTime> since, Option<System.DateTime> before)
+    {
+        this.Logger.LogError(exceptionLocalVar, "An error occurred while sending the request to the server.");
+    }
+
+    /// <summary>
+    /// Gets Issue Comments
+    /// </summary>
+    /// <exception cref="System.Net.Http.HttpRequestException">When fails to make API call</exception>
+    /// <param name="owner">owner of the repo</param>
+    /// <param name="repo">name of the repo</param>
+    /// <param name="index">index of the issue</param>
+    /// <param name="since">if provided, only comments updated since the provided time are returned. (optional)</param>
+    /// <param name="before">if provided, only comments updated before the provided time are returned. (optional)</param>
+    /// <param name="cancellationToken">Cancellationtoken to cancel the request.</param>
+    /// <returns><see cref="Task"/></returns>
+    public async System.Threading.Tasks.Task<IIssueGetCommentsApiResponse> IssueGetCommentsOrDefaultAsync(string owner, string repo, long index, Option<System.DateTime> since = default, Option<System.DateTime> before = default, System.Threading.CancellationToken cancellationToken = default)
+    {
+        try
+        {
+            return await this.IssueGetCommentsAsync(owner, repo, index, since, before, cancellationToken).ConfigureAwait(false);
+        }
+        catch (Exception)
+        {
+            return default;
+        }
+    }
+
+    /// <summary>
     /// Gets Issue Comments
     /// </summary>
     /// <exception cref="System.Net.Http.HttpRequestException">Thrown when fails to make API call</exception>
