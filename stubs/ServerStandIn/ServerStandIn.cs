@@ -84,10 +84,13 @@ public sealed class ServerStandIn : IDisposable
             switch (context.Request.HttpMethod)
             {
                 case "GET":
-                    var children = _documents.Where(d => d.Key.StartsWith(path + "/") && d.Key.IndexOf('/', path.Length + 1) < 0).ToList();
                     if (found)
+                    {
                         Send(response, document == null ? 204 : 200, document);
-                    else if (children.Count > 0 || _lastIds.ContainsKey(path))
+                        break;
+                    }
+                    var children = _documents.Where(d => d.Key.StartsWith(path + "/") && d.Key.IndexOf('/', path.Length + 1) < 0).ToList();
+                    if (children.Count > 0 || _lastIds.ContainsKey(path))
                         Send(response, 200, new JsonArray(children.Select(d => d.Value?.DeepClone()).ToArray()));
                     else
                         response.StatusCode = 404;
