@@ -267,14 +267,14 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
             // The multipart container is attached to the request before its parts are added. It is
             // disposed together with the request.
-            MultipartContent multipartContentLocalVar = new MultipartContent();
+            MultipartFormDataContent multipartContentLocalVar = new MultipartFormDataContent();
             httpRequestMessageLocalVar.Content = multipartContentLocalVar;
             List<KeyValuePair<string, string>> formParameterskeyValues = new List<KeyValuePair<string, string>>();
             // An empty url-encoded part is added ahead of the file stream. The stream becomes the
             // second part.
             multipartContentLocalVar.Add(new FormUrlEncodedContent(formParameterskeyValues));
             // The caller's stream is read when the request is sent, from its current position.
-            multipartContentLocalVar.Add(new StreamContent(attachment));
+            multipartContentLocalVar.Add(new StreamContent(attachment), "attachment", "attachment");
 
             List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
@@ -305,11 +305,10 @@ public sealed partial class IssueApi : IIssueApi, IApi
             tokenBaseLocalVars.Add(tokenBasic);
             tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
-            // Because the multipart content is always present here, this replaces the multipart
-            // container's own Content-Type with the selected value.
+            // The form content already names its type with the boundary, which is kept.
             string contentTypeHeaderLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "multipart/form-data" });
             if (contentTypeHeaderLocalVar != null && httpRequestMessageLocalVar.Content != null)
-                httpRequestMessageLocalVar.Content.Headers.ContentType =  new MediaTypeHeaderValue(contentTypeHeaderLocalVar);
+                httpRequestMessageLocalVar.Content.Headers.ContentType ??=  new MediaTypeHeaderValue(contentTypeHeaderLocalVar);
 
             string acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
             if (acceptLocalVar != null)

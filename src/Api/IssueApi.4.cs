@@ -78,7 +78,7 @@ namespace Mivaza.Net.Api
 
                     // The multipart content is attached to the request right away, so disposing
                     // the request also disposes these parts and the attachment stream they wrap.
-                    MultipartContent multipartContentLocalVar = new MultipartContent();
+                    MultipartFormDataContent multipartContentLocalVar = new MultipartFormDataContent();
                     httpRequestMessageLocalVar.Content = multipartContentLocalVar;
                     List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
                     // An empty form part always goes before the file part, so the body has two
@@ -88,7 +88,7 @@ namespace Mivaza.Net.Api
                     // The stream is sent from its current position and is not rewound. A stream
                     // that has already been read to its end uploads no bytes. Because the request
                     // owns this content, the caller's stream is disposed once the call finishes.
-                    multipartContentLocalVar.Add(new StreamContent(attachment));
+                    multipartContentLocalVar.Add(new StreamContent(attachment), "attachment", "attachment");
 
                     // Every token applied to this request is collected here, so all of them can be
                     // put on hold together if the server answers 429.
@@ -137,10 +137,10 @@ namespace Mivaza.Net.Api
                         "multipart/form-data",
                     });
                     // The content type is set on the content headers, so it is skipped when the
-                    // request has no body. In this method the multipart content always exists, so
-                    // it is always set here.
+                    // request has no body. The form content already names its type with the
+                    // boundary, which is kept.
                     if (httpContentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
-                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(httpContentTypeLocalVar);
+                        httpRequestMessageLocalVar.Content.Headers.ContentType ??= new MediaTypeHeaderValue(httpContentTypeLocalVar);
 
                     string httpHeaderAcceptLocalVar = ClientUtils.SelectHeaderAccept(new string[]{
                         "application/json",
