@@ -104,15 +104,16 @@ public sealed class ServerStandIn : IDisposable
                     Send(response, 201, body);
                     break;
                 case "PATCH":
-                    if (!found || document is not JsonObject target)
+                    if (!found || document is not (JsonObject or JsonArray))
                     {
                         response.StatusCode = 404;
                         break;
                     }
-                    if (body is JsonObject fields)
-                        foreach (var (name, value) in fields)
-                            target[name] = value?.DeepClone();
-                    Send(response, 200, target);
+                    if (body is JsonObject fields) // into the item, or into each item of a list
+                        foreach (var target in document is JsonArray items ? items.OfType<JsonObject>() : new[] { (JsonObject)document })
+                            foreach (var (name, value) in fields)
+                                target[name] = value?.DeepClone();
+                    Send(response, 200, document);
                     break;
                 case "PUT":
                     _documents[path] = body;
