@@ -1640,7 +1640,7 @@ namespace Mivaza.Net.Api
                     // The body is required here, so content is always attached, unlike the
                     // optional-body routes.
                     httpRequestMessageLocalVar.Content = (body as object) is Stream stream
-                        ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body, _jsonSerializerOptions));
+                        ? new StreamContent(stream) : new StringContent(body);
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
