@@ -723,7 +723,7 @@ namespace Mivaza.Net.Api
                     if (!IsOk)
                         return null;
 
-                    return JsonSerializer.Deserialize<System.IO.Stream>(RawContent, _jsonSerializerOptions);
+                    return new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(RawContent)); // the file itself, not JSON
             }
 
             /// <summary>

@@ -40,10 +40,8 @@ public sealed partial class RepositoryApi : IRepositoryApi
             // The test is for exactly 200, not the whole 2xx range, so any other status returns
             // null without RawContent being parsed.
             if (!IsOk) return null;
-            // A body that is not valid JSON, or does not fit the requested type, makes the
-            // serializer throw. Ok lets that exception escape, and only TryOk turns it into a
-            // logged false.
-            return System.Text.Json.JsonSerializer.Deserialize<System.IO.Stream>(RawContent, _jsonSerializerOptions);
+            // The body is the file itself, not JSON: it is handed back as a stream of its bytes.
+            return new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(RawContent));
         }
 
 
@@ -57,8 +55,8 @@ public sealed partial class RepositoryApi : IRepositoryApi
             result = null;
             try
             {
-                 // Any null from Ok, whether from a non-200 status or a JSON null body, leaves
-                 // result null and makes the method return false.
+                 // A null from Ok, for a status other than 200, leaves result null and makes the
+                 // method return false.
                  result = Ok();
             }
             catch(Exception e)
@@ -68,9 +66,7 @@ public sealed partial class RepositoryApi : IRepositoryApi
                 // only reads bodies of 200 replies.
                 OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.OK);
             }
-            // False covers three different outcomes: a status other than 200, a 200 body that is
-            // the JSON literal null, and a body that failed to deserialize and was logged. Check
-            // IsOk to tell the first case apart from the other two.
+            // False means a status other than 200.
             return result != null;
         }
 
