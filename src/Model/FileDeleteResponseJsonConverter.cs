@@ -71,13 +71,11 @@ namespace Mivaza.Net.Model
                 }
             }
 
-            // An explicit JSON null for any key throws ArgumentNullException, not JsonException.
-            // Callers catching only JsonException do not see it.
+            // An explicit JSON null for commit or verification throws ArgumentNullException, not
+            // JsonException. Callers catching only JsonException do not see it. The content of a
+            // deleted file is null.
             if (commit.IsSet && commit.Value == null)
                 throw new ArgumentNullException(nameof(commit), "Property is not nullable for class FileDeleteResponse.");
-
-            if (content.IsSet && content.Value == null)
-                throw new ArgumentNullException(nameof(content), "Property is not nullable for class FileDeleteResponse.");
 
             if (verification.IsSet && verification.Value == null)
                 throw new ArgumentNullException(nameof(verification), "Property is not nullable for class FileDeleteResponse.");
