@@ -80,6 +80,12 @@ public sealed class ServerStandIn : IDisposable
 
         lock (_documents)
         {
+            // A server's own answer to a request, seeded under "METHOD /path" as { "status": n, "body": … }, stands in for the store's.
+            if (_documents.TryGetValue(context.Request.HttpMethod + " " + path, out JsonNode answer))
+            {
+                Send(response, (int)answer["status"], answer["body"]);
+                return;
+            }
             bool found = _documents.TryGetValue(path, out JsonNode document);
             switch (context.Request.HttpMethod)
             {
