@@ -70,17 +70,18 @@ namespace Mivaza.Net.Api
 
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    var multipartContentLocalVar = new MultipartContent();
+                    var multipartContentLocalVar = new MultipartFormDataContent();
                     httpRequestMessageLocalVar.Content = multipartContentLocalVar;
                     var multipartFormDataContentLocalVar = new System.Collections.Generic.List<KeyValuePair<string, string>>();
 
                     // The form part is built from an empty list, so it adds no fields. The file,
-                    // when given, becomes a second part of the multipart body.
+                    // when given, becomes a second part of the multipart body, the form field
+                    // "attachment" with the name as its file name.
                     multipartContentLocalVar.Add(new FormUrlEncodedContent(multipartFormDataContentLocalVar));
                     // Without an attachment the request carries only the empty form part.
                     if (attachment.IsSet)
                     {
-                        multipartContentLocalVar.Add(new StreamContent(attachment.Value));
+                        multipartContentLocalVar.Add(new StreamContent(attachment.Value), "attachment", string.IsNullOrEmpty(name.Value) ? "attachment" : name.Value);
                     }
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
@@ -123,13 +124,8 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(tokenBasicAuthenticationLocalVar);
                     tokenBasicAuthenticationLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    string mediaTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "multipart/form-data", "application/octet-stream" });
-                    // The content type is set only when a body exists. A request without content
-                    // gets no Content-Type header.
-                    if (mediaTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
-                    {
-                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(mediaTypeLocalVar);
-                    }
+                    // The multipart content carries its own type, multipart/form-data with the
+                    // boundary, so no other Content-Type is set over it.
 
                     string acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                     if (acceptLocalVar != null)
