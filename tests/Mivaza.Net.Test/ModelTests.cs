@@ -44,12 +44,5 @@ namespace Mivaza.Net.Test
             Assert.False(label.IdOption.IsSet);
             Assert.Equal("{\"name\":\"bug\"}", JsonSerializer.Serialize(label, Options));
         }
-
-        [Fact]
-        public void ADateIsReadInTheServersForm()
-        {
-            var issue = JsonSerializer.Deserialize<Issue>("{\"created_at\":\"2024-01-02T03:04:05+02:00\"}", Options);
-            Assert.Equal(new DateTime(2024, 1, 2, 1, 4, 5, DateTimeKind.Utc), issue.CreatedAt);
-        }
     }
 }

@@ -149,9 +149,9 @@ namespace Mivaza.Net.Test
             using var standIn = new StandIn();
             var api = standIn.Api<IUserApi>();
             var config = new Dictionary<string, string> { ["url"] = "https://hooks.example/", ["content_type"] = "json" };
-            var hook = (await api.UserCreateHookAsync(new CreateHookOption(config, "gitea", true, events: new List<string> { "push" }))).Created();
+            var hook = (await api.UserCreateHookAsync(new CreateHookOption(config, "mivaza", true, events: new List<string> { "push" }))).Created();
             await api.UserCreateHookAsync(new CreateHookOption(config, "slack"));
-            Assert.Equal("gitea", (await api.UserGetHookAsync(hook.Id.Value)).Ok().Type);
+            Assert.Equal("mivaza", (await api.UserGetHookAsync(hook.Id.Value)).Ok().Type);
             Assert.Equal(false, (await api.UserEditHookAsync(hook.Id.Value, new EditHookOption(active: false))).Ok().Active);
             Assert.Equal(2, (await api.UserListHooksAsync(1, 10)).Ok().Count);
             Assert.True((await api.UserDeleteHookAsync(hook.Id.Value)).IsNoContent);
