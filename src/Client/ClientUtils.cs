@@ -74,10 +74,7 @@ namespace Mivaza.Net.Client
         /// </summary>
         public static string SelectHeaderContentType(params string[] contentTypes)
         {
-            if (contentTypes == null || contentTypes.Length == 0)
-                return null;
-
-            return contentTypes.FirstOrDefault(IsJsonMime) ?? contentTypes[0];
+            return FirstJsonOrFirst(contentTypes);
         }
 
         /// <summary>
@@ -85,10 +82,15 @@ namespace Mivaza.Net.Client
         /// </summary>
         public static string SelectHeaderAccept(params string[] accepts)
         {
-            if (accepts == null || accepts.Length == 0)
+            return FirstJsonOrFirst(accepts);
+        }
+
+        private static string FirstJsonOrFirst(string[] mediaTypes)
+        {
+            if (mediaTypes == null || mediaTypes.Length == 0)
                 return null;
 
-            return accepts.FirstOrDefault(IsJsonMime) ?? accepts[0];
+            return mediaTypes.FirstOrDefault(IsJsonMime) ?? mediaTypes[0];
         }
     }
 }
