@@ -121,7 +121,7 @@ namespace Mivaza.Net.Model
             // process. With the default format, the quoted separators stay literal under any
             // culture, and there are seven fraction digits. K adds "Z" for a UTC value, an offset
             // such as +02:00 for a local one, and nothing for Unspecified.
-            writer.WriteString("due_date", editDeadlineOption.DueDate.ToString(DueDateFormat));
+            writer.WriteString("due_date", editDeadlineOption.DueDate.ToString(DueDateFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

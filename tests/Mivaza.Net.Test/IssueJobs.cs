@@ -91,6 +91,15 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
+        public async Task I1_ADeadlineIsSentInTheGregorianCalendarUnderAnyCulture()
+        {
+            using var job = new Job();
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+            var due = new DateTime(2031, 1, 2, 0, 0, 0, DateTimeKind.Utc);
+            Assert.Equal(due, (await job.Api.IssueEditIssueDeadlineAsync(O, R, 1, new EditDeadlineOption(due))).Created().DueDate?.ToUniversalTime());
+        }
+
+        [Fact]
         public async Task I2_CommentsAreCreatedReadEditedListedAndDeleted()
         {
             using var job = new Job();
