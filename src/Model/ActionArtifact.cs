@@ -314,14 +314,14 @@ public class ActionArtifactJsonConverter : JsonConverter<ActionArtifact>
             writer.WriteString("archive_download_url", actionArtifact.ArchiveDownloadUrl);
 
         if (actionArtifact.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", actionArtifact.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", actionArtifact.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (actionArtifact.ExpiredOption.IsSet)
             writer.WriteBoolean("expired", actionArtifact.ExpiredOption.Value!.Value);
 
         if (actionArtifact.ExpiresAtOption.IsSet)
             if (actionArtifact.ExpiresAtOption.Value != null)
-                writer.WriteString("expires_at", actionArtifact.ExpiresAtOption.Value!.Value.ToString(ExpiresAtFormat));
+                writer.WriteString("expires_at", actionArtifact.ExpiresAtOption.Value!.Value.ToString(ExpiresAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("expires_at");
 

@@ -478,7 +478,7 @@ public class ActionTaskJsonConverter : JsonConverter<ActionTask>
         // Set date and number options must hold a value, because .Value on an empty nullable
         // throws InvalidOperationException.
         if (actionTask.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", actionTask.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", actionTask.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (actionTask.DisplayTitleOption.IsSet)
             writer.WriteString("display_title", actionTask.DisplayTitle);
@@ -502,13 +502,13 @@ public class ActionTaskJsonConverter : JsonConverter<ActionTask>
             writer.WriteNumber("run_number", actionTask.RunNumberOption.Value!.Value);
 
         if (actionTask.RunStartedAtOption.IsSet)
-            writer.WriteString("run_started_at", actionTask.RunStartedAtOption.Value!.Value.ToString(RunStartedAtFormat));
+            writer.WriteString("run_started_at", actionTask.RunStartedAtOption.Value!.Value.ToString(RunStartedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (actionTask.StatusOption.IsSet)
             writer.WriteString("status", actionTask.Status);
 
         if (actionTask.UpdatedAtOption.IsSet)
-            writer.WriteString("updated_at", actionTask.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+            writer.WriteString("updated_at", actionTask.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (actionTask.UrlOption.IsSet)
             writer.WriteString("url", actionTask.Url);

@@ -329,7 +329,7 @@ public class ActionWorkflowJsonConverter : JsonConverter<ActionWorkflow>
             throw new ArgumentNullException(nameof(actionWorkflow.Url), "Property is required for class ActionWorkflow.");
 
         if (actionWorkflow.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", actionWorkflow.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", actionWorkflow.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (actionWorkflow.HtmlUrlOption.IsSet)
             writer.WriteString("html_url", actionWorkflow.HtmlUrl);
@@ -347,7 +347,7 @@ public class ActionWorkflowJsonConverter : JsonConverter<ActionWorkflow>
             writer.WriteString("state", actionWorkflow.State);
 
         if (actionWorkflow.UpdatedAtOption.IsSet)
-            writer.WriteString("updated_at", actionWorkflow.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+            writer.WriteString("updated_at", actionWorkflow.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (actionWorkflow.UrlOption.IsSet)
             writer.WriteString("url", actionWorkflow.Url);

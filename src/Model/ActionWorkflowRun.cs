@@ -445,7 +445,7 @@ public class ActionWorkflowRunJsonConverter : JsonConverter<ActionWorkflowRun>
 
         if (actionWorkflowRun.CompletedAtOption.IsSet)
             if (actionWorkflowRun.CompletedAtOption.Value != null)
-                writer.WriteString("completed_at", actionWorkflowRun.CompletedAtOption.Value!.Value.ToString(CompletedAtFormat));
+                writer.WriteString("completed_at", actionWorkflowRun.CompletedAtOption.Value!.Value.ToString(CompletedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("completed_at");
 
@@ -480,7 +480,7 @@ public class ActionWorkflowRunJsonConverter : JsonConverter<ActionWorkflowRun>
             writer.WriteNumber("run_number", actionWorkflowRun.RunNumberOption.Value!.Value);
 
         if (actionWorkflowRun.StartedAtOption.IsSet)
-            writer.WriteString("started_at", actionWorkflowRun.StartedAtOption.Value!.Value.ToString(StartedAtFormat));
+            writer.WriteString("started_at", actionWorkflowRun.StartedAtOption.Value!.Value.ToString(StartedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (actionWorkflowRun.StatusOption.IsSet)
             writer.WriteString("status", actionWorkflowRun.Status);

@@ -393,7 +393,7 @@ public class ActivityJsonConverter : JsonConverter<Activity>
             writer.WriteString("content", activity.Content);
 
         if (activity.CreatedOption.IsSet)
-            writer.WriteString("created", activity.CreatedOption.Value!.Value.ToString(CreatedFormat));
+            writer.WriteString("created", activity.CreatedOption.Value!.Value.ToString(CreatedFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (activity.IdOption.IsSet)
             writer.WriteNumber("id", activity.IdOption.Value!.Value);

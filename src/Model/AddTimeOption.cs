@@ -192,7 +192,7 @@ public class AddTimeOptionJsonConverter : JsonConverter<AddTimeOption>
         writer.WriteNumber("time", addTimeOption.Time);
 
         if (addTimeOption.CreatedOption.IsSet)
-            writer.WriteString("created", addTimeOption.CreatedOption.Value!.Value.ToString(CreatedFormat));
+            writer.WriteString("created", addTimeOption.CreatedOption.Value!.Value.ToString(CreatedFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (addTimeOption.UserNameOption.IsSet)
             writer.WriteString("user_name", addTimeOption.UserName);

@@ -246,7 +246,7 @@ public class AttachmentJsonConverter : JsonConverter<Attachment>
             writer.WriteString("browser_download_url", attachment.BrowserDownloadUrl);
 
         if (attachment.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", attachment.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", attachment.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (attachment.IdOption.IsSet)
             writer.WriteNumber("id", attachment.IdOption.Value!.Value);

@@ -446,9 +446,9 @@ namespace Mivaza.Net.Model
             // converter instance and thread. With the default format, the fraction has seven
             // digits and K follows the DateTime's Kind. A UTC value ends in "Z", a local value
             // ends in an offset such as "+02:00", and an unspecified value has no suffix. ToString
-            // uses the current culture, but the quoted literals keep the separators fixed.
+            // uses the invariant culture, so the digits follow the Gregorian calendar.
             if (branchProtection.CreatedAtOption.IsSet)
-                writer.WriteString("created_at", branchProtection.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+                writer.WriteString("created_at", branchProtection.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (branchProtection.DismissStaleApprovalsOption.IsSet)
                 writer.WriteBoolean("dismiss_stale_approvals", branchProtection.DismissStaleApprovalsOption.Value!.Value);
@@ -543,7 +543,7 @@ namespace Mivaza.Net.Model
             // UpdatedAt uses its own format property, so changing CreatedAtFormat does not affect
             // it. Both must be changed if the output should stay consistent.
             if (branchProtection.UpdatedAtOption.IsSet)
-                writer.WriteString("updated_at", branchProtection.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+                writer.WriteString("updated_at", branchProtection.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

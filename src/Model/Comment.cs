@@ -323,7 +323,7 @@ public class CommentJsonConverter : JsonConverter<Comment>
             writer.WriteString("body", comment.Body);
 
         if (comment.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", comment.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", comment.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (comment.HtmlUrlOption.IsSet)
             writer.WriteString("html_url", comment.HtmlUrl);
@@ -338,7 +338,7 @@ public class CommentJsonConverter : JsonConverter<Comment>
             writer.WriteString("pull_request_url", comment.PullRequestUrl);
 
         if (comment.UpdatedAtOption.IsSet)
-            writer.WriteString("updated_at", comment.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+            writer.WriteString("updated_at", comment.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (comment.UserOption.IsSet)
             if (comment.UserOption.Value != null)

@@ -379,7 +379,7 @@ public class CommitJsonConverter : JsonConverter<Commit>
                 writer.WriteNull("committer");
 
         if (commit.CreatedOption.IsSet)
-            writer.WriteString("created", commit.CreatedOption.Value!.Value.ToString(CreatedFormat));
+            writer.WriteString("created", commit.CreatedOption.Value!.Value.ToString(CreatedFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (commit.FilesOption.IsSet)
             if (commit.FilesOption.Value != null)

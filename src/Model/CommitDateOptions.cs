@@ -173,9 +173,9 @@ public class CommitDateOptionsJsonConverter : JsonConverter<CommitDateOptions>
     public void WriteProperties(Utf8JsonWriter writer, CommitDateOptions commitDateOptions, JsonSerializerOptions jsonSerializerOptions)
     {
         if (commitDateOptions.AuthorOption.IsSet)
-            writer.WriteString("author", commitDateOptions.AuthorOption.Value!.Value.ToString(AuthorFormat));
+            writer.WriteString("author", commitDateOptions.AuthorOption.Value!.Value.ToString(AuthorFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (commitDateOptions.CommitterOption.IsSet)
-            writer.WriteString("committer", commitDateOptions.CommitterOption.Value!.Value.ToString(CommitterFormat));
+            writer.WriteString("committer", commitDateOptions.CommitterOption.Value!.Value.ToString(CommitterFormat, System.Globalization.CultureInfo.InvariantCulture));
     }
 }

@@ -197,7 +197,7 @@ public class CommitMetaJsonConverter : JsonConverter<CommitMeta>
             throw new ArgumentNullException(nameof(commitMeta.Url), "Property is required for class CommitMeta.");
 
         if (commitMeta.CreatedOption.IsSet)
-            writer.WriteString("created", commitMeta.CreatedOption.Value!.Value.ToString(CreatedFormat));
+            writer.WriteString("created", commitMeta.CreatedOption.Value!.Value.ToString(CreatedFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (commitMeta.ShaOption.IsSet)
             writer.WriteString("sha", commitMeta.Sha);

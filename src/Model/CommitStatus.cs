@@ -303,7 +303,7 @@ public class CommitStatusJsonConverter : JsonConverter<CommitStatus>
             writer.WriteString("context", commitStatus.Context);
 
         if (commitStatus.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", commitStatus.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", commitStatus.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (commitStatus.DescriptionOption.IsSet)
             writer.WriteString("description", commitStatus.Description);
@@ -318,6 +318,6 @@ public class CommitStatusJsonConverter : JsonConverter<CommitStatus>
             writer.WriteString("target_url", commitStatus.TargetUrl);
 
         if (commitStatus.UpdatedAtOption.IsSet)
-            writer.WriteString("updated_at", commitStatus.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+            writer.WriteString("updated_at", commitStatus.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
     }
 }

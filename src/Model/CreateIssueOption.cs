@@ -308,7 +308,7 @@ public class CreateIssueOptionJsonConverter : JsonConverter<CreateIssueOption>
             writer.WriteString("body", createIssueOption.Body);
 
         if (createIssueOption.DueDateOption.IsSet)
-            writer.WriteString("due_date", createIssueOption.DueDateOption.Value!.Value.ToString(DueDateFormat));
+            writer.WriteString("due_date", createIssueOption.DueDateOption.Value!.Value.ToString(DueDateFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (createIssueOption.MilestoneOption.IsSet)
             writer.WriteNumber("milestone", createIssueOption.MilestoneOption.Value!.Value);

@@ -224,7 +224,7 @@ public class CreateMilestoneOptionJsonConverter : JsonConverter<CreateMilestoneO
             writer.WriteString("description", createMilestoneOption.Description);
 
         if (createMilestoneOption.DueDateOption.IsSet)
-            writer.WriteString("due_date", createMilestoneOption.DueDateOption.Value!.Value.ToString(DueDateFormat));
+            writer.WriteString("due_date", createMilestoneOption.DueDateOption.Value!.Value.ToString(DueDateFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (createMilestoneOption.StateOption.IsSet)
             writer.WriteString("state", createMilestoneOption.State);

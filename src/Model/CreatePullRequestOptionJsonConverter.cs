@@ -238,7 +238,7 @@ namespace Mivaza.Net.Model
             // adds "Z" for a UTC value, an offset such as "+02:00" for a local value, and nothing
             // for an unspecified kind.
             if (createPullRequestOption.DueDateOption.IsSet)
-                writer.WriteString("due_date", createPullRequestOption.DueDateOption.Value!.Value!.ToString(DueDateFormat));
+                writer.WriteString("due_date", createPullRequestOption.DueDateOption.Value!.Value!.ToString(DueDateFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (createPullRequestOption.HeadOption.IsSet)
                 writer.WriteString("head", createPullRequestOption.Head);

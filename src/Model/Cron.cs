@@ -254,10 +254,10 @@ public class CronJsonConverter : JsonConverter<Cron>
             writer.WriteString("name", cron.Name);
 
         if (cron.NextOption.IsSet)
-            writer.WriteString("next", cron.NextOption.Value!.Value.ToString(NextFormat));
+            writer.WriteString("next", cron.NextOption.Value!.Value.ToString(NextFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (cron.PrevOption.IsSet)
-            writer.WriteString("prev", cron.PrevOption.Value!.Value.ToString(PrevFormat));
+            writer.WriteString("prev", cron.PrevOption.Value!.Value.ToString(PrevFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (cron.ScheduleOption.IsSet)
             writer.WriteString("schedule", cron.Schedule);

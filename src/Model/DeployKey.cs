@@ -269,7 +269,7 @@ public class DeployKeyJsonConverter : JsonConverter<DeployKey>
             throw new ArgumentNullException(nameof(deployKey.Title), "Property is required for class DeployKey.");
 
         if (deployKey.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", deployKey.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", deployKey.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (deployKey.FingerprintOption.IsSet)
             writer.WriteString("fingerprint", deployKey.Fingerprint);

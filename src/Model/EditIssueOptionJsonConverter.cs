@@ -176,7 +176,7 @@ public class EditIssueOptionJsonConverter : JsonConverter<EditIssueOption>
             writer.WriteString("body", editIssueOption.Body);
 
         if (editIssueOption.DueDateOption.IsSet)
-            writer.WriteString("due_date", editIssueOption.DueDateOption.Value!.Value.ToString(DueDateFormat));
+            writer.WriteString("due_date", editIssueOption.DueDateOption.Value!.Value.ToString(DueDateFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (editIssueOption.MilestoneOption.IsSet)
             writer.WriteNumber("milestone", editIssueOption.MilestoneOption.Value!.Value);

@@ -226,7 +226,7 @@ public class EditMilestoneOptionJsonConverter : JsonConverter<EditMilestoneOptio
             writer.WriteString("description", editMilestoneOption.Description);
 
         if (editMilestoneOption.DueDateOption.IsSet)
-            writer.WriteString("due_date", editMilestoneOption.DueDateOption.Value!.Value.ToString(DueDateFormat));
+            writer.WriteString("due_date", editMilestoneOption.DueDateOption.Value!.Value.ToString(DueDateFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (editMilestoneOption.StateOption.IsSet)
             writer.WriteString("state", editMilestoneOption.State);

@@ -414,7 +414,7 @@ public class EditPullRequestOptionJsonConverter : JsonConverter<EditPullRequestO
             writer.WriteString("body", editPullRequestOption.Body);
 
         if (editPullRequestOption.DueDateOption.IsSet)
-            writer.WriteString("due_date", editPullRequestOption.DueDateOption.Value!.Value.ToString(DueDateFormat));
+            writer.WriteString("due_date", editPullRequestOption.DueDateOption.Value!.Value.ToString(DueDateFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (editPullRequestOption.LabelsOption.IsSet)
         {

@@ -213,7 +213,7 @@ namespace Mivaza.Net.Model
             // fractional-second digits. K adds "Z" for Utc, the offset such as "+02:00" for Local,
             // and nothing for Unspecified.
             if (fileCommitResponse.CreatedOption.IsSet)
-                writer.WriteString("created", fileCommitResponse.CreatedOption.Value.Value.ToString(CreatedFormat));
+                writer.WriteString("created", fileCommitResponse.CreatedOption.Value.Value.ToString(CreatedFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (fileCommitResponse.HtmlUrlOption.IsSet)
                 writer.WriteString("html_url", fileCommitResponse.HtmlUrl);

@@ -297,7 +297,7 @@ public class GPGKeyJsonConverter : JsonConverter<GPGKey>
             writer.WriteString("armored_public_key", gPGKey.ArmoredPublicKey);
 
         if (gPGKey.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", gPGKey.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", gPGKey.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (gPGKey.EmailsOption.IsSet)
         {
@@ -307,7 +307,7 @@ public class GPGKeyJsonConverter : JsonConverter<GPGKey>
 
         if (gPGKey.ExpiresAtOption.IsSet)
             if (gPGKey.ExpiresAtOption.Value != null)
-                writer.WriteString("expires_at", gPGKey.ExpiresAtOption.Value!.Value.ToString(ExpiresAtFormat));
+                writer.WriteString("expires_at", gPGKey.ExpiresAtOption.Value!.Value.ToString(ExpiresAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("expires_at");
 

@@ -364,7 +364,7 @@ public class HookJsonConverter : JsonConverter<Hook>
         }
 
         if (hook.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", hook.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", hook.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (hook.EventsOption.IsSet)
         {
@@ -379,6 +379,6 @@ public class HookJsonConverter : JsonConverter<Hook>
             writer.WriteString("type", hook.Type);
 
         if (hook.UpdatedAtOption.IsSet)
-            writer.WriteString("updated_at", hook.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+            writer.WriteString("updated_at", hook.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
     }
 }

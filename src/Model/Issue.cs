@@ -802,16 +802,16 @@ namespace Mivaza.Net.Model
             // The DateTime and number fields get no null check above, so a set-but-null value here
             // throws InvalidOperationException from .Value instead of ArgumentNullException.
             if (issue.ClosedAtOption.IsSet)
-                writer.WriteString("closed_at", issue.ClosedAtOption.Value!.Value.ToString(ClosedAtFormat));
+                writer.WriteString("closed_at", issue.ClosedAtOption.Value!.Value.ToString(ClosedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (issue.CommentsOption.IsSet)
                 writer.WriteNumber("comments", issue.CommentsOption.Value!.Value);
 
             if (issue.CreatedAtOption.IsSet)
-                writer.WriteString("created_at", issue.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+                writer.WriteString("created_at", issue.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (issue.DueDateOption.IsSet)
-                writer.WriteString("due_date", issue.DueDateOption.Value!.Value.ToString(DueDateFormat));
+                writer.WriteString("due_date", issue.DueDateOption.Value!.Value.ToString(DueDateFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (issue.HtmlUrlOption.IsSet)
                 writer.WriteString("html_url", issue.HtmlUrl);
@@ -864,7 +864,7 @@ namespace Mivaza.Net.Model
                 writer.WriteString("title", issue.Title);
 
             if (issue.UpdatedAtOption.IsSet)
-                writer.WriteString("updated_at", issue.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+                writer.WriteString("updated_at", issue.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (issue.UrlOption.IsSet)
                 writer.WriteString("url", issue.Url);

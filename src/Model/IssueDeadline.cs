@@ -143,7 +143,7 @@ public class IssueDeadlineJsonConverter : JsonConverter<IssueDeadline>
     {
         if (issueDeadline.DueDateOption.IsSet)
             if (issueDeadline.DueDateOption.Value != null)
-                writer.WriteString("due_date", issueDeadline.DueDateOption.Value!.Value.ToString(DueDateFormat));
+                writer.WriteString("due_date", issueDeadline.DueDateOption.Value!.Value.ToString(DueDateFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("due_date");
     }

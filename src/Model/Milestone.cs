@@ -399,7 +399,7 @@ public class MilestoneJsonConverter : JsonConverter<Milestone>
 
         if (milestone.ClosedAtOption.IsSet)
             if (milestone.ClosedAtOption.Value != null)
-                writer.WriteString("closed_at", milestone.ClosedAtOption.Value!.Value.ToString(ClosedAtFormat));
+                writer.WriteString("closed_at", milestone.ClosedAtOption.Value!.Value.ToString(ClosedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("closed_at");
 
@@ -407,14 +407,14 @@ public class MilestoneJsonConverter : JsonConverter<Milestone>
             writer.WriteNumber("closed_issues", milestone.ClosedIssuesOption.Value!.Value);
 
         if (milestone.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", milestone.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", milestone.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (milestone.DescriptionOption.IsSet)
             writer.WriteString("description", milestone.Description);
 
         if (milestone.DueDateOption.IsSet)
             if (milestone.DueDateOption.Value != null)
-                writer.WriteString("due_date", milestone.DueDateOption.Value!.Value.ToString(DueDateFormat));
+                writer.WriteString("due_date", milestone.DueDateOption.Value!.Value.ToString(DueDateFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("due_date");
 

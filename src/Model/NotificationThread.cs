@@ -313,7 +313,7 @@ public class NotificationThreadJsonConverter : JsonConverter<NotificationThread>
             writer.WriteBoolean("unread", notificationThread.UnreadOption.Value!.Value);
 
         if (notificationThread.UpdatedAtOption.IsSet)
-            writer.WriteString("updated_at", notificationThread.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+            writer.WriteString("updated_at", notificationThread.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (notificationThread.UrlOption.IsSet)
             writer.WriteString("url", notificationThread.Url);

@@ -304,7 +304,7 @@ public class OAuth2ApplicationJsonConverter : JsonConverter<OAuth2Application>
             writer.WriteBoolean("confidential_client", oAuth2Application.ConfidentialClientOption.Value!.Value);
 
         if (oAuth2Application.CreatedOption.IsSet)
-            writer.WriteString("created", oAuth2Application.CreatedOption.Value!.Value.ToString(CreatedFormat));
+            writer.WriteString("created", oAuth2Application.CreatedOption.Value!.Value.ToString(CreatedFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (oAuth2Application.IdOption.IsSet)
             writer.WriteNumber("id", oAuth2Application.IdOption.Value!.Value);

@@ -298,7 +298,7 @@ public class PackageJsonConverter : JsonConverter<Package>
             throw new ArgumentNullException(nameof(package.Version), "Property is required for class Package.");
 
         if (package.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", package.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", package.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (package.HtmlUrlOption.IsSet)
             writer.WriteString("html_url", package.HtmlUrl);

@@ -313,7 +313,7 @@ public class PayloadCommitJsonConverter : JsonConverter<PayloadCommit>
             writer.WriteString("message", payloadCommit.Message);
 
         if (payloadCommit.TimestampOption.IsSet)
-            writer.WriteString("timestamp", payloadCommit.TimestampOption.Value!.Value.ToString(TimestampFormat));
+            writer.WriteString("timestamp", payloadCommit.TimestampOption.Value!.Value.ToString(TimestampFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (payloadCommit.UrlOption.IsSet)
             writer.WriteString("url", payloadCommit.Url);

@@ -284,6 +284,6 @@ public class PublicKeyJsonConverter : JsonConverter<PublicKey>
             writer.WriteString("fingerprint", publicKey.Fingerprint);
 
         if (publicKey.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", publicKey.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", publicKey.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
     }
 }

@@ -1087,13 +1087,13 @@ namespace Mivaza.Net.Model
                 writer.WriteNumber("changed_files", pullRequest.ChangedFilesOption.Value!.Value);
 
             if (pullRequest.ClosedAtOption.IsSet)
-                writer.WriteString("closed_at", pullRequest.ClosedAtOption.Value!.Value.ToString(ClosedAtFormat));
+                writer.WriteString("closed_at", pullRequest.ClosedAtOption.Value!.Value.ToString(ClosedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (pullRequest.CommentsOption.IsSet)
                 writer.WriteNumber("comments", pullRequest.CommentsOption.Value!.Value);
 
             if (pullRequest.CreatedAtOption.IsSet)
-                writer.WriteString("created_at", pullRequest.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+                writer.WriteString("created_at", pullRequest.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (pullRequest.DeletionsOption.IsSet)
                 writer.WriteNumber("deletions", pullRequest.DeletionsOption.Value!.Value);
@@ -1105,7 +1105,7 @@ namespace Mivaza.Net.Model
                 writer.WriteBoolean("draft", pullRequest.DraftOption.Value!.Value);
 
             if (pullRequest.DueDateOption.IsSet)
-                writer.WriteString("due_date", pullRequest.DueDateOption.Value!.Value.ToString(DueDateFormat));
+                writer.WriteString("due_date", pullRequest.DueDateOption.Value!.Value.ToString(DueDateFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (pullRequest.HeadOption.IsSet)
             {
@@ -1139,7 +1139,7 @@ namespace Mivaza.Net.Model
                 writer.WriteBoolean("merged", pullRequest.MergedOption.Value!.Value);
 
             if (pullRequest.MergedAtOption.IsSet)
-                writer.WriteString("merged_at", pullRequest.MergedAtOption.Value!.Value.ToString(MergedAtFormat));
+                writer.WriteString("merged_at", pullRequest.MergedAtOption.Value!.Value.ToString(MergedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (pullRequest.MergedByOption.IsSet)
             {
@@ -1180,7 +1180,7 @@ namespace Mivaza.Net.Model
                 writer.WriteString("title", pullRequest.Title);
 
             if (pullRequest.UpdatedAtOption.IsSet)
-                writer.WriteString("updated_at", pullRequest.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+                writer.WriteString("updated_at", pullRequest.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (pullRequest.UrlOption.IsSet)
                 writer.WriteString("url", pullRequest.Url);

@@ -218,7 +218,7 @@ public class PullRequestMetaJsonConverter : JsonConverter<PullRequestMeta>
 
         if (pullRequestMeta.MergedAtOption.IsSet)
             if (pullRequestMeta.MergedAtOption.Value != null)
-                writer.WriteString("merged_at", pullRequestMeta.MergedAtOption.Value!.Value.ToString(MergedAtFormat));
+                writer.WriteString("merged_at", pullRequestMeta.MergedAtOption.Value!.Value.ToString(MergedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
             else
                 writer.WriteNull("merged_at");
 

@@ -426,7 +426,7 @@ public class PullReviewJsonConverter : JsonConverter<PullReview>
             writer.WriteBoolean("dismissed", pullReview.DismissedOption.Value!.Value);
 
         if (pullReview.SubmittedAtOption.IsSet)
-            writer.WriteString("submitted_at", pullReview.SubmittedAtOption.Value!.Value.ToString(SubmittedAtFormat));
+            writer.WriteString("submitted_at", pullReview.SubmittedAtOption.Value!.Value.ToString(SubmittedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (pullReview.HtmlUrlOption.IsSet)
             writer.WriteString("html_url", pullReview.HtmlUrl);

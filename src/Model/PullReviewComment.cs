@@ -538,7 +538,7 @@ namespace Mivaza.Net.Model
             // writes "Z" for UTC values, an offset such as "+02:00" for local ones, and nothing
             // for Unspecified.
             if (pullReviewComment.CreatedAtOption.IsSet)
-                writer.WriteString("created_at", pullReviewComment.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+                writer.WriteString("created_at", pullReviewComment.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (pullReviewComment.DiffHunkOption.IsSet)
                 writer.WriteString("diff_hunk", pullReviewComment.DiffHunk);
@@ -575,7 +575,7 @@ namespace Mivaza.Net.Model
                 JsonSerializer.Serialize(writer, pullReviewComment.Resolver, jsonSerializerOptions);
             }
             if (pullReviewComment.UpdatedAtOption.IsSet)
-                writer.WriteString("updated_at", pullReviewComment.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+                writer.WriteString("updated_at", pullReviewComment.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (pullReviewComment.UserOption.IsSet)
             {

@@ -338,7 +338,7 @@ namespace Mivaza.Net.Model
                 throw new ArgumentNullException(nameof(pushMirror.RepoName), "Property is required for class PushMirror.");
 
             if (pushMirror.CreatedOption.IsSet)
-                writer.WriteString("created", pushMirror.CreatedOption.Value!.Value.ToString(CreatedFormat));
+                writer.WriteString("created", pushMirror.CreatedOption.Value!.Value.ToString(CreatedFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (pushMirror.IntervalOption.IsSet)
                 writer.WriteString("interval", pushMirror.Interval);
@@ -347,7 +347,7 @@ namespace Mivaza.Net.Model
                 writer.WriteString("last_error", pushMirror.LastError);
 
             if (pushMirror.LastUpdateOption.IsSet)
-                writer.WriteString("last_update", pushMirror.LastUpdateOption.Value!.Value.ToString(LastUpdateFormat));
+                writer.WriteString("last_update", pushMirror.LastUpdateOption.Value!.Value.ToString(LastUpdateFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (pushMirror.RemoteAddressOption.IsSet)
                 writer.WriteString("remote_address", pushMirror.RemoteAddress);

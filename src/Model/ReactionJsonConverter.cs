@@ -123,7 +123,7 @@ namespace Mivaza.Net.Model
                 writer.WriteString("content", reaction.Content);
 
             if (reaction.CreatedAtOption.IsSet)
-                writer.WriteString("created_at", reaction.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+                writer.WriteString("created_at", reaction.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (reaction.UserOption.IsSet)
             {

@@ -291,7 +291,7 @@ namespace Mivaza.Net.Model
             // the format writes "Z" for a UTC kind, an offset such as "+02:00" for Local, and
             // nothing for Unspecified.
             if (release.CreatedAtOption.IsSet)
-                writer.WriteString("created_at", release.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+                writer.WriteString("created_at", release.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             // As with the dates, a set but null value throws InvalidOperationException here, after
             // earlier members have already been written.
@@ -311,7 +311,7 @@ namespace Mivaza.Net.Model
                 writer.WriteBoolean("prerelease", release.PrereleaseOption.Value.Value);
 
             if (release.PublishedAtOption.IsSet)
-                writer.WriteString("published_at", release.PublishedAtOption.Value!.Value.ToString(PublishedAtFormat));
+                writer.WriteString("published_at", release.PublishedAtOption.Value!.Value.ToString(PublishedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (release.TagNameOption.IsSet)
                 writer.WriteString("tag_name", release.TagName);

@@ -675,7 +675,7 @@ public class RepositoryJsonConverter
         // A DateTime converter registered in the options therefore affects reading but not
         // writing.
         if (repository.ArchivedAtOption.IsSet)
-            writer.WriteString("archived_at", repository.ArchivedAtOption.Value!.Value!.ToString(ArchivedAtFormat));
+            writer.WriteString("archived_at", repository.ArchivedAtOption.Value!.Value!.ToString(ArchivedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (repository.AvatarUrlOption.IsSet)
             writer.WriteString("avatar_url", repository.AvatarUrl);
@@ -684,7 +684,7 @@ public class RepositoryJsonConverter
             writer.WriteString("clone_url", repository.CloneUrl);
 
         if (repository.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", repository.CreatedAtOption.Value!.Value!.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", repository.CreatedAtOption.Value!.Value!.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (repository.DefaultAllowMaintainerEditOption.IsSet)
             writer.WriteBoolean("default_allow_maintainer_edit", repository.DefaultAllowMaintainerEditOption.Value!.Value!);
@@ -785,7 +785,7 @@ public class RepositoryJsonConverter
             writer.WriteString("mirror_interval", repository.MirrorInterval);
 
         if (repository.MirrorUpdatedOption.IsSet)
-            writer.WriteString("mirror_updated", repository.MirrorUpdatedOption.Value!.Value!.ToString(MirrorUpdatedFormat));
+            writer.WriteString("mirror_updated", repository.MirrorUpdatedOption.Value!.Value!.ToString(MirrorUpdatedFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (repository.NameOption.IsSet)
             writer.WriteString("name", repository.Name);
@@ -856,7 +856,7 @@ public class RepositoryJsonConverter
             JsonSerializer.Serialize(writer, repository.Topics, jsonSerializerOptions);
         }
         if (repository.UpdatedAtOption.IsSet)
-            writer.WriteString("updated_at", repository.UpdatedAtOption.Value!.Value!.ToString(UpdatedAtFormat));
+            writer.WriteString("updated_at", repository.UpdatedAtOption.Value!.Value!.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (repository.UrlOption.IsSet)
             writer.WriteString("url", repository.Url);

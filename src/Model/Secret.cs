@@ -203,6 +203,6 @@ public class SecretJsonConverter : JsonConverter<Secret>
             writer.WriteString("description", secret.Description);
 
         if (secret.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", secret.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", secret.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
     }
 }

@@ -269,7 +269,7 @@ public class StopWatchJsonConverter : JsonConverter<StopWatch>
             throw new ArgumentNullException(nameof(stopWatch.RepoName), "Property is required for class StopWatch.");
 
         if (stopWatch.CreatedOption.IsSet)
-            writer.WriteString("created", stopWatch.CreatedOption.Value!.Value.ToString(CreatedFormat));
+            writer.WriteString("created", stopWatch.CreatedOption.Value!.Value.ToString(CreatedFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (stopWatch.SecondsOption.IsSet)
             writer.WriteNumber("seconds", stopWatch.SecondsOption.Value!.Value);

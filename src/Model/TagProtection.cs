@@ -292,9 +292,9 @@ public class TagProtectionJsonConverter : JsonConverter<TagProtection>
         }
 
         if (tagProtection.CreatedAtOption.IsSet)
-            writer.WriteString("created_at", tagProtection.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+            writer.WriteString("created_at", tagProtection.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
         if (tagProtection.UpdatedAtOption.IsSet)
-            writer.WriteString("updated_at", tagProtection.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+            writer.WriteString("updated_at", tagProtection.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
     }
 }

@@ -415,7 +415,7 @@ namespace Mivaza.Net.Model {
             // The timestamp is formatted as a string with CreatedAtFormat; with the default format
             // a UTC value such as 2024-01-02 03:04:05 becomes "2024-01-02T03:04:05.0000000Z".
             if (timelineComment.CreatedAtOption.IsSet)
-                writer.WriteString("created_at", timelineComment.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+                writer.WriteString("created_at", timelineComment.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (timelineComment.DependentIssueOption.IsSet)
             {
@@ -507,7 +507,7 @@ namespace Mivaza.Net.Model {
             // UpdatedAtFormat is read at every write, so changing the static property alters the
             // output of all later serializations.
             if (timelineComment.UpdatedAtOption.IsSet)
-                writer.WriteString("updated_at", timelineComment.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat));
+                writer.WriteString("updated_at", timelineComment.UpdatedAtOption.Value!.Value.ToString(UpdatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (timelineComment.UserOption.IsSet)
             {

@@ -149,11 +149,11 @@ namespace Mivaza.Net.Model
             if (topicResponse.TopicNameOption.IsSet && topicResponse.TopicName == null)
                 throw new ArgumentNullException(nameof(topicResponse.TopicName), "Property is required for class TopicResponse.");
 
-            // No format provider is passed, so the current culture's calendar decides the digits.
+            // The invariant culture is passed, so the digits follow the Gregorian calendar.
             // With the default format, K writes "Z" for UTC values, an offset such as "+02:00" for
             // local values, and nothing for Unspecified values.
             if (topicResponse.CreatedOption.IsSet)
-                writer.WriteString("created", topicResponse.CreatedOption.Value!.Value.ToString(CreatedFormat));
+                writer.WriteString("created", topicResponse.CreatedOption.Value!.Value.ToString(CreatedFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (topicResponse.IdOption.IsSet)
                 writer.WriteNumber("id", topicResponse.IdOption.Value!.Value);
@@ -165,7 +165,7 @@ namespace Mivaza.Net.Model
                 writer.WriteString("topic_name", topicResponse.TopicName);
 
             if (topicResponse.UpdatedOption.IsSet)
-                writer.WriteString("updated", topicResponse.UpdatedOption.Value!.Value.ToString(UpdatedFormat));
+                writer.WriteString("updated", topicResponse.UpdatedOption.Value!.Value.ToString(UpdatedFormat, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

@@ -159,9 +159,9 @@ namespace Mivaza.Net.Model
             if (trackedTime.UserNameOption.IsSet && trackedTime.UserName == null)
                 throw new ArgumentNullException(nameof(trackedTime.UserName), "Property is required for class TrackedTime.");
 
-            // The current culture formats this date, because no provider is passed.
+            // The invariant culture formats this date.
             if (trackedTime.CreatedOption.IsSet)
-                writer.WriteString("created", trackedTime.CreatedOption.Value!.Value.ToString(CreatedFormat));
+                writer.WriteString("created", trackedTime.CreatedOption.Value!.Value.ToString(CreatedFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (trackedTime.IdOption.IsSet)
                 writer.WriteNumber("id", trackedTime.IdOption.Value!.Value);

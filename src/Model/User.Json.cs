@@ -343,7 +343,7 @@ namespace Mivaza.Net.Model
             // value, an offset such as +02:00 for a local value, and nothing for an unspecified
             // kind.
             if (user.CreatedOption.IsSet)
-                writer.WriteString("created", user.CreatedOption.Value!.Value.ToString(CreatedFormat));
+                writer.WriteString("created", user.CreatedOption.Value!.Value.ToString(CreatedFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (user.DescriptionOption.IsSet)
                 writer.WriteString("description", user.Description);
@@ -375,7 +375,7 @@ namespace Mivaza.Net.Model
                 writer.WriteString("language", user.Language);
 
             if (user.LastLoginOption.IsSet)
-                writer.WriteString("last_login", user.LastLoginOption.Value!.Value.ToString(LastLoginFormat));
+                writer.WriteString("last_login", user.LastLoginOption.Value!.Value.ToString(LastLoginFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (user.LocationOption.IsSet)
                 writer.WriteString("location", user.Location);

@@ -151,7 +151,7 @@ namespace Mivaza.Net.Model
             // The default gives seven fraction digits. Through K it writes "Z" for UTC values, an
             // offset such as +02:00 for local ones and nothing for unspecified ones.
             if (watchInfo.CreatedAtOption.IsSet)
-                writer.WriteString("created_at", watchInfo.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat));
+                writer.WriteString("created_at", watchInfo.CreatedAtOption.Value!.Value.ToString(CreatedAtFormat, System.Globalization.CultureInfo.InvariantCulture));
 
             if (watchInfo.IgnoredOption.IsSet)
                 writer.WriteBoolean("ignored", watchInfo.IgnoredOption.Value!.Value);
