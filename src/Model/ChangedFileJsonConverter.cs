@@ -175,16 +175,16 @@ namespace Mivaza.Net.Model
             // Only set properties are written. An unset one is left out entirely rather than
             // written as null.
             if (changedFile.AdditionsOption.IsSet)
-                writer.WriteNumber("additions", (long)changedFile.AdditionsOption.Value.Value);
+                writer.WriteNumber("additions", changedFile.AdditionsOption.Value.Value);
 
             if (changedFile.ChangesOption.IsSet)
-                writer.WriteNumber("changes", (long)changedFile.ChangesOption.Value.Value);
+                writer.WriteNumber("changes", changedFile.ChangesOption.Value.Value);
 
             if (changedFile.ContentsUrlOption.IsSet)
                             writer.WriteString("contents_url", changedFile.ContentsUrl);
 
             if (changedFile.DeletionsOption.IsSet)
-                writer.WriteNumber("deletions", (long)changedFile.DeletionsOption.Value.Value);
+                writer.WriteNumber("deletions", changedFile.DeletionsOption.Value.Value);
 
             if (changedFile.FilenameOption.IsSet)
                             writer.WriteString("filename", changedFile.Filename);

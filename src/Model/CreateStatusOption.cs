@@ -40,7 +40,7 @@ public class CreateStatusOption : IValidatableObject
     /// Gets or Sets Context
     /// </summary>
     [JsonPropertyName("context")]
-    public string Context { get { return (string)this.ContextOption; } set { this.ContextOption = new Option<string>(value); } }
+    public string Context { get { return this.ContextOption; } set { this.ContextOption = new Option<string>(value); } }
 
     /// <summary>
     /// Used to track the state of Description
@@ -52,7 +52,7 @@ public class CreateStatusOption : IValidatableObject
     /// Gets or Sets Description
     /// </summary>
     [JsonPropertyName("description")]
-    public string Description { get { return (string)this.DescriptionOption; } set { this.DescriptionOption = new Option<string>(value); } }
+    public string Description { get { return this.DescriptionOption; } set { this.DescriptionOption = new Option<string>(value); } }
 
     /// <summary>
     /// Used to track the state of State
@@ -64,7 +64,7 @@ public class CreateStatusOption : IValidatableObject
     /// Gets or Sets State
     /// </summary>
     [JsonPropertyName("state")]
-    public string State { get { return (string)this.StateOption; } set { this.StateOption = new Option<string>(value); } }
+    public string State { get { return this.StateOption; } set { this.StateOption = new Option<string>(value); } }
 
     /// <summary>
     /// Used to track the state of TargetUrl
@@ -76,7 +76,7 @@ public class CreateStatusOption : IValidatableObject
     /// Gets or Sets TargetUrl
     /// </summary>
     [JsonPropertyName("target_url")]
-    public string TargetUrl { get { return (string)this.TargetUrlOption; } set { this.TargetUrlOption = new Option<string>(value); } }
+    public string TargetUrl { get { return this.TargetUrlOption; } set { this.TargetUrlOption = new Option<string>(value); } }
     /// <summary>
     /// Returns the string presentation of the object
     /// </summary>

@@ -37,7 +37,7 @@ namespace Mivaza.Net.Model
         /// Gets or Sets BlankIssuesEnabled
         /// </summary>
         [JsonPropertyName("blank_issues_enabled")]
-        public bool? BlankIssuesEnabled { get { return (bool?)BlankIssuesEnabledOption; } set { BlankIssuesEnabledOption = new Option<bool?>(value); } }
+        public bool? BlankIssuesEnabled { get { return BlankIssuesEnabledOption; } set { BlankIssuesEnabledOption = new Option<bool?>(value); } }
 
         /// <summary>
         /// Used to track if the property is set in the request. For example, if the property value is null and ContactLinksOption.IsSet is true, then <see cref="ContactLinks"/> was explicitly set to null and will be sent as null in the request.
@@ -50,7 +50,7 @@ namespace Mivaza.Net.Model
         /// Gets or Sets ContactLinks
         /// </summary>
         [JsonPropertyName("contact_links")]
-        public List<IssueConfigContactLink>? ContactLinks { get { return (List<IssueConfigContactLink>?)ContactLinksOption; } set { ContactLinksOption = new Option<List<IssueConfigContactLink>?>(value); } }
+        public List<IssueConfigContactLink>? ContactLinks { get { return ContactLinksOption; } set { ContactLinksOption = new Option<List<IssueConfigContactLink>?>(value); } }
 
         /// <summary>
         /// Returns the string presentation of the object
