@@ -10,7 +10,7 @@ using Mivaza.Net.Client;
 namespace Mivaza.Net.Model
 {
     /// <summary>
-    /// CreateBranchProtectionOption options for creating a branch protection
+    /// A Json converter for type <see cref="CreateBranchProtectionOption" />
     /// </summary>
     public class CreateBranchProtectionOptionJsonConverter : JsonConverter<CreateBranchProtectionOption>
     {

@@ -446,7 +446,7 @@ namespace Mivaza.Net.Model
     }
 
     /// <summary>
-    /// JsonConverter for writing Issue
+    /// A Json converter for type <see cref="Issue" />
     /// </summary>
     public class IssueJsonConverter : JsonConverter<Issue>
     {
