@@ -201,7 +201,7 @@ namespace Mivaza.Net.Model
         }
 
         /// <summary>
-        /// Used to track the state of ServiceEnum
+        /// Used to track the state of Service
         /// </summary>
         [JsonIgnore]
         [EditorBrowsable(EditorBrowsableState.Never)]

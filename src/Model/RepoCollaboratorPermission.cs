@@ -40,7 +40,7 @@ namespace Mivaza.Net.Model
         
 
         /// <summary>
-        /// Used to track the state of ApiResponse
+        /// Used to track the state of Permission
         /// </summary>
         [JsonIgnore]
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -52,7 +52,7 @@ namespace Mivaza.Net.Model
         [JsonPropertyName("permission")]
         public string? Permission { get { return this.PermissionOption; } set { this.PermissionOption = new Option<string?>(value); } }
         /// <summary>
-        /// Used to track the state of ApiResponse
+        /// Used to track the state of RoleName
         /// </summary>
         [JsonIgnore]
         [EditorBrowsable(EditorBrowsableState.Never)]
@@ -64,7 +64,7 @@ namespace Mivaza.Net.Model
         [JsonPropertyName("role_name")]
         public string? RoleName { get { return this.RoleNameOption; } set { this.RoleNameOption = new Option<string?>(value); } }
         /// <summary>
-        /// Used to track the state of ApiResponse
+        /// Used to track the state of User
         /// </summary>
         [JsonIgnore]
         [EditorBrowsable(EditorBrowsableState.Never)]

@@ -13,12 +13,12 @@ namespace Mivaza.Net.Model
     public class UserJsonConverter : JsonConverter<User>
     {
         /// <summary>
-        /// The format to use to serialize CreatedCreated.
+        /// The format to use to serialize Created.
         /// </summary>
         public static string CreatedFormat { get; set; } = "yyyy'-'MM'-'dd'T'HH':'mm':'ss'.'fffffffK";
         
         /// <summary>
-        /// The format to use to serialize LastLoginLastLogin.
+        /// The format to use to serialize LastLogin.
         /// </summary>
         public static string LastLoginFormat { get; set; } = "yyyy'-'MM'-'dd'T'HH':'mm':'ss'.'fffffffK";
         
