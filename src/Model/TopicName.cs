@@ -38,7 +38,7 @@ namespace Mivaza.Net.Model
         /// Gets or Sets Topics
         /// </summary>
         [JsonPropertyName("topics")]
-        public List<string>? Topics { get { return (List<string>?)TopicsOption; } set { TopicsOption = new Option<List<string>?>(value); } }
+        public List<string>? Topics { get { return TopicsOption; } set { TopicsOption = new Option<List<string>?>(value); } }
 
         /// <summary>
         /// Returns the string presentation of the object
