@@ -242,9 +242,9 @@ public sealed class NotificationApi : INotificationApi
 
                 // The basic token is applied after RequestUri is set because it goes into a header
                 // only and does not change the URI.
-                Mivaza.Net.Client.BasicToken tokenBaseLocalVargitea = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVargitea.UseInHeader(httpRequestMessageLocalVar, "");
-                tokenBaseLocalVars.Add(tokenBaseLocalVargitea);
+                Mivaza.Net.Client.BasicToken tokenBaseLocalVarBasic = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
+                tokenBaseLocalVars.Add(tokenBaseLocalVarBasic);
                 // The accept header is added only when SelectHeaderAccept returns a value. With a
                 // null result the request goes out with no Accept header.
                 string? acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
@@ -465,9 +465,9 @@ public sealed class NotificationApi : INotificationApi
 
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                Mivaza.Net.Client.BasicToken tokenBaseLocalVargitea = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVargitea.UseInHeader(httpRequestMessageLocalVar, "");
-                tokenBaseLocalVars.Add(tokenBaseLocalVargitea);
+                Mivaza.Net.Client.BasicToken tokenBaseLocalVarBasic = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
+                tokenBaseLocalVars.Add(tokenBaseLocalVarBasic);
                 string? acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                 if (acceptLocalVar != null)
                     httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
@@ -597,9 +597,9 @@ public sealed class NotificationApi : INotificationApi
 
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                Mivaza.Net.Client.BasicToken tokenBaseLocalVargitea = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVargitea.UseInHeader(httpRequestMessageLocalVar, "");
-                tokenBaseLocalVars.Add(tokenBaseLocalVargitea);
+                Mivaza.Net.Client.BasicToken tokenBaseLocalVarBasic = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
+                tokenBaseLocalVars.Add(tokenBaseLocalVarBasic);
                 string? acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                 if (acceptLocalVar != null)
                     httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
@@ -711,9 +711,9 @@ public sealed class NotificationApi : INotificationApi
 
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                Mivaza.Net.Client.BasicToken tokenBaseLocalVargitea = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVargitea.UseInHeader(httpRequestMessageLocalVar, "");
-                tokenBaseLocalVars.Add(tokenBaseLocalVargitea);
+                Mivaza.Net.Client.BasicToken tokenBaseLocalVarBasic = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
+                tokenBaseLocalVars.Add(tokenBaseLocalVarBasic);
                 // This call offers two media types, unlike the others. Which one is sent is
                 // decided by SelectHeaderAccept.
                 string? acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json", "text/html" });
@@ -876,9 +876,9 @@ public sealed class NotificationApi : INotificationApi
 
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                Mivaza.Net.Client.BasicToken tokenBaseLocalVargitea = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVargitea.UseInHeader(httpRequestMessageLocalVar, "");
-                tokenBaseLocalVars.Add(tokenBaseLocalVargitea);
+                Mivaza.Net.Client.BasicToken tokenBaseLocalVarBasic = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
+                tokenBaseLocalVars.Add(tokenBaseLocalVarBasic);
                 string? acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                 if (acceptLocalVar != null)
                     httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
@@ -1053,9 +1053,9 @@ public sealed class NotificationApi : INotificationApi
 
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                Mivaza.Net.Client.BasicToken tokenBaseLocalVargitea = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVargitea.UseInHeader(httpRequestMessageLocalVar, "");
-                tokenBaseLocalVars.Add(tokenBaseLocalVargitea);
+                Mivaza.Net.Client.BasicToken tokenBaseLocalVarBasic = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
+                tokenBaseLocalVars.Add(tokenBaseLocalVarBasic);
                 string? acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                 if (acceptLocalVar != null)
                     httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
@@ -1196,9 +1196,9 @@ public sealed class NotificationApi : INotificationApi
 
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                Mivaza.Net.Client.BasicToken tokenBaseLocalVargitea = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVargitea.UseInHeader(httpRequestMessageLocalVar, "");
-                tokenBaseLocalVars.Add(tokenBaseLocalVargitea);
+                Mivaza.Net.Client.BasicToken tokenBaseLocalVarBasic = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
+                tokenBaseLocalVars.Add(tokenBaseLocalVarBasic);
                 string? acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                 if (acceptLocalVar != null)
                     httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));

@@ -230,9 +230,9 @@ public sealed class PackageApi : IPackageApi
 
             // The basic credential goes into a header, so it can be applied after the URI has been
             // fixed.
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             // The DELETE request carries no content, so no Content-Type header is sent. Success is
             // reported as 204 through IsNoContent on the response.
@@ -390,9 +390,9 @@ public sealed class PackageApi : IPackageApi
             // URI as it stands now.
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             // Only operations with a JSON response body send an Accept header. Delete, link and
             // unlink send none.
@@ -548,9 +548,9 @@ public sealed class PackageApi : IPackageApi
             // credential.
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             string[] acceptLocalVars = new string[] { 
                     "application/json"
@@ -702,9 +702,9 @@ public sealed class PackageApi : IPackageApi
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             // Link uses POST with no content, so the repository name travels only in the path and
             // no Content-Type is sent. Success is reported as 201 through IsCreated.
@@ -844,9 +844,9 @@ public sealed class PackageApi : IPackageApi
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             string[] acceptLocalVars = new string[] { 
                     "application/json"
@@ -1001,9 +1001,9 @@ public sealed class PackageApi : IPackageApi
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             string[] acceptLocalVars = new string[] { 
                     "application/json"
@@ -1166,9 +1166,9 @@ public sealed class PackageApi : IPackageApi
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             string[] acceptLocalVars = new string[] { 
                     "application/json"
@@ -1307,9 +1307,9 @@ public sealed class PackageApi : IPackageApi
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             // Unlink uses POST with no content, so no Content-Type is sent. Success is reported as
             // 201 through IsCreated.

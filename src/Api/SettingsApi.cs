@@ -155,8 +155,8 @@ namespace Mivaza.Net.Api
                     // The query is copied back into the builder after each UseInQuery call, so the
                     // builder always matches the collection before the next token is read.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenAuthorizationHeaderWeirdKey = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(apiKeyTokenAuthorizationHeaderWeirdKey);
-                    apiKeyTokenAuthorizationHeaderWeirdKey.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokensudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(apiKeyTokensudo);
+                    apiKeyTokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     ApiKeyToken apiKeyTokentoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(apiKeyTokentoken);
                     apiKeyTokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
@@ -167,8 +167,8 @@ namespace Mivaza.Net.Api
 
                     // The basic token only writes a header. It can therefore be attached after the
                     // URI has been set without changing the address.
-                    BasicToken promiseOfBasicTokenMembership = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(promiseOfBasicTokenMembership);
-                    promiseOfBasicTokenMembership.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicToken = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(basicToken);
+                    basicToken.UseInHeader(httpRequestMessageLocalVar, "");
 
                     string acceptLocalVar = ClientUtils.SelectHeaderAccept("application/json");
                     // The Accept header is added only when a media type was selected. When the
@@ -374,8 +374,8 @@ namespace Mivaza.Net.Api
                     // The builder's query is refreshed after each query token so the next token
                     // sees the current state.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenAuthorizationHeaderWeirdKey = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(apiKeyTokenAuthorizationHeaderWeirdKey);
-                    apiKeyTokenAuthorizationHeaderWeirdKey.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokensudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(apiKeyTokensudo);
+                    apiKeyTokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     ApiKeyToken apiKeyTokentoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(apiKeyTokentoken);
                     apiKeyTokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
@@ -383,8 +383,8 @@ namespace Mivaza.Net.Api
                     // The URI is set only after all query tokens have been added.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken promiseOfBasicTokenMembership = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(promiseOfBasicTokenMembership);
-                    promiseOfBasicTokenMembership.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicToken = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(basicToken);
+                    basicToken.UseInHeader(httpRequestMessageLocalVar, "");
 
                     string acceptLocalVar = ClientUtils.SelectHeaderAccept("application/json");
                     if (acceptLocalVar != null)
@@ -567,8 +567,8 @@ namespace Mivaza.Net.Api
                     apiKeyTokenaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // The builder's query is refreshed after each query token.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenAuthorizationHeaderWeirdKey = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(apiKeyTokenAuthorizationHeaderWeirdKey);
-                    apiKeyTokenAuthorizationHeaderWeirdKey.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokensudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(apiKeyTokensudo);
+                    apiKeyTokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     ApiKeyToken apiKeyTokentoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(apiKeyTokentoken);
                     apiKeyTokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
@@ -576,8 +576,8 @@ namespace Mivaza.Net.Api
                     // The URI is set only after all query tokens have been added.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken promiseOfBasicTokenMembership = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(promiseOfBasicTokenMembership);
-                    promiseOfBasicTokenMembership.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicToken = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(basicToken);
+                    basicToken.UseInHeader(httpRequestMessageLocalVar, "");
 
                     string acceptLocalVar = ClientUtils.SelectHeaderAccept("application/json");
                     if (acceptLocalVar != null)
@@ -755,8 +755,8 @@ namespace Mivaza.Net.Api
                     apiKeyTokenaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // The builder's query is refreshed after each query token.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenAuthorizationHeaderWeirdKey = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(apiKeyTokenAuthorizationHeaderWeirdKey);
-                    apiKeyTokenAuthorizationHeaderWeirdKey.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokensudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(apiKeyTokensudo);
+                    apiKeyTokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     ApiKeyToken apiKeyTokentoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(apiKeyTokentoken);
                     apiKeyTokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
@@ -764,8 +764,8 @@ namespace Mivaza.Net.Api
                     // The URI is set only after all query tokens have been added.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken promiseOfBasicTokenMembership = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(promiseOfBasicTokenMembership);
-                    promiseOfBasicTokenMembership.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicToken = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false); tokenBaseLocalVars.Add(basicToken);
+                    basicToken.UseInHeader(httpRequestMessageLocalVar, "");
 
                     string acceptLocalVar = ClientUtils.SelectHeaderAccept("application/json");
                     if (acceptLocalVar != null)
