@@ -129,8 +129,7 @@ public sealed class PackageApi : IPackageApi
 		// response.
 		try
 		{
-			IDeletePackageApiResponse? result = await DeletePackageAsync(owner, type, name, version, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await DeletePackageAsync(owner, type, name, version, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -318,8 +317,7 @@ public sealed class PackageApi : IPackageApi
 		// with no versions is not an exception and arrives as a response with IsNotFound set.
 		try
 		{
-			IGetLatestPackageVersionApiResponse? result = await GetLatestPackageVersionAsync(owner, type, name, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await GetLatestPackageVersionAsync(owner, type, name, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -474,8 +472,7 @@ public sealed class PackageApi : IPackageApi
 		// Any exception becomes null, while a 404 comes back as a response with IsNotFound set.
 		try
 		{
-			IGetPackageApiResponse? result = await GetPackageAsync(owner, type, name, version, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await GetPackageAsync(owner, type, name, version, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -629,8 +626,7 @@ public sealed class PackageApi : IPackageApi
 		// exception and comes back as a response with IsNotFound set.
 		try
 		{
-			ILinkPackageApiResponse? result = await LinkPackageAsync(owner, type, name, repoName, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await LinkPackageAsync(owner, type, name, repoName, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -773,8 +769,7 @@ public sealed class PackageApi : IPackageApi
 		// Any exception becomes null; HTTP error statuses arrive as responses.
 		try
 		{
-			IListPackageFilesApiResponse? result = await ListPackageFilesAsync(owner, type, name, version, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await ListPackageFilesAsync(owner, type, name, version, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -918,8 +913,7 @@ public sealed class PackageApi : IPackageApi
 		// Any exception becomes null; paging values are passed through unchanged.
 		try
 		{
-			IListPackageVersionsApiResponse? result = await ListPackageVersionsAsync(owner, type, name, page, limit, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await ListPackageVersionsAsync(owner, type, name, page, limit, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -1081,8 +1075,7 @@ public sealed class PackageApi : IPackageApi
 		// Any exception becomes null, including a null owner or a filter set to null.
 		try
 		{
-			IListPackagesApiResponse? result = await ListPackagesAsync(owner, page, limit, type, q, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await ListPackagesAsync(owner, page, limit, type, q, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -1240,8 +1233,7 @@ public sealed class PackageApi : IPackageApi
 		// Any exception becomes null; a 404 comes back as a response with IsNotFound set.
 		try
 		{
-			IUnlinkPackageApiResponse? result = await UnlinkPackageAsync(owner, type, name, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await UnlinkPackageAsync(owner, type, name, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
