@@ -129,8 +129,7 @@ public sealed class PackageApi : IPackageApi
 		// response.
 		try
 		{
-			IDeletePackageApiResponse? result = await DeletePackageAsync(owner, type, name, version, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await DeletePackageAsync(owner, type, name, version, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -230,9 +229,9 @@ public sealed class PackageApi : IPackageApi
 
             // The basic credential goes into a header, so it can be applied after the URI has been
             // fixed.
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             // The DELETE request carries no content, so no Content-Type header is sent. Success is
             // reported as 204 through IsNoContent on the response.
@@ -318,8 +317,7 @@ public sealed class PackageApi : IPackageApi
 		// with no versions is not an exception and arrives as a response with IsNotFound set.
 		try
 		{
-			IGetLatestPackageVersionApiResponse? result = await GetLatestPackageVersionAsync(owner, type, name, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await GetLatestPackageVersionAsync(owner, type, name, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -390,9 +388,9 @@ public sealed class PackageApi : IPackageApi
             // URI as it stands now.
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             // Only operations with a JSON response body send an Accept header. Delete, link and
             // unlink send none.
@@ -474,8 +472,7 @@ public sealed class PackageApi : IPackageApi
 		// Any exception becomes null, while a 404 comes back as a response with IsNotFound set.
 		try
 		{
-			IGetPackageApiResponse? result = await GetPackageAsync(owner, type, name, version, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await GetPackageAsync(owner, type, name, version, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -548,9 +545,9 @@ public sealed class PackageApi : IPackageApi
             // credential.
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             string[] acceptLocalVars = new string[] { 
                     "application/json"
@@ -629,8 +626,7 @@ public sealed class PackageApi : IPackageApi
 		// exception and comes back as a response with IsNotFound set.
 		try
 		{
-			ILinkPackageApiResponse? result = await LinkPackageAsync(owner, type, name, repoName, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await LinkPackageAsync(owner, type, name, repoName, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -702,9 +698,9 @@ public sealed class PackageApi : IPackageApi
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             // Link uses POST with no content, so the repository name travels only in the path and
             // no Content-Type is sent. Success is reported as 201 through IsCreated.
@@ -773,8 +769,7 @@ public sealed class PackageApi : IPackageApi
 		// Any exception becomes null; HTTP error statuses arrive as responses.
 		try
 		{
-			IListPackageFilesApiResponse? result = await ListPackageFilesAsync(owner, type, name, version, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await ListPackageFilesAsync(owner, type, name, version, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -844,9 +839,9 @@ public sealed class PackageApi : IPackageApi
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             string[] acceptLocalVars = new string[] { 
                     "application/json"
@@ -918,8 +913,7 @@ public sealed class PackageApi : IPackageApi
 		// Any exception becomes null; paging values are passed through unchanged.
 		try
 		{
-			IListPackageVersionsApiResponse? result = await ListPackageVersionsAsync(owner, type, name, page, limit, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await ListPackageVersionsAsync(owner, type, name, page, limit, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -1001,9 +995,9 @@ public sealed class PackageApi : IPackageApi
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             string[] acceptLocalVars = new string[] { 
                     "application/json"
@@ -1081,8 +1075,7 @@ public sealed class PackageApi : IPackageApi
 		// Any exception becomes null, including a null owner or a filter set to null.
 		try
 		{
-			IListPackagesApiResponse? result = await ListPackagesAsync(owner, page, limit, type, q, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await ListPackagesAsync(owner, page, limit, type, q, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -1166,9 +1159,9 @@ public sealed class PackageApi : IPackageApi
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             string[] acceptLocalVars = new string[] { 
                     "application/json"
@@ -1240,8 +1233,7 @@ public sealed class PackageApi : IPackageApi
 		// Any exception becomes null; a 404 comes back as a response with IsNotFound set.
 		try
 		{
-			IUnlinkPackageApiResponse? result = await UnlinkPackageAsync(owner, type, name, cancellationToken).ConfigureAwait(false);
-			return result;
+			return await UnlinkPackageAsync(owner, type, name, cancellationToken).ConfigureAwait(false);
 		}
 		catch(Exception)
 		{
@@ -1307,9 +1299,9 @@ public sealed class PackageApi : IPackageApi
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasicAuth4PassWordLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicAuth4PassWordLocalVar);
-            tokenBasicAuth4PassWordLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
             // Unlink uses POST with no content, so no Content-Type is sent. Success is reported as
             // 201 through IsCreated.
