@@ -13,7 +13,7 @@ using Xunit;
 namespace Mivaza.Net.Test
 {
     /// <summary>
-    /// A1 to A5: the admin jobs through AddApi against the stand-in. The stand-in answers every POST with 201 and the
+    /// The admin calls through AddApi against the stand-in. The stand-in answers every POST with 201 and the
     /// stored item (a server answers some with 204), so those calls are checked by what it stored.
     /// </summary>
     public class AdminJobs

@@ -14,7 +14,7 @@ using Xunit;
 namespace Mivaza.Net.Test
 {
     /// <summary>
-    /// I1 to I9 through AddApi against the stand-in. Each test also checks the requests sent (method, path, query
+    /// The issue calls through AddApi against the stand-in. Each test also checks the requests sent (method, path, query
     /// without the tokens, content type), since a plain store answers some calls otherwise than the server would.
     /// </summary>
     public class IssueJobs
@@ -59,7 +59,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task I1_IssuesAreCreatedReadEditedListedSearchedLockedPinnedAndDeleted()
+        public async Task IssuesAreCreatedReadEditedListedSearchedLockedPinnedAndDeleted()
         {
             using var job = new Job();
             var api = job.Api;
@@ -91,7 +91,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task I1_ADeadlineIsSentInTheGregorianCalendarUnderAnyCulture()
+        public async Task ADeadlineIsSentInTheGregorianCalendarUnderAnyCulture()
         {
             using var job = new Job();
             System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
@@ -100,7 +100,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task I2_CommentsAreCreatedReadEditedListedAndDeleted()
+        public async Task CommentsAreCreatedReadEditedListedAndDeleted()
         {
             using var job = new Job();
             var api = job.Api;
@@ -132,7 +132,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task I3_LabelsAreKeptPerRepoAndPutOnIssues()
+        public async Task LabelsAreKeptPerRepoAndPutOnIssues()
         {
             using var job = new Job();
             var api = job.Api;
@@ -160,7 +160,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task I4_MilestonesAreCreatedReadEditedListedAndDeleted()
+        public async Task MilestonesAreCreatedReadEditedListedAndDeleted()
         {
             using var job = new Job();
             var api = job.Api;
@@ -181,7 +181,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task I5_ReactionsArePostedListedAndDeleted()
+        public async Task ReactionsArePostedListedAndDeleted()
         {
             using var job = new Job();
             var api = job.Api;
@@ -201,7 +201,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task I6_AttachmentsAreUploadedReadRenamedListedAndDeleted()
+        public async Task AttachmentsAreUploadedReadRenamedListedAndDeleted()
         {
             using var job = new Job();
             var api = job.Api;
@@ -238,7 +238,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task I7_DependenciesAndBlocksAreAddedListedAndRemoved()
+        public async Task DependenciesAndBlocksAreAddedListedAndRemoved()
         {
             using var job = new Job();
             var api = job.Api;
@@ -260,7 +260,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task I8_SubscriptionsAreAddedCheckedListedAndDeleted()
+        public async Task SubscriptionsAreAddedCheckedListedAndDeleted()
         {
             using var job = new Job();
             var api = job.Api;
@@ -277,7 +277,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task I9_TimesAreAddedListedDeletedAndTheStopwatchRuns()
+        public async Task TimesAreAddedListedDeletedAndTheStopwatchRuns()
         {
             using var job = new Job();
             var api = job.Api;

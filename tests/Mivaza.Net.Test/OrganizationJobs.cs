@@ -15,7 +15,7 @@ using Xunit;
 namespace Mivaza.Net.Test
 {
     /// <summary>
-    /// O1 to O5: the organization jobs through AddApi against the stand-in. Where the plain store cannot make the
+    /// The organization calls through AddApi against the stand-in. Where the plain store cannot make the
     /// server's answer, the test stores it first with a plain PUT; the wire shows what the library sent.
     /// </summary>
     public class OrganizationJobs
@@ -61,7 +61,7 @@ namespace Mivaza.Net.Test
         private const string Bob = "{\"id\":2,\"login\":\"bob\"}";
 
         [Fact]
-        public async Task O1_OrganizationsAreCreatedReadEditedListedRenamedAndDeleted()
+        public async Task OrganizationsAreCreatedReadEditedListedRenamedAndDeleted()
         {
             using var standIn = Start(out var wire);
             var api = standIn.Api<IOrganizationApi>();
@@ -104,7 +104,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task O2_MembersArePublicizedConcealedAndRemovedAndUsersBlocked()
+        public async Task MembersArePublicizedConcealedAndRemovedAndUsersBlocked()
         {
             using var standIn = Start(out var wire);
             var api = standIn.Api<IOrganizationApi>();
@@ -133,7 +133,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task O3_TeamsAreCreatedEditedSearchedAndGetMembersAndRepos()
+        public async Task TeamsAreCreatedEditedSearchedAndGetMembersAndRepos()
         {
             using var standIn = Start(out var wire);
             var api = standIn.Api<IOrganizationApi>();
@@ -175,7 +175,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task O4_OrgReposHooksAndLabelsAreCreatedListedEditedAndDeleted()
+        public async Task OrgReposHooksAndLabelsAreCreatedListedEditedAndDeleted()
         {
             using var standIn = Start(out var wire);
             var api = standIn.Api<IOrganizationApi>();
@@ -203,7 +203,7 @@ namespace Mivaza.Net.Test
         }
 
         [Fact]
-        public async Task O5_OrgSecretsVariablesAndRunnersAreKept()
+        public async Task OrgSecretsVariablesAndRunnersAreKept()
         {
             using var standIn = Start(out var wire);
             var api = standIn.Api<IOrganizationApi>();

@@ -10,7 +10,7 @@ using Xunit;
 namespace Mivaza.Net.Test
 {
     /// <summary>
-    /// R1 to R6 through AddApi against the stand-in, on alice/repo1. What only a server makes (a stored repository,
+    /// The repository calls through AddApi against the stand-in, on alice/repo1. What only a server makes (a stored repository,
     /// branch, tag or pull request, and the answers to actions) comes from the seed or a plain PUT.
     /// </summary>
     public class RepositoryJobs1

@@ -15,7 +15,7 @@ using Xunit;
 namespace Mivaza.Net.Test
 {
     /// <summary>
-    /// R7 to R12: pull reviews, releases, hooks, deploy keys, collaborators and teams, topics. Where a server answers
+    /// Pull reviews, releases, hooks, deploy keys, collaborators and teams, topics. Where a server answers
     /// from data it makes itself (a list view, a permission, a tag index), the test stores that data first with a plain
     /// PUT; where the generic store answers another success code than a server (POST gives 201, PUT with a body 200),
     /// the test reads that code or the item the store kept.

@@ -13,7 +13,7 @@ using Xunit;
 namespace Mivaza.Net.Test
 {
     /// <summary>
-    /// R13 to R19: commit statuses, wiki, push mirrors, actions, secrets/variables/runners, watchers and repo facts,
+    /// Commit statuses, wiki, push mirrors, actions, secrets/variables/runners, watchers and repo facts,
     /// issue config, pins and tracked times. What only a server makes is stored first with a plain PUT.
     /// </summary>
     public class RepositoryJobs3

@@ -13,7 +13,7 @@ using Xunit;
 namespace Mivaza.Net.Test
 {
     /// <summary>
-    /// S1, M1 to M3, N1, P1 and X1: settings, templates, rendering, server facts, notifications, packages and
+    /// Settings, templates, rendering, server facts, notifications, packages and
     /// ActivityPub through AddApi against the stand-in. Settings, templates and server facts come from its seed; what a
     /// server makes from activity (notifications, packages, a person) is stored first with a plain PUT.
     /// </summary>

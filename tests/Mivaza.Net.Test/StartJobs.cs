@@ -12,7 +12,7 @@ using Xunit;
 namespace Mivaza.Net.Test
 {
     /// <summary>
-    /// C1 to C3: the set-up through AddApi, the tokens on each request with the 429 branch, events and errors.
+    /// The set-up through AddApi, the tokens on each request with the 429 branch, events and errors.
     /// </summary>
     public class StartJobs
     {

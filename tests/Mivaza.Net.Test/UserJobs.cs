@@ -13,7 +13,7 @@ using Xunit;
 namespace Mivaza.Net.Test
 {
     /// <summary>
-    /// U1 to U8: the user jobs through AddApi against the stand-in. The current user "alice" comes from the seed;
+    /// The user calls through AddApi against the stand-in. The current user "alice" comes from the seed;
     /// what other users or the server would make (followers, stars, runners, stopwatches) is stored first with a plain
     /// PUT. The stand-in answers every POST with 201 and a PUT with a body with 200, where a server may answer otherwise.
     /// </summary>
