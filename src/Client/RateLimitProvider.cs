@@ -32,7 +32,7 @@ public class RateLimitProvider<TTokenBase> : TokenProvider<TTokenBase>
         // Tokens with no Timeout default to 40 ms.
         foreach (TTokenBase token in _tokens)
         {
-            ((TokenBase)token).StartTimer(token.Timeout ?? TimeSpan.FromMilliseconds(40));
+            token.StartTimer(token.Timeout ?? TimeSpan.FromMilliseconds(40));
         }
 
         if (container is TokenContainer<ApiKeyToken> apiKeyContainer)
@@ -72,12 +72,12 @@ public class RateLimitProvider<TTokenBase> : TokenProvider<TTokenBase>
                 {
                     if (ClientUtils.ApiKeyHeaderToString(apiKeyToken.Header) == availableToken.Key)
                     {
-                        ((TokenBase)token).TokenBecameAvailable += (object sender) => availableToken.Value.Writer.TryWrite((TTokenBase)sender);
+                        token.TokenBecameAvailable += (object sender) => availableToken.Value.Writer.TryWrite((TTokenBase)sender);
                     }
                 }
                 else
                 {
-                    ((TokenBase)token).TokenBecameAvailable += (object sender) => availableToken.Value.Writer.TryWrite((TTokenBase)sender);
+                    token.TokenBecameAvailable += (object sender) => availableToken.Value.Writer.TryWrite((TTokenBase)sender);
                 }
             }
         }
