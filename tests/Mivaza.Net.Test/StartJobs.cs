@@ -56,9 +56,9 @@ namespace Mivaza.Net.Test
             Assert.Equal("123456", string.Join(",", request.Headers.GetValues("X-MIVAZA-OTP")));
             Assert.Equal("?access_token=secret&sudo=admin&token=secret", request.RequestUri.Query);
 
-            recorder.Answer = (HttpStatusCode)429;
+            recorder.Answer = HttpStatusCode.TooManyRequests;
             await Task.Delay(100);
-            Assert.Equal(429, (int)(await api.GetVersionAsync()).StatusCode);
+            Assert.Equal(HttpStatusCode.TooManyRequests, (await api.GetVersionAsync()).StatusCode);
             using var cancellation = new CancellationTokenSource(TimeSpan.FromMilliseconds(300));
             await Assert.ThrowsAnyAsync<OperationCanceledException>(() => api.GetVersionAsync(cancellation.Token));
         }
