@@ -7,13 +7,13 @@ using System.Linq;
 namespace Mivaza.Net.Client;
 
 /// <summary>
-/// Provides a container of previously created clients.
+/// Provides a container of previously created tokens.
 /// </summary>
 public sealed class TokenContainer<TTokenBase>
     where TTokenBase : TokenBase
 {
     /// <summary>
-    /// A container of previously created clients.
+    /// The tokens, in the order given.
     /// </summary>
     public List<TTokenBase> Tokens { get; } = new();
 
@@ -26,7 +26,7 @@ public sealed class TokenContainer<TTokenBase>
     /// <summary>
     /// Initializes a new instance of the <see cref="TokenContainer{TTokenBase}"/> class.
     /// </summary>
-    /// <param name="tokens">The container.</param>
+    /// <param name="tokens">The tokens.</param>
     public TokenContainer(IEnumerable<TTokenBase> tokens)
     {
         // The sequence is copied once, in enumeration order. Later changes to the source are not
