@@ -76,29 +76,29 @@ namespace Mivaza.Net.Api
                     // Each credential is awaited from its provider before the request is built. A
                     // cancelled token can therefore abort the call before anything is sent, and
                     // the abort goes through the catch below.
-                    ApiKeyToken apiKeyTokenQUOTEX_MIVAZA_OTPQUOTELocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEX_MIVAZA_OTPQUOTELocalVar);
-                    apiKeyTokenQUOTEX_MIVAZA_OTPQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenQUOTEAuthorizationQUOTELocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEAuthorizationQUOTELocalVar);
-                    apiKeyTokenQUOTEAuthorizationQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenQUOTESudoQUOTELocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTESudoQUOTELocalVar);
-                    apiKeyTokenQUOTESudoQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenQUOTEaccess_tokenQUOTELocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEaccess_tokenQUOTELocalVar);
-                    apiKeyTokenQUOTEaccess_tokenQUOTELocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTPLocalVar);
+                    apiKeyTokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenAuthorizationLocalVar);
+                    apiKeyTokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenSudoLocalVar);
+                    apiKeyTokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenaccess_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenaccess_tokenLocalVar);
+                    apiKeyTokenaccess_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // UseInQuery may add its key to the shared collection, so the builder's Query
                     // is rebuilt after every query token. Otherwise, a later token or the final
                     // Uri would be built from a stale query string.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenQUOTEsudoQUOTELocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEsudoQUOTELocalVar);
-                    apiKeyTokenQUOTEsudoQUOTELocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokensudoLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokensudoLocalVar);
+                    apiKeyTokensudoLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenQUOTEtokenQUOTELocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEtokenQUOTELocalVar);
-                    apiKeyTokenQUOTEtokenQUOTELocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokentokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokentokenLocalVar);
+                    apiKeyTokentokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // The request URI is fixed here, after all query-string credentials have been
@@ -110,9 +110,9 @@ namespace Mivaza.Net.Api
                     // The basic token is fetched with an empty name and applied with an empty
                     // header argument. It is added to the token list so a 429 also starts its rate
                     // limit.
-                    BasicToken basicTokenQUOTEQUOTELocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(basicTokenQUOTEQUOTELocalVar);
-                    basicTokenQUOTEQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar);
+                    basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
                     // The Accept header is only added when a media type is selected. A null result
                     // leaves the header off.
@@ -287,33 +287,33 @@ namespace Mivaza.Net.Api
                     // can start a rate limit on each one.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenQUOTEX_MIVAZA_OTPQUOTELocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEX_MIVAZA_OTPQUOTELocalVar);
-                    apiKeyTokenQUOTEX_MIVAZA_OTPQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenQUOTEAuthorizationQUOTELocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEAuthorizationQUOTELocalVar);
-                    apiKeyTokenQUOTEAuthorizationQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenQUOTESudoQUOTELocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTESudoQUOTELocalVar);
-                    apiKeyTokenQUOTESudoQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenQUOTEaccess_tokenQUOTELocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEaccess_tokenQUOTELocalVar);
-                    apiKeyTokenQUOTEaccess_tokenQUOTELocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTPLocalVar);
+                    apiKeyTokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenAuthorizationLocalVar);
+                    apiKeyTokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenSudoLocalVar);
+                    apiKeyTokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenaccess_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenaccess_tokenLocalVar);
+                    apiKeyTokenaccess_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenQUOTEsudoQUOTELocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEsudoQUOTELocalVar);
-                    apiKeyTokenQUOTEsudoQUOTELocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokensudoLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokensudoLocalVar);
+                    apiKeyTokensudoLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenQUOTEtokenQUOTELocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEtokenQUOTELocalVar);
-                    apiKeyTokenQUOTEtokenQUOTELocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokentokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokentokenLocalVar);
+                    apiKeyTokentokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken basicTokenQUOTEQUOTELocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(basicTokenQUOTEQUOTELocalVar);
-                    basicTokenQUOTEQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar);
+                    basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
                     string acceptLocalVar = ClientUtils.SelectHeaderAccept(new[] { "application/json" });
                     if (acceptLocalVar != null) httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
@@ -456,33 +456,33 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenQUOTEX_MIVAZA_OTPQUOTELocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEX_MIVAZA_OTPQUOTELocalVar);
-                    apiKeyTokenQUOTEX_MIVAZA_OTPQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenQUOTEAuthorizationQUOTELocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEAuthorizationQUOTELocalVar);
-                    apiKeyTokenQUOTEAuthorizationQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenQUOTESudoQUOTELocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTESudoQUOTELocalVar);
-                    apiKeyTokenQUOTESudoQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenQUOTEaccess_tokenQUOTELocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEaccess_tokenQUOTELocalVar);
-                    apiKeyTokenQUOTEaccess_tokenQUOTELocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTPLocalVar);
+                    apiKeyTokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenAuthorizationLocalVar);
+                    apiKeyTokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenSudoLocalVar);
+                    apiKeyTokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenaccess_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenaccess_tokenLocalVar);
+                    apiKeyTokenaccess_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenQUOTEsudoQUOTELocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEsudoQUOTELocalVar);
-                    apiKeyTokenQUOTEsudoQUOTELocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokensudoLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokensudoLocalVar);
+                    apiKeyTokensudoLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenQUOTEtokenQUOTELocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEtokenQUOTELocalVar);
-                    apiKeyTokenQUOTEtokenQUOTELocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokentokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokentokenLocalVar);
+                    apiKeyTokentokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken basicTokenQUOTEQUOTELocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(basicTokenQUOTEQUOTELocalVar);
-                    basicTokenQUOTEQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar);
+                    basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
                     string acceptLocalVar = ClientUtils.SelectHeaderAccept(new[] { "application/json" });
                     if (acceptLocalVar != null) httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
@@ -615,33 +615,33 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenQUOTEX_MIVAZA_OTPQUOTELocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEX_MIVAZA_OTPQUOTELocalVar);
-                    apiKeyTokenQUOTEX_MIVAZA_OTPQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenQUOTEAuthorizationQUOTELocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEAuthorizationQUOTELocalVar);
-                    apiKeyTokenQUOTEAuthorizationQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenQUOTESudoQUOTELocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTESudoQUOTELocalVar);
-                    apiKeyTokenQUOTESudoQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenQUOTEaccess_tokenQUOTELocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEaccess_tokenQUOTELocalVar);
-                    apiKeyTokenQUOTEaccess_tokenQUOTELocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTPLocalVar);
+                    apiKeyTokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenAuthorizationLocalVar);
+                    apiKeyTokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenSudoLocalVar);
+                    apiKeyTokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenaccess_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenaccess_tokenLocalVar);
+                    apiKeyTokenaccess_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenQUOTEsudoQUOTELocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEsudoQUOTELocalVar);
-                    apiKeyTokenQUOTEsudoQUOTELocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokensudoLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokensudoLocalVar);
+                    apiKeyTokensudoLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenQUOTEtokenQUOTELocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenQUOTEtokenQUOTELocalVar);
-                    apiKeyTokenQUOTEtokenQUOTELocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokentokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokentokenLocalVar);
+                    apiKeyTokentokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken basicTokenQUOTEQUOTELocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(basicTokenQUOTEQUOTELocalVar);
-                    basicTokenQUOTEQUOTELocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar);
+                    basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
                     // Unlike the other operations, this request adds no Accept header before being
                     // sent.

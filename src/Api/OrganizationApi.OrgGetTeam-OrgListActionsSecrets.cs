@@ -51,33 +51,33 @@ namespace Mivaza.Net.Api
 
                     // Every credential used on this request is collected here, so that a 429
                     // answer can put all of them into rate-limit together.
-                    var tokenBaseListLocalVar_1356665768 = new List<TokenBase>();
-                    var tokenContainer_1651219062 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1651219062);
-                    tokenContainer_1651219062.UseInHeader(httpRequestMessage);
+                    var tokenBaseLocalVars = new List<TokenBase>();
+                    var tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+                    tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessage);
 
-                    var tokenContainer_1172798986 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1172798986);
-                    tokenContainer_1172798986.UseInHeader(httpRequestMessage);
+                    var tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenAuthorization);
+                    tokenAuthorization.UseInHeader(httpRequestMessage);
 
-                    var tokenContainer_458681431 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_458681431);
-                    tokenContainer_458681431.UseInHeader(httpRequestMessage);
+                    var tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudo);
+                    tokenSudo.UseInHeader(httpRequestMessage);
 
-                    var tokenContainer_1685123625 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1685123625);
-                    tokenContainer_1685123625.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
+                    var tokenAccessToken = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenAccessToken);
+                    tokenAccessToken.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
                     // The query is written back after each query-string credential so the builder
                     // always holds the current set. RequestUri is only assigned once all three
                     // have been added.
                     uriBuilder.Query = parseQueryString.ToString();
-                    var tokenContainer_1144140968 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1144140968);
-                    tokenContainer_1144140968.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
+                    var tokenSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoQuery);
+                    tokenSudoQuery.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
                     uriBuilder.Query = parseQueryString.ToString();
-                    var tokenContainer_204502251 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_204502251);
-                    tokenContainer_204502251.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
+                    var tokenToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenToken);
+                    tokenToken.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
                     uriBuilder.Query = parseQueryString.ToString();
                     // The URI is fixed at this point. Credentials added after this line must go in
                     // headers, because query changes would no longer reach the request.
@@ -85,9 +85,9 @@ namespace Mivaza.Net.Api
 
                     // The basic credential is added after RequestUri is set, since it goes into a
                     // header and does not depend on the URI.
-                    var tokenContainer_1223324099 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1223324099);
-                    tokenContainer_1223324099.UseInHeader(httpRequestMessage, "");
+                    var tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenBasic);
+                    tokenBasic.UseInHeader(httpRequestMessage, "");
                     // The Accept header is added only when a media type is selected. A null result
                     // leaves the header unset.
                     var acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
@@ -117,7 +117,7 @@ namespace Mivaza.Net.Api
                         // pause, not just the one the server may have counted against.
                         if ((int)apiResponseLocalVar.StatusCode == 429)
                         {
-                            foreach (var tokenLocalVar in tokenBaseListLocalVar_1356665768)
+                            foreach (var tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
                         }
                         return apiResponseLocalVar;
@@ -207,38 +207,38 @@ namespace Mivaza.Net.Api
 
                     var parseQueryString = HttpUtility.ParseQueryString(string.Empty);
 
-                    var tokenBaseListLocalVar_1356665768 = new List<TokenBase>();
-                    var tokenContainer_1651219062 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1651219062);
-                    tokenContainer_1651219062.UseInHeader(httpRequestMessage);
+                    var tokenBaseLocalVars = new List<TokenBase>();
+                    var tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+                    tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessage);
 
-                    var tokenContainer_1172798986 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1172798986);
-                    tokenContainer_1172798986.UseInHeader(httpRequestMessage);
+                    var tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenAuthorization);
+                    tokenAuthorization.UseInHeader(httpRequestMessage);
 
-                    var tokenContainer_458681431 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_458681431);
-                    tokenContainer_458681431.UseInHeader(httpRequestMessage);
+                    var tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudo);
+                    tokenSudo.UseInHeader(httpRequestMessage);
 
-                    var tokenContainer_1685123625 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1685123625);
-                    tokenContainer_1685123625.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
+                    var tokenAccessToken = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenAccessToken);
+                    tokenAccessToken.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
                     uriBuilder.Query = parseQueryString.ToString();
-                    var tokenContainer_1144140968 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1144140968);
-                    tokenContainer_1144140968.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
+                    var tokenSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoQuery);
+                    tokenSudoQuery.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
                     uriBuilder.Query = parseQueryString.ToString();
-                    var tokenContainer_204502251 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_204502251);
-                    tokenContainer_204502251.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
+                    var tokenToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenToken);
+                    tokenToken.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
                     uriBuilder.Query = parseQueryString.ToString();
                     // All query credentials are in place before the URI is fixed, so no later
                     // query change is lost.
                     httpRequestMessage.RequestUri = uriBuilder.Uri;
 
-                    var tokenContainer_1223324099 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1223324099);
-                    tokenContainer_1223324099.UseInHeader(httpRequestMessage, "");
+                    var tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenBasic);
+                    tokenBasic.UseInHeader(httpRequestMessage, "");
                     var acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                     if (acceptLocalVar != null)
                     {
@@ -260,7 +260,7 @@ namespace Mivaza.Net.Api
                         // A 429 puts every credential gathered for this request into rate-limit.
                         if ((int)apiResponseLocalVar.StatusCode == 429)
                         {
-                            foreach (var tokenLocalVar in tokenBaseListLocalVar_1356665768)
+                            foreach (var tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
                         }
                         return apiResponseLocalVar;
@@ -342,38 +342,38 @@ namespace Mivaza.Net.Api
 
                     var parseQueryString = HttpUtility.ParseQueryString(string.Empty);
 
-                    var tokenBaseListLocalVar_1356665768 = new List<TokenBase>();
-                    var tokenContainer_1651219062 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1651219062);
-                    tokenContainer_1651219062.UseInHeader(httpRequestMessage);
+                    var tokenBaseLocalVars = new List<TokenBase>();
+                    var tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+                    tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessage);
 
-                    var tokenContainer_1172798986 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1172798986);
-                    tokenContainer_1172798986.UseInHeader(httpRequestMessage);
+                    var tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenAuthorization);
+                    tokenAuthorization.UseInHeader(httpRequestMessage);
 
-                    var tokenContainer_458681431 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_458681431);
-                    tokenContainer_458681431.UseInHeader(httpRequestMessage);
+                    var tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudo);
+                    tokenSudo.UseInHeader(httpRequestMessage);
 
-                    var tokenContainer_1685123625 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1685123625);
-                    tokenContainer_1685123625.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
+                    var tokenAccessToken = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenAccessToken);
+                    tokenAccessToken.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
                     uriBuilder.Query = parseQueryString.ToString();
-                    var tokenContainer_1144140968 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1144140968);
-                    tokenContainer_1144140968.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
+                    var tokenSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoQuery);
+                    tokenSudoQuery.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
                     uriBuilder.Query = parseQueryString.ToString();
-                    var tokenContainer_204502251 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_204502251);
-                    tokenContainer_204502251.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
+                    var tokenToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenToken);
+                    tokenToken.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
                     uriBuilder.Query = parseQueryString.ToString();
                     // All query credentials are in place before the URI is fixed, so no later
                     // query change is lost.
                     httpRequestMessage.RequestUri = uriBuilder.Uri;
 
-                    var tokenContainer_1223324099 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1223324099);
-                    tokenContainer_1223324099.UseInHeader(httpRequestMessage, "");
+                    var tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenBasic);
+                    tokenBasic.UseInHeader(httpRequestMessage, "");
                     // This call sets no Accept header, unlike the team and permissions calls.
                     httpRequestMessage.Method = new HttpMethod("GET");
                     var requestedAtLocalVar = DateTime.UtcNow;
@@ -388,7 +388,7 @@ namespace Mivaza.Net.Api
                         // A 429 puts every credential gathered for this request into rate-limit.
                         if ((int)apiResponseLocalVar.StatusCode == 429)
                         {
-                            foreach (var tokenLocalVar in tokenBaseListLocalVar_1356665768)
+                            foreach (var tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
                         }
                         return apiResponseLocalVar;
@@ -470,38 +470,38 @@ namespace Mivaza.Net.Api
 
                     var parseQueryString = HttpUtility.ParseQueryString(string.Empty);
 
-                    var tokenBaseListLocalVar_1356665768 = new List<TokenBase>();
-                    var tokenContainer_1651219062 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1651219062);
-                    tokenContainer_1651219062.UseInHeader(httpRequestMessage);
+                    var tokenBaseLocalVars = new List<TokenBase>();
+                    var tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+                    tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessage);
 
-                    var tokenContainer_1172798986 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1172798986);
-                    tokenContainer_1172798986.UseInHeader(httpRequestMessage);
+                    var tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenAuthorization);
+                    tokenAuthorization.UseInHeader(httpRequestMessage);
 
-                    var tokenContainer_458681431 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_458681431);
-                    tokenContainer_458681431.UseInHeader(httpRequestMessage);
+                    var tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudo);
+                    tokenSudo.UseInHeader(httpRequestMessage);
 
-                    var tokenContainer_1685123625 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1685123625);
-                    tokenContainer_1685123625.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
+                    var tokenAccessToken = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenAccessToken);
+                    tokenAccessToken.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
                     uriBuilder.Query = parseQueryString.ToString();
-                    var tokenContainer_1144140968 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1144140968);
-                    tokenContainer_1144140968.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
+                    var tokenSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoQuery);
+                    tokenSudoQuery.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
                     uriBuilder.Query = parseQueryString.ToString();
-                    var tokenContainer_204502251 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_204502251);
-                    tokenContainer_204502251.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
+                    var tokenToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenToken);
+                    tokenToken.UseInQuery(httpRequestMessage, uriBuilder, parseQueryString);
                     uriBuilder.Query = parseQueryString.ToString();
                     // All query credentials are in place before the URI is fixed, so no later
                     // query change is lost.
                     httpRequestMessage.RequestUri = uriBuilder.Uri;
 
-                    var tokenContainer_1223324099 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseListLocalVar_1356665768.Add(tokenContainer_1223324099);
-                    tokenContainer_1223324099.UseInHeader(httpRequestMessage, "");
+                    var tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenBasic);
+                    tokenBasic.UseInHeader(httpRequestMessage, "");
                     // This call sets no Accept header, unlike the team and permissions calls.
                     httpRequestMessage.Method = new HttpMethod("GET");
                     var requestedAtLocalVar = DateTime.UtcNow;
@@ -516,7 +516,7 @@ namespace Mivaza.Net.Api
                         // A 429 puts every credential gathered for this request into rate-limit.
                         if ((int)apiResponseLocalVar.StatusCode == 429)
                         {
-                            foreach (var tokenLocalVar in tokenBaseListLocalVar_1356665768)
+                            foreach (var tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
                         }
                         return apiResponseLocalVar;

@@ -111,9 +111,9 @@ namespace Mivaza.Net.Api
                     // Every token applied to this request is collected here so that all of them
                     // can be put into rate limiting if the server answers 429.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
-                    ApiKeyToken tokenApiKeyXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTP);
-                    tokenApiKeyXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyX_MIVAZA_OTP);
+                    tokenApiKeyX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenApiKeyAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorization);
                     tokenApiKeyAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -297,9 +297,9 @@ namespace Mivaza.Net.Api
                       : new StringContent(JsonSerializer.Serialize(body, _jsonSerializerOptions));
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
-                    ApiKeyToken tokenApiKeyXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTP);
-                    tokenApiKeyXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyX_MIVAZA_OTP);
+                    tokenApiKeyX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenApiKeyAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorization);
                     tokenApiKeyAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -505,9 +505,9 @@ namespace Mivaza.Net.Api
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
-                    ApiKeyToken tokenApiKeyXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTP);
-                    tokenApiKeyXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyX_MIVAZA_OTP);
+                    tokenApiKeyX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenApiKeyAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorization);
                     tokenApiKeyAuthorization.UseInHeader(httpRequestMessageLocalVar);

@@ -197,9 +197,9 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
 
                 // Header tokens are applied straight to the request message. Query tokens further
                 // down also need the builder and the query collection.
-                var apiKeyTokenXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyTokenXGITEAOTP);
-                apiKeyTokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                var apiKeyTokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                 var apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                 apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -395,9 +395,9 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
 
                 List<TokenBase> tokenBaseLocalVars = new();
 
-                var apiKeyTokenXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyTokenXGITEAOTP);
-                apiKeyTokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                var apiKeyTokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                 var apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                 apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -584,9 +584,9 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
 
                 List<TokenBase> tokenBaseLocalVars = new();
 
-                var apiKeyTokenXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyTokenXGITEAOTP);
-                apiKeyTokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                var apiKeyTokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                 var apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                 apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);

@@ -77,9 +77,9 @@ public sealed partial class UserApi : IUserApi
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
             // The basic token only touches headers, so it can be applied after RequestUri is
             // fixed.
-            BasicToken tokenBasicHttpSignatureLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicHttpSignatureLocalVar);
-            tokenBasicHttpSignatureLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
 
             string[] acceptLocalVars = new string[] { 
@@ -231,9 +231,9 @@ public sealed partial class UserApi : IUserApi
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
-            BasicToken tokenBasicHttpSignatureLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicHttpSignatureLocalVar);
-            tokenBasicHttpSignatureLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
 
             string[] acceptLocalVars = new string[] { 
@@ -359,9 +359,9 @@ public sealed partial class UserApi : IUserApi
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
-            BasicToken tokenBasicHttpSignatureLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicHttpSignatureLocalVar);
-            tokenBasicHttpSignatureLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
 
             string[] acceptLocalVars = new string[] { 
@@ -473,9 +473,9 @@ public sealed partial class UserApi : IUserApi
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
-            BasicToken tokenBasicHttpSignatureLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenBasicHttpSignatureLocalVar);
-            tokenBasicHttpSignatureLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+            BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenBasicLocalVar);
+            tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
 
             // This endpoint asks for text/plain rather than JSON, so the body is a plain token

@@ -122,16 +122,16 @@ namespace Mivaza.Net.Api
 
 
 
-                    string? acceptLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json", "text/plain" });
-                    if (acceptLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                    string? contentTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json", "text/plain" });
+                    if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
                     {
-                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(acceptLocalVar);
+                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
                     }
 
-                    string? contentTypeLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
-                    if (contentTypeLocalVar != null)
+                    string? acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    if (acceptLocalVar != null)
                     {
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(contentTypeLocalVar));
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
                     }
 
 

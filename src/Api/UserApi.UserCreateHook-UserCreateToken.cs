@@ -82,10 +82,10 @@ namespace Mivaza.Net.Api
                     tokenApiKeyLocalVariableSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Net.Client.ApiKeyToken tokenApiKeyLocalVariableTo = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    Net.Client.ApiKeyToken tokenApiKeyLocalVariableToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
 
-                    tokenBaseLocalVars.Add(tokenApiKeyLocalVariableTo);
-                    tokenApiKeyLocalVariableTo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenBaseLocalVars.Add(tokenApiKeyLocalVariableToken);
+                    tokenApiKeyLocalVariableToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // Set only after the last query credential. Later query additions would not be
@@ -249,10 +249,10 @@ namespace Mivaza.Net.Api
                     tokenApiKeyLocalVariableSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Net.Client.ApiKeyToken tokenApiKeyLocalVariableTo = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    Net.Client.ApiKeyToken tokenApiKeyLocalVariableToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
 
-                    tokenBaseLocalVars.Add(tokenApiKeyLocalVariableTo);
-                    tokenApiKeyLocalVariableTo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenBaseLocalVars.Add(tokenApiKeyLocalVariableToken);
+                    tokenApiKeyLocalVariableToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // RequestUri is fixed only after all query credentials are added. Any query
@@ -399,10 +399,10 @@ namespace Mivaza.Net.Api
                     tokenApiKeyLocalVariableSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Net.Client.ApiKeyToken tokenApiKeyLocalVariableTo = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    Net.Client.ApiKeyToken tokenApiKeyLocalVariableToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
 
-                    tokenBaseLocalVars.Add(tokenApiKeyLocalVariableTo);
-                    tokenApiKeyLocalVariableTo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenBaseLocalVars.Add(tokenApiKeyLocalVariableToken);
+                    tokenApiKeyLocalVariableToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // Fixed after all query credentials have been added to the collection.

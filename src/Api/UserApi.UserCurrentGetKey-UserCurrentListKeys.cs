@@ -48,10 +48,10 @@ namespace Mivaza.Net.Api
                     List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
                     // The header tokens are applied before the query tokens. They change only the
                     // request headers, not the URI.
-                    Mivaza.Net.Client.ApiKeyToken tokenXGITEAOTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenX_MIVAZA_OTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     {
-                        tokenBaseLocalVars.Add(tokenXGITEAOTP);
-                        tokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                        tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+                        tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     }
 
                     Mivaza.Net.Client.ApiKeyToken tokenAuthorization = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
@@ -69,10 +69,10 @@ namespace Mivaza.Net.Api
                     // UseInQuery adds its parameter to the shared collection. The builder's Query
                     // is then reassigned from the whole collection, so each rebuild keeps the
                     // parameters added by earlier tokens.
-                    Mivaza.Net.Client.ApiKeyToken tokenAccessTok = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenAccessToken = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     {
-                        tokenBaseLocalVars.Add(tokenAccessTok);
-                        tokenAccessTok.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                        tokenBaseLocalVars.Add(tokenAccessToken);
+                        tokenAccessToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     }
 
@@ -237,10 +237,10 @@ namespace Mivaza.Net.Api
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
-                    Mivaza.Net.Client.ApiKeyToken tokenXGITEAOTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenX_MIVAZA_OTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     {
-                        tokenBaseLocalVars.Add(tokenXGITEAOTP);
-                        tokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                        tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+                        tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     }
 
                     Mivaza.Net.Client.ApiKeyToken tokenAuthorization = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
@@ -255,12 +255,12 @@ namespace Mivaza.Net.Api
                         tokenSudo.UseInHeader(httpRequestMessageLocalVar);
                     }
 
-                    Mivaza.Net.Client.ApiKeyToken tokenAccessTok = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenAccessToken = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     {
-                        tokenBaseLocalVars.Add(tokenAccessTok);
+                        tokenBaseLocalVars.Add(tokenAccessToken);
                         // The query is rebuilt after each token so that the URI read below holds
                         // every parameter added so far.
-                        tokenAccessTok.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                        tokenAccessToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     }
 
@@ -400,10 +400,10 @@ namespace Mivaza.Net.Api
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
-                    Mivaza.Net.Client.ApiKeyToken tokenXGITEAOTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenX_MIVAZA_OTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     {
-                        tokenBaseLocalVars.Add(tokenXGITEAOTP);
-                        tokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                        tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+                        tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     }
 
                     Mivaza.Net.Client.ApiKeyToken tokenAuthorization = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
@@ -418,10 +418,10 @@ namespace Mivaza.Net.Api
                         tokenSudo.UseInHeader(httpRequestMessageLocalVar);
                     }
 
-                    Mivaza.Net.Client.ApiKeyToken tokenAccessTok = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenAccessToken = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     {
-                        tokenBaseLocalVars.Add(tokenAccessTok);
-                        tokenAccessTok.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                        tokenBaseLocalVars.Add(tokenAccessToken);
+                        tokenAccessToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     }
 
@@ -558,10 +558,10 @@ namespace Mivaza.Net.Api
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
-                    Mivaza.Net.Client.ApiKeyToken tokenXGITEAOTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenX_MIVAZA_OTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     {
-                        tokenBaseLocalVars.Add(tokenXGITEAOTP);
-                        tokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                        tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+                        tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     }
 
                     Mivaza.Net.Client.ApiKeyToken tokenAuthorization = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
@@ -576,10 +576,10 @@ namespace Mivaza.Net.Api
                         tokenSudo.UseInHeader(httpRequestMessageLocalVar);
                     }
 
-                    Mivaza.Net.Client.ApiKeyToken tokenAccessTok = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenAccessToken = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     {
-                        tokenBaseLocalVars.Add(tokenAccessTok);
-                        tokenAccessTok.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                        tokenBaseLocalVars.Add(tokenAccessToken);
+                        tokenAccessToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     }
 

@@ -87,9 +87,9 @@ namespace Mivaza.Net.Api
                 // Every credential retrieved here is also kept in the list, whether it ends up in
                 // a header or in the query, so that a 429 response can put all of them into rate
                 // limiting together.
-                var tokenExampleApiKeyLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenExampleApiKeyLocalVar);
-                tokenExampleApiKeyLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                var tokenOtpApiKeyLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenOtpApiKeyLocalVar);
+                tokenOtpApiKeyLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
                 var tokenAuthorizationApiKeyLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(tokenAuthorizationApiKeyLocalVar);
@@ -280,9 +280,9 @@ namespace Mivaza.Net.Api
                 // Collects every credential used for this request so a 429 can put all of them
                 // into rate limiting.
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
-                var tokenExampleApiKeyLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenExampleApiKeyLocalVar);
-                tokenExampleApiKeyLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                var tokenOtpApiKeyLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenOtpApiKeyLocalVar);
+                tokenOtpApiKeyLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
                 var tokenAuthorizationApiKeyLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(tokenAuthorizationApiKeyLocalVar);
@@ -439,9 +439,9 @@ namespace Mivaza.Net.Api
 
                 // Every credential is kept so a 429 rate-limits all of them at once.
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
-                var tokenExampleApiKeyLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenExampleApiKeyLocalVar);
-                tokenExampleApiKeyLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                var tokenOtpApiKeyLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenOtpApiKeyLocalVar);
+                tokenOtpApiKeyLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
                 var tokenAuthorizationApiKeyLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(tokenAuthorizationApiKeyLocalVar);
@@ -594,9 +594,9 @@ namespace Mivaza.Net.Api
 
                 // Holds every credential so a 429 marks all of them.
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
-                var tokenExampleApiKeyLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenExampleApiKeyLocalVar);
-                tokenExampleApiKeyLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                var tokenOtpApiKeyLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenOtpApiKeyLocalVar);
+                tokenOtpApiKeyLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
                 var tokenAuthorizationApiKeyLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(tokenAuthorizationApiKeyLocalVar);

@@ -68,28 +68,28 @@ public sealed partial class UserApi : IUserApi, IApi
 
             // Header tokens change only the request headers, so their order relative to the URI
             // steps does not matter.
-            Client.ApiKeyToken tokenAuthorizationXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationXGITEAOTP);
-            tokenAuthorizationXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-            Client.ApiKeyToken tokenAuthorizationAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationAuthorization);
-            tokenAuthorizationAuthorization.UseInHeader(httpRequestMessageLocalVar);
-            Client.ApiKeyToken tokenAuthorizationSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationSudo);
-            tokenAuthorizationSudo.UseInHeader(httpRequestMessageLocalVar);
+            Client.ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+            tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
+            Client.ApiKeyToken tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenAuthorization);
+            tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
+            Client.ApiKeyToken tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenSudo);
+            tokenSudo.UseInHeader(httpRequestMessageLocalVar);
             // Query tokens write into the shared collection. The builder's Query is reassigned
             // after each one so the builder and the collection stay in step.
-            Client.ApiKeyToken tokenAuthorizationQueryaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationQueryaccess_token);
-            tokenAuthorizationQueryaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+            Client.ApiKeyToken tokenAccessToken = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenAccessToken);
+            tokenAccessToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            Client.ApiKeyToken tokenAuthorizationQuerysudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationQuerysudo);
-            tokenAuthorizationQuerysudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+            Client.ApiKeyToken tokenSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenSudoQuery);
+            tokenSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            Client.ApiKeyToken tokenAuthorizationQuerytoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationQuerytoken);
-            tokenAuthorizationQuerytoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+            Client.ApiKeyToken tokenToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenToken);
+            tokenToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
             // RequestUri is fixed only after the last query token has been applied. Setting it
             // earlier would send the request without those query credentials.
@@ -211,26 +211,26 @@ public sealed partial class UserApi : IUserApi, IApi
 
             List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
 
-            Client.ApiKeyToken tokenAuthorizationXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationXGITEAOTP);
-            tokenAuthorizationXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-            Client.ApiKeyToken tokenAuthorizationAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationAuthorization);
-            tokenAuthorizationAuthorization.UseInHeader(httpRequestMessageLocalVar);
-            Client.ApiKeyToken tokenAuthorizationSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationSudo);
-            tokenAuthorizationSudo.UseInHeader(httpRequestMessageLocalVar);
-            Client.ApiKeyToken tokenAuthorizationQueryaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationQueryaccess_token);
-            tokenAuthorizationQueryaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+            Client.ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+            tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
+            Client.ApiKeyToken tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenAuthorization);
+            tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
+            Client.ApiKeyToken tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenSudo);
+            tokenSudo.UseInHeader(httpRequestMessageLocalVar);
+            Client.ApiKeyToken tokenAccessToken = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenAccessToken);
+            tokenAccessToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            Client.ApiKeyToken tokenAuthorizationQuerysudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationQuerysudo);
-            tokenAuthorizationQuerysudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+            Client.ApiKeyToken tokenSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenSudoQuery);
+            tokenSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            Client.ApiKeyToken tokenAuthorizationQuerytoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationQuerytoken);
-            tokenAuthorizationQuerytoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+            Client.ApiKeyToken tokenToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenToken);
+            tokenToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
             // RequestUri is assigned after the last query token for the same reason as in the
             // other calls.
@@ -344,26 +344,26 @@ public sealed partial class UserApi : IUserApi, IApi
 
             List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
 
-            Client.ApiKeyToken tokenAuthorizationXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationXGITEAOTP);
-            tokenAuthorizationXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-            Client.ApiKeyToken tokenAuthorizationAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationAuthorization);
-            tokenAuthorizationAuthorization.UseInHeader(httpRequestMessageLocalVar);
-            Client.ApiKeyToken tokenAuthorizationSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationSudo);
-            tokenAuthorizationSudo.UseInHeader(httpRequestMessageLocalVar);
-            Client.ApiKeyToken tokenAuthorizationQueryaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationQueryaccess_token);
-            tokenAuthorizationQueryaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+            Client.ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+            tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
+            Client.ApiKeyToken tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenAuthorization);
+            tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
+            Client.ApiKeyToken tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenSudo);
+            tokenSudo.UseInHeader(httpRequestMessageLocalVar);
+            Client.ApiKeyToken tokenAccessToken = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenAccessToken);
+            tokenAccessToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            Client.ApiKeyToken tokenAuthorizationQuerysudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationQuerysudo);
-            tokenAuthorizationQuerysudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+            Client.ApiKeyToken tokenSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenSudoQuery);
+            tokenSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            Client.ApiKeyToken tokenAuthorizationQuerytoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationQuerytoken);
-            tokenAuthorizationQuerytoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+            Client.ApiKeyToken tokenToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenToken);
+            tokenToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
             // The final URI carries the paging parameters plus any query tokens that were applied.
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
@@ -496,26 +496,26 @@ public sealed partial class UserApi : IUserApi, IApi
 
             List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
 
-            Client.ApiKeyToken tokenAuthorizationXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationXGITEAOTP);
-            tokenAuthorizationXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-            Client.ApiKeyToken tokenAuthorizationAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationAuthorization);
-            tokenAuthorizationAuthorization.UseInHeader(httpRequestMessageLocalVar);
-            Client.ApiKeyToken tokenAuthorizationSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationSudo);
-            tokenAuthorizationSudo.UseInHeader(httpRequestMessageLocalVar);
-            Client.ApiKeyToken tokenAuthorizationQueryaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationQueryaccess_token);
-            tokenAuthorizationQueryaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+            Client.ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+            tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
+            Client.ApiKeyToken tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenAuthorization);
+            tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
+            Client.ApiKeyToken tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenSudo);
+            tokenSudo.UseInHeader(httpRequestMessageLocalVar);
+            Client.ApiKeyToken tokenAccessToken = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenAccessToken);
+            tokenAccessToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            Client.ApiKeyToken tokenAuthorizationQuerysudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationQuerysudo);
-            tokenAuthorizationQuerysudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+            Client.ApiKeyToken tokenSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenSudoQuery);
+            tokenSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            Client.ApiKeyToken tokenAuthorizationQuerytoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-            tokenBaseLocalVars.Add(tokenAuthorizationQuerytoken);
-            tokenAuthorizationQuerytoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+            Client.ApiKeyToken tokenToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+            tokenBaseLocalVars.Add(tokenToken);
+            tokenToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
             // The URI combines the substituted username, the paging parameters and any query
             // tokens.

@@ -125,9 +125,9 @@ namespace Mivaza.Net.Api
 
                     // The three header credentials are fetched and applied in turn. Each provider
                     // call can be cancelled by the token passed in.
-                    ApiKeyToken tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyX_MIVAZA_OTPLocalVar);
+                    tokenApiKeyX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
                     ApiKeyToken tokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorizationLocalVar);
@@ -335,9 +335,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyX_MIVAZA_OTPLocalVar);
+                    tokenApiKeyX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
                     ApiKeyToken tokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorizationLocalVar);
@@ -529,9 +529,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyX_MIVAZA_OTPLocalVar);
+                    tokenApiKeyX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
                     ApiKeyToken tokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorizationLocalVar);
@@ -703,9 +703,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyX_MIVAZA_OTPLocalVar);
+                    tokenApiKeyX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
                     ApiKeyToken tokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorizationLocalVar);

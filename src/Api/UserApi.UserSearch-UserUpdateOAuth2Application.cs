@@ -121,9 +121,9 @@ namespace Mivaza.Net.Api
 
                     // The provider's result is cast to ApiKeyToken. If it returns another token
                     // type, the cast throws and the call fails through the catch block.
-                    ApiKeyToken tokenXGITEAOTP = (ApiKeyToken) await ApiKeyProvider!.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenXGITEAOTP);
-                    tokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenX_MIVAZA_OTP = (ApiKeyToken) await ApiKeyProvider!.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+                    tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenAuthorization = (ApiKeyToken) await ApiKeyProvider!.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorization);
                     tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -289,9 +289,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenXGITEAOTP = (ApiKeyToken) await ApiKeyProvider!.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenXGITEAOTP);
-                    tokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenX_MIVAZA_OTP = (ApiKeyToken) await ApiKeyProvider!.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+                    tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenAuthorization = (ApiKeyToken) await ApiKeyProvider!.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorization);
                     tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -428,9 +428,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenXGITEAOTP = (ApiKeyToken) await ApiKeyProvider!.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenXGITEAOTP);
-                    tokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenX_MIVAZA_OTP = (ApiKeyToken) await ApiKeyProvider!.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
+                    tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenAuthorization = (ApiKeyToken) await ApiKeyProvider!.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorization);
                     tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);

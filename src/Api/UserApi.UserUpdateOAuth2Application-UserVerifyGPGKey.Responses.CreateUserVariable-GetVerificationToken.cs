@@ -56,33 +56,33 @@ public sealed partial class UserApi : IUserApi, IApi
 
                 // The providers are awaited one after another, and each token adds its header or
                 // query value in this fixed order.
-                Client.ApiKeyToken tokenLocalVarauthParameterName0 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName0);
-                tokenLocalVarauthParameterName0.UseInHeader(httpRequestMessageLocalVar);
+                Client.ApiKeyToken tokenLocalVarX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVarX_MIVAZA_OTP);
+                tokenLocalVarX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
 
-                Client.ApiKeyToken tokenLocalVarauthParameterName1 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName1);
-                tokenLocalVarauthParameterName1.UseInHeader(httpRequestMessageLocalVar);
+                Client.ApiKeyToken tokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVarAuthorization);
+                tokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
 
-                Client.ApiKeyToken tokenLocalVarauthParameterName2 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName2);
-                tokenLocalVarauthParameterName2.UseInHeader(httpRequestMessageLocalVar);
+                Client.ApiKeyToken tokenLocalVarSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVarSudo);
+                tokenLocalVarSudo.UseInHeader(httpRequestMessageLocalVar);
 
-                Client.ApiKeyToken tokenLocalVarauthParameterName3 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName3);
-                tokenLocalVarauthParameterName3.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                Client.ApiKeyToken tokenLocalVaraccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVaraccess_token);
+                tokenLocalVaraccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 // The query is reassigned after every query token. This keeps the builder in step
                 // with the collection as it grows, so the next token works on the current query.
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                Client.ApiKeyToken tokenLocalVarauthParameterName4 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName4);
-                tokenLocalVarauthParameterName4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                Client.ApiKeyToken tokenLocalVarsudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVarsudo);
+                tokenLocalVarsudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                Client.ApiKeyToken tokenLocalVarauthParameterName5 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName5);
-                tokenLocalVarauthParameterName5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                Client.ApiKeyToken tokenLocalVartoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVartoken);
+                tokenLocalVartoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                 // The request URI is set only after the last query token has been added. Any query
@@ -91,9 +91,9 @@ public sealed partial class UserApi : IUserApi, IApi
 
                 // The basic token goes into a header, so it does not depend on the URI that was
                 // just fixed.
-                Client.BasicToken tokenLocalVarauthParameterName6 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName6);
-                tokenLocalVarauthParameterName6.UseInHeader(httpRequestMessageLocalVar, "");
+                Client.BasicToken tokenLocalVarBasicToken = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVarBasicToken);
+                tokenLocalVarBasicToken.UseInHeader(httpRequestMessageLocalVar, "");
                 
                 // Content-Type is set only when a type was selected and the request has content.
                 string? contentTypeHeaderLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json", "text/plain" });
@@ -216,42 +216,42 @@ public sealed partial class UserApi : IUserApi, IApi
 
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                Client.ApiKeyToken tokenLocalVarauthParameterName0 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName0);
-                tokenLocalVarauthParameterName0.UseInHeader(httpRequestMessageLocalVar);
+                Client.ApiKeyToken tokenLocalVarX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVarX_MIVAZA_OTP);
+                tokenLocalVarX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
 
-                Client.ApiKeyToken tokenLocalVarauthParameterName1 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName1);
-                tokenLocalVarauthParameterName1.UseInHeader(httpRequestMessageLocalVar);
+                Client.ApiKeyToken tokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVarAuthorization);
+                tokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
 
-                Client.ApiKeyToken tokenLocalVarauthParameterName2 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName2);
-                tokenLocalVarauthParameterName2.UseInHeader(httpRequestMessageLocalVar);
+                Client.ApiKeyToken tokenLocalVarSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVarSudo);
+                tokenLocalVarSudo.UseInHeader(httpRequestMessageLocalVar);
 
-                Client.ApiKeyToken tokenLocalVarauthParameterName3 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName3);
-                tokenLocalVarauthParameterName3.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                Client.ApiKeyToken tokenLocalVaraccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVaraccess_token);
+                tokenLocalVaraccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 // The query is reassigned after each query token so that the next token sees the
                 // accumulated query.
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                Client.ApiKeyToken tokenLocalVarauthParameterName4 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName4);
-                tokenLocalVarauthParameterName4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                Client.ApiKeyToken tokenLocalVarsudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVarsudo);
+                tokenLocalVarsudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                Client.ApiKeyToken tokenLocalVarauthParameterName5 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName5);
-                tokenLocalVarauthParameterName5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                Client.ApiKeyToken tokenLocalVartoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVartoken);
+                tokenLocalVartoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                 // The URI is fixed after the last query token, and only header-based tokens
                 // follow.
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                Client.BasicToken tokenLocalVarauthParameterName6 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(tokenLocalVarauthParameterName6);
-                tokenLocalVarauthParameterName6.UseInHeader(httpRequestMessageLocalVar, "");
+                Client.BasicToken tokenLocalVarBasicToken = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(tokenLocalVarBasicToken);
+                tokenLocalVarBasicToken.UseInHeader(httpRequestMessageLocalVar, "");
                 
                 // This request sends no body, so only an Accept header is negotiated.
                 string? acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
