@@ -70,19 +70,19 @@ namespace Mivaza.Net.Api
                         // Header tokens are applied straight to the request message and do not
                         // depend on the URI, so their order among themselves does not affect the
                         // query.
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar);
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar);
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar);
                     }
@@ -91,21 +91,21 @@ namespace Mivaza.Net.Api
                         // Query-string tokens change the shared collection. The Query is rebuilt
                         // after each one so that the next token and the final RequestUri see every
                         // parameter added so far.
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -120,7 +120,7 @@ namespace Mivaza.Net.Api
                         // The basic token goes only into a header, so it can be applied after
                         // RequestUri is set. It is still added to the list so that a 429 response
                         // rate-limits it with the others.
-                        BasicToken tokenLocal = (BasicToken)(await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false));
+                        BasicToken tokenLocal = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar, "");
                     }
@@ -303,19 +303,19 @@ namespace Mivaza.Net.Api
 
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar);
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar);
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar);
                     }
@@ -323,21 +323,21 @@ namespace Mivaza.Net.Api
                     {
                         // Each query token rewrites the shared collection, so Query is rebuilt
                         // before the next token is applied.
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -347,7 +347,7 @@ namespace Mivaza.Net.Api
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
                     {
-                        BasicToken tokenLocal = (BasicToken)(await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false));
+                        BasicToken tokenLocal = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar, "");
                     }
@@ -493,19 +493,19 @@ namespace Mivaza.Net.Api
 
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar);
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar);
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar);
                     }
@@ -513,21 +513,21 @@ namespace Mivaza.Net.Api
                     {
                         // The query is rebuilt after each query token so that none of them is lost
                         // when RequestUri is set.
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -538,7 +538,7 @@ namespace Mivaza.Net.Api
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
                     {
-                        BasicToken tokenLocal = (BasicToken)(await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false));
+                        BasicToken tokenLocal = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar, "");
                     }
@@ -691,19 +691,19 @@ namespace Mivaza.Net.Api
 
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar);
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar);
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar);
                     }
@@ -711,21 +711,21 @@ namespace Mivaza.Net.Api
                     {
                         // Each query token writes into the shared collection, and Query is rebuilt
                         // straight after so the change reaches the URI.
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     }
 
                     {
-                        ApiKeyToken tokenLocal = (ApiKeyToken)(await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
+                        ApiKeyToken tokenLocal = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                         uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -738,7 +738,7 @@ namespace Mivaza.Net.Api
                     {
                         // The basic token is header-only, so it is applied after the URI is fixed.
                         // It stays in the list so it is rate-limited together with the others.
-                        BasicToken tokenLocal = (BasicToken)(await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false));
+                        BasicToken tokenLocal = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                         tokenBaseLocalVars.Add(tokenLocal);
                         tokenLocal.UseInHeader(httpRequestMessageLocalVar, "");
                     }

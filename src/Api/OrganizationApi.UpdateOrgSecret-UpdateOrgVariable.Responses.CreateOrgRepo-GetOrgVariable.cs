@@ -135,7 +135,7 @@ public sealed partial class OrganizationApi : IOrganizationApi
                     // Only a 429 status starts the rate limit. Other error statuses are returned
                     // to the caller as a normal response, not thrown.
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
-                        foreach (Mivaza.Net.Client.TokenBase tokenBase in ((IEnumerable<Mivaza.Net.Client.TokenBase>)tokenBaseLocalVars))
+                        foreach (Mivaza.Net.Client.TokenBase tokenBase in tokenBaseLocalVars)
                             tokenBase.BeginRateLimit();
 
                     return apiResponseLocalVar;
@@ -289,7 +289,7 @@ public sealed partial class OrganizationApi : IOrganizationApi
                     // Only 429 triggers the rate limit; other statuses come back as a normal
                     // response.
                     if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
-                        foreach (Mivaza.Net.Client.TokenBase tokenBase in ((IEnumerable<Mivaza.Net.Client.TokenBase>)tokenBaseLocalVars))
+                        foreach (Mivaza.Net.Client.TokenBase tokenBase in tokenBaseLocalVars)
                             tokenBase.BeginRateLimit();
 
                     return apiResponseLocalVar;

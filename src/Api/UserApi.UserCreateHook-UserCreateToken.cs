@@ -46,7 +46,7 @@ namespace Mivaza.Net.Api
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
                     // Stream bodies are sent as they are; anything else is serialized to JSON.
-                    httpRequestMessageLocalVar.Content = ((object)body as System.IO.Stream) is System.IO.Stream stream
+                    httpRequestMessageLocalVar.Content = (object)body is System.IO.Stream stream
                                                        ? new StreamContent(stream)
                                                        : new StringContent(System.Text.Json.JsonSerializer.Serialize(body, _jsonSerializerOptions));
                     // Tracks each credential used, so all of them can be marked if the server
@@ -211,7 +211,7 @@ namespace Mivaza.Net.Api
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
                     // A body that is itself a Stream is sent as raw bytes. Any other body is
                     // serialized as JSON with the shared serializer options.
-                    httpRequestMessageLocalVar.Content = ((object)body as System.IO.Stream) is System.IO.Stream stream
+                    httpRequestMessageLocalVar.Content = (object)body is System.IO.Stream stream
                                                        ? new StreamContent(stream)
                                                        : new StringContent(System.Text.Json.JsonSerializer.Serialize(body, _jsonSerializerOptions));
                     // Every credential attached to this request is collected here, so a throttled

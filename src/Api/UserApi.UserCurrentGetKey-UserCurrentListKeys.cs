@@ -225,11 +225,11 @@ namespace Mivaza.Net.Api
                     // An unset Option adds no "page" parameter, so the server's default page
                     // applies. A value that is set, even 0, is always sent.
                     if (page.IsSet)
-                        parseQueryStringLocalVar["page"] = Mivaza.Net.Client.ClientUtils.ParameterToString((object)page.Value, "o");
+                        parseQueryStringLocalVar["page"] = Mivaza.Net.Client.ClientUtils.ParameterToString(page.Value, "o");
 
                     // Same rule as page: "limit" is sent only when the Option is set.
                     if (limit.IsSet)
-                        parseQueryStringLocalVar["limit"] = Mivaza.Net.Client.ClientUtils.ParameterToString((object)limit.Value, "o");
+                        parseQueryStringLocalVar["limit"] = Mivaza.Net.Client.ClientUtils.ParameterToString(limit.Value, "o");
 
                     // The paging parameters are written before the tokens are applied. Each
                     // token's later rebuild of the query keeps them, because it reads the same
@@ -392,10 +392,10 @@ namespace Mivaza.Net.Api
                     // Parameters are sent only for Options that are set. Unset page and limit
                     // leave the server defaults in place.
                     if (page.IsSet)
-                        parseQueryStringLocalVar["page"] = Mivaza.Net.Client.ClientUtils.ParameterToString((object)page.Value, "o");
+                        parseQueryStringLocalVar["page"] = Mivaza.Net.Client.ClientUtils.ParameterToString(page.Value, "o");
 
                     if (limit.IsSet)
-                        parseQueryStringLocalVar["limit"] = Mivaza.Net.Client.ClientUtils.ParameterToString((object)limit.Value, "o");
+                        parseQueryStringLocalVar["limit"] = Mivaza.Net.Client.ClientUtils.ParameterToString(limit.Value, "o");
 
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
@@ -550,10 +550,10 @@ namespace Mivaza.Net.Api
                     // "page" and "limit" are added only when their Option is set. The query is
                     // written before the tokens add their own parameters.
                     if (page.IsSet)
-                        parseQueryStringLocalVar["page"] = Mivaza.Net.Client.ClientUtils.ParameterToString((object)page.Value, "o");
+                        parseQueryStringLocalVar["page"] = Mivaza.Net.Client.ClientUtils.ParameterToString(page.Value, "o");
 
                     if (limit.IsSet)
-                        parseQueryStringLocalVar["limit"] = Mivaza.Net.Client.ClientUtils.ParameterToString((object)limit.Value, "o");
+                        parseQueryStringLocalVar["limit"] = Mivaza.Net.Client.ClientUtils.ParameterToString(limit.Value, "o");
 
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 

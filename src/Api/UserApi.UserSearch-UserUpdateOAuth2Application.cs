@@ -119,29 +119,27 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    // The provider's result is cast to ApiKeyToken. If it returns another token
-                    // type, the cast throws and the call fails through the catch block.
-                    ApiKeyToken tokenX_MIVAZA_OTP = (ApiKeyToken) await ApiKeyProvider!.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider!.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
                     tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenAuthorization = (ApiKeyToken) await ApiKeyProvider!.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenAuthorization = await ApiKeyProvider!.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorization);
                     tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenSudo = (ApiKeyToken) await ApiKeyProvider!.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenSudo = await ApiKeyProvider!.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenSudo);
                     tokenSudo.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenAccessToken = (ApiKeyToken) await ApiKeyProvider!.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenAccessToken = await ApiKeyProvider!.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAccessToken);
                     tokenAccessToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // UseInQuery receives the query collection, and the builder only sees its
                     // changes once Query is reassigned. That is why the assignment is repeated
                     // after each query token.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenSudoQuery = (ApiKeyToken) await ApiKeyProvider!.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenSudoQuery = await ApiKeyProvider!.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenSudoQuery);
                     tokenSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenToken = (ApiKeyToken) await ApiKeyProvider!.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenToken = await ApiKeyProvider!.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenToken);
                     tokenToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -152,7 +150,7 @@ namespace Mivaza.Net.Api
 
                     // The basic token is header-only and is applied after RequestUri is set, so it
                     // does not affect the URL.
-                    BasicToken tokenBasic = (BasicToken) await BasicTokenProvider!.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken tokenBasic = await BasicTokenProvider!.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenBasic);
                     tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -201,7 +199,7 @@ namespace Mivaza.Net.Api
             }
             catch(Exception e)
             {
-                // The catch covers validation failures, token lookup or cast failures, send errors
+                // The catch covers validation failures, token lookup failures, send errors
                 // and response parsing. Each is logged, raised as an error event and then
                 // rethrown.
                 OnErrorUserSearchDefaultImplementation(e, "/users/search", uriBuilderLocalVar.Path, q, uid, page, limit);
@@ -289,31 +287,31 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenX_MIVAZA_OTP = (ApiKeyToken) await ApiKeyProvider!.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider!.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
                     tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenAuthorization = (ApiKeyToken) await ApiKeyProvider!.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenAuthorization = await ApiKeyProvider!.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorization);
                     tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenSudo = (ApiKeyToken) await ApiKeyProvider!.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenSudo = await ApiKeyProvider!.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenSudo);
                     tokenSudo.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenAccessToken = (ApiKeyToken) await ApiKeyProvider!.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenAccessToken = await ApiKeyProvider!.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAccessToken);
                     tokenAccessToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenSudoQuery = (ApiKeyToken) await ApiKeyProvider!.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenSudoQuery = await ApiKeyProvider!.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenSudoQuery);
                     tokenSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenToken = (ApiKeyToken) await ApiKeyProvider!.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenToken = await ApiKeyProvider!.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenToken);
                     tokenToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken tokenBasic = (BasicToken) await BasicTokenProvider!.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken tokenBasic = await BasicTokenProvider!.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenBasic);
                     tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -428,31 +426,31 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenX_MIVAZA_OTP = (ApiKeyToken) await ApiKeyProvider!.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider!.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
                     tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenAuthorization = (ApiKeyToken) await ApiKeyProvider!.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenAuthorization = await ApiKeyProvider!.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorization);
                     tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenSudo = (ApiKeyToken) await ApiKeyProvider!.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenSudo = await ApiKeyProvider!.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenSudo);
                     tokenSudo.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenAccessToken = (ApiKeyToken) await ApiKeyProvider!.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenAccessToken = await ApiKeyProvider!.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAccessToken);
                     tokenAccessToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenSudoQuery = (ApiKeyToken) await ApiKeyProvider!.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenSudoQuery = await ApiKeyProvider!.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenSudoQuery);
                     tokenSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenToken = (ApiKeyToken) await ApiKeyProvider!.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenToken = await ApiKeyProvider!.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenToken);
                     tokenToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken tokenBasic = (BasicToken) await BasicTokenProvider!.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken tokenBasic = await BasicTokenProvider!.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenBasic);
                     tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 

@@ -182,7 +182,7 @@ namespace Mivaza.Net.Api
                 // the shared options. When the Option is unset there is no content, which also
                 // skips the Content-Type header below.
                 if (body.IsSet)
-                    httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream bodyStream ? (System.Net.Http.HttpContent) new System.Net.Http.StreamContent(bodyStream) : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                    httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream bodyStream ? new System.Net.Http.StreamContent(bodyStream) : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                 // Collects every token attached to this request so that a 429 can rate-limit all
                 // of them together.
@@ -407,7 +407,7 @@ namespace Mivaza.Net.Api
                 // The body is attached only when the Option is set. A Stream is passed through
                 // unchanged and anything else is serialized as JSON.
                 if (body.IsSet)
-                    httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream bodyStream ? (System.Net.Http.HttpContent) new System.Net.Http.StreamContent(bodyStream) : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                    httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream bodyStream ? new System.Net.Http.StreamContent(bodyStream) : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                 List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
 
