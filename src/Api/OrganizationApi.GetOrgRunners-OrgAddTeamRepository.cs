@@ -172,8 +172,7 @@ namespace Mivaza.Net.Api
             // network failures, so a null result does not say which one occurred.
             try
             {
-                Mivaza.Net.Api.IGetOrgVariableApiResponse result = await this.GetOrgVariableAsync(org, variablename, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await this.GetOrgVariableAsync(org, variablename, cancellationToken).ConfigureAwait(false);
             }
             catch(System.Exception)
             {
@@ -323,8 +322,7 @@ namespace Mivaza.Net.Api
         {
             try
             {
-                Mivaza.Net.Api.IGetOrgVariablesListApiResponse result = await this.GetOrgVariablesListAsync(org, page, limit, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await this.GetOrgVariablesListAsync(org, page, limit, cancellationToken).ConfigureAwait(false);
             }
             catch(System.Exception)
             {
@@ -477,8 +475,7 @@ namespace Mivaza.Net.Api
         {
             try
             {
-                Mivaza.Net.Api.IOrgAddTeamMemberApiResponse result = await this.OrgAddTeamMemberAsync(id, username, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await this.OrgAddTeamMemberAsync(id, username, cancellationToken).ConfigureAwait(false);
             }
             catch(System.Exception)
             {
@@ -628,8 +625,7 @@ namespace Mivaza.Net.Api
             // ArgumentNullException for a null org or repo.
             try
             {
-                Mivaza.Net.Api.IOrgAddTeamRepositoryApiResponse result = await this.OrgAddTeamRepositoryAsync(id, org, repo, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await this.OrgAddTeamRepositoryAsync(id, org, repo, cancellationToken).ConfigureAwait(false);
             }
             catch(System.Exception)
             {

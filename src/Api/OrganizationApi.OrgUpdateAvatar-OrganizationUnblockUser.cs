@@ -67,8 +67,7 @@ namespace Mivaza.Net.Api
                     {
                         // A Stream body is sent as raw bytes without serialization. Any other
                         // value is serialized to JSON with the client's shared serializer options.
-                        HttpContent httpContentLocalVar = (object)body.Value is Stream streamLocalVar ? new StreamContent(streamLocalVar) : new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
-                        httpRequestMessageLocalVar.Content = httpContentLocalVar;
+                        httpRequestMessageLocalVar.Content = (object)body.Value is Stream streamLocalVar ? new StreamContent(streamLocalVar) : new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     }
             
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();

@@ -136,8 +136,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
             // Wraps CreateOrgRepoAsync and turns any exception into null. That includes a null
             // org, an HTTP failure and cancellation, so callers cannot tell these apart. The
             // logging and error event still happen inside the wrapped call.
-            var apiResponse = await CreateOrgRepoAsync(org, body, cancellationToken).ConfigureAwait(false);
-            return apiResponse;
+            return await CreateOrgRepoAsync(org, body, cancellationToken).ConfigureAwait(false);
         }
         catch (Exception)
         {
@@ -346,8 +345,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
         {
             // Same null-on-any-exception behaviour as CreateOrgRepoOrDefaultAsync, here for the
             // "/org/{org}/repos" route.
-            var apiResponse = await CreateOrgRepoDeprecatedAsync(org, body, cancellationToken).ConfigureAwait(false);
-            return apiResponse;
+            return await CreateOrgRepoDeprecatedAsync(org, body, cancellationToken).ConfigureAwait(false);
         }
         catch (Exception)
         {
@@ -533,8 +531,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
         {
             // Returns null in place of any exception, including a null variablename or
             // cancellation.
-            var apiResponse = await CreateOrgVariableAsync(org, variablename, body, cancellationToken).ConfigureAwait(false);
-            return apiResponse;
+            return await CreateOrgVariableAsync(org, variablename, body, cancellationToken).ConfigureAwait(false);
         }
         catch (Exception)
         {
@@ -710,8 +707,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
         {
             // Any exception from DeleteOrgRunnerAsync, including argument and cancellation errors,
             // comes back as null.
-            var apiResponse = await DeleteOrgRunnerAsync(org, runnerId, cancellationToken).ConfigureAwait(false);
-            return apiResponse;
+            return await DeleteOrgRunnerAsync(org, runnerId, cancellationToken).ConfigureAwait(false);
         }
         catch (Exception)
         {

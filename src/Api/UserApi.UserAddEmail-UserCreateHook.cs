@@ -54,10 +54,10 @@ namespace Mivaza.Net.Api
 
                 using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
                 {
-                    var uriBuilderHostLocalVariable = uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
-                    var uriBuilderPortLocalVariable = uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
-                    var uriBuilderSchemeLocalVariable = uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
-                    var uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/user/emails" : HttpClient.BaseAddress.AbsolutePath + "/user/emails");
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
+                    uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/user/emails" : HttpClient.BaseAddress.AbsolutePath + "/user/emails");
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
 
@@ -245,11 +245,11 @@ namespace Mivaza.Net.Api
 
                 using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
                 {
-                    var uriBuilderHostLocalVariable = uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
-                    var uriBuilderPortLocalVariable = uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
-                    var uriBuilderSchemeLocalVariable = uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
-                    var uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/user/blocks/{username}" : HttpClient.BaseAddress.AbsolutePath + "/user/blocks/{username}");
-                    uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
+                    uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/user/blocks/{username}" : HttpClient.BaseAddress.AbsolutePath + "/user/blocks/{username}");
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
 
@@ -418,12 +418,12 @@ namespace Mivaza.Net.Api
 
                 using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
                 {
-                    var uriBuilderHostLocalVariable = uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
-                    var uriBuilderPortLocalVariable = uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
-                    var uriBuilderSchemeLocalVariable = uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
-                    var uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/users/{username}/following/{target}" : HttpClient.BaseAddress.AbsolutePath + "/users/{username}/following/{target}");
-                    uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
-                    uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Btarget%7D", Uri.EscapeDataString(target.ToString()));
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
+                    uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/users/{username}/following/{target}" : HttpClient.BaseAddress.AbsolutePath + "/users/{username}/following/{target}");
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Btarget%7D", Uri.EscapeDataString(target.ToString()));
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
 
@@ -581,11 +581,11 @@ namespace Mivaza.Net.Api
 
                 using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
                 {
-                    var uriBuilderHostLocalVariable = uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
-                    var uriBuilderPortLocalVariable = uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
-                    var uriBuilderSchemeLocalVariable = uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
-                    var uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/user/blocks/{username}" : HttpClient.BaseAddress.AbsolutePath + "/user/blocks/{username}");
-                    uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
+                    uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/user/blocks/{username}" : HttpClient.BaseAddress.AbsolutePath + "/user/blocks/{username}");
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
 

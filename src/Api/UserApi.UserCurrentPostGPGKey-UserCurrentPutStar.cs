@@ -148,11 +148,9 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserCurrentPostGPGKey(apiResponseLocalVar);
 
-                        HttpStatusCode statusCodeLocalVar = apiResponseLocalVar.StatusCode;
-
                         // Every token gathered for this request is paused on 429, including the
                         // basic token. The response does not show which credential hit the limit.
-                        if ((int)statusCodeLocalVar == 429)
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {
@@ -328,11 +326,9 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserCurrentPostKey(apiResponseLocalVar);
 
-                        HttpStatusCode statusCodeLocalVar = apiResponseLocalVar.StatusCode;
-
                         // On 429, all tokens used for this request, basic included, are put into
                         // rate limiting.
-                        if ((int)statusCodeLocalVar == 429)
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {
@@ -487,11 +483,9 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserCurrentPutFollow(apiResponseLocalVar);
 
-                        HttpStatusCode statusCodeLocalVar = apiResponseLocalVar.StatusCode;
-
                         // A 429 pauses every token collected for this request, since the response
                         // does not say which one was limited.
-                        if ((int)statusCodeLocalVar == 429)
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {
@@ -654,11 +648,9 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserCurrentPutStar(apiResponseLocalVar);
 
-                        HttpStatusCode statusCodeLocalVar = apiResponseLocalVar.StatusCode;
-
                         // Every token used, including the basic one, enters rate limiting on a
                         // 429.
-                        if ((int)statusCodeLocalVar == 429)
+                        if ((int)apiResponseLocalVar.StatusCode == 429)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {
