@@ -54,10 +54,10 @@ namespace Mivaza.Net.Api
 
                 using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
                 {
-                    var uriBuilderHostLocalVariable = uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
-                    var uriBuilderPortLocalVariable = uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
-                    var uriBuilderSchemeLocalVariable = uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
-                    var uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/user/emails" : HttpClient.BaseAddress.AbsolutePath + "/user/emails");
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
+                    uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/user/emails" : HttpClient.BaseAddress.AbsolutePath + "/user/emails");
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
 
@@ -122,16 +122,16 @@ namespace Mivaza.Net.Api
 
 
 
-                    string? acceptLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json", "text/plain" });
-                    if (acceptLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                    string? contentTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json", "text/plain" });
+                    if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
                     {
-                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(acceptLocalVar);
+                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
                     }
 
-                    string? contentTypeLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
-                    if (contentTypeLocalVar != null)
+                    string? acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    if (acceptLocalVar != null)
                     {
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(contentTypeLocalVar));
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
                     }
 
 
@@ -245,11 +245,11 @@ namespace Mivaza.Net.Api
 
                 using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
                 {
-                    var uriBuilderHostLocalVariable = uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
-                    var uriBuilderPortLocalVariable = uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
-                    var uriBuilderSchemeLocalVariable = uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
-                    var uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/user/blocks/{username}" : HttpClient.BaseAddress.AbsolutePath + "/user/blocks/{username}");
-                    uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
+                    uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/user/blocks/{username}" : HttpClient.BaseAddress.AbsolutePath + "/user/blocks/{username}");
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
 
@@ -418,12 +418,12 @@ namespace Mivaza.Net.Api
 
                 using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
                 {
-                    var uriBuilderHostLocalVariable = uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
-                    var uriBuilderPortLocalVariable = uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
-                    var uriBuilderSchemeLocalVariable = uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
-                    var uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/users/{username}/following/{target}" : HttpClient.BaseAddress.AbsolutePath + "/users/{username}/following/{target}");
-                    uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
-                    uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Btarget%7D", Uri.EscapeDataString(target.ToString()));
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
+                    uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/users/{username}/following/{target}" : HttpClient.BaseAddress.AbsolutePath + "/users/{username}/following/{target}");
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Btarget%7D", Uri.EscapeDataString(target.ToString()));
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
 
@@ -581,11 +581,11 @@ namespace Mivaza.Net.Api
 
                 using (HttpRequestMessage httpRequestMessageLocalVar = new HttpRequestMessage())
                 {
-                    var uriBuilderHostLocalVariable = uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
-                    var uriBuilderPortLocalVariable = uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
-                    var uriBuilderSchemeLocalVariable = uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
-                    var uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/user/blocks/{username}" : HttpClient.BaseAddress.AbsolutePath + "/user/blocks/{username}");
-                    uriBuilderPathLocalVariable = uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
+                    uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
+                    uriBuilderLocalVar.Port = HttpClient.BaseAddress!.Port;
+                    uriBuilderLocalVar.Scheme = HttpClient.BaseAddress!.Scheme;
+                    uriBuilderLocalVar.Path = (HttpClient.BaseAddress.AbsolutePath == "/" ? "/user/blocks/{username}" : HttpClient.BaseAddress.AbsolutePath + "/user/blocks/{username}");
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Busername%7D", Uri.EscapeDataString(username.ToString()));
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(String.Empty);
 

@@ -46,7 +46,7 @@ namespace Mivaza.Net.Api
 
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
                     // Stream bodies are sent as they are; anything else is serialized to JSON.
-                    httpRequestMessageLocalVar.Content = ((object)body as System.IO.Stream) is System.IO.Stream stream
+                    httpRequestMessageLocalVar.Content = (object)body is System.IO.Stream stream
                                                        ? new StreamContent(stream)
                                                        : new StringContent(System.Text.Json.JsonSerializer.Serialize(body, _jsonSerializerOptions));
                     // Tracks each credential used, so all of them can be marked if the server
@@ -82,10 +82,10 @@ namespace Mivaza.Net.Api
                     tokenApiKeyLocalVariableSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Net.Client.ApiKeyToken tokenApiKeyLocalVariableTo = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    Net.Client.ApiKeyToken tokenApiKeyLocalVariableToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
 
-                    tokenBaseLocalVars.Add(tokenApiKeyLocalVariableTo);
-                    tokenApiKeyLocalVariableTo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenBaseLocalVars.Add(tokenApiKeyLocalVariableToken);
+                    tokenApiKeyLocalVariableToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // Set only after the last query credential. Later query additions would not be
@@ -211,7 +211,7 @@ namespace Mivaza.Net.Api
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
                     // A body that is itself a Stream is sent as raw bytes. Any other body is
                     // serialized as JSON with the shared serializer options.
-                    httpRequestMessageLocalVar.Content = ((object)body as System.IO.Stream) is System.IO.Stream stream
+                    httpRequestMessageLocalVar.Content = (object)body is System.IO.Stream stream
                                                        ? new StreamContent(stream)
                                                        : new StringContent(System.Text.Json.JsonSerializer.Serialize(body, _jsonSerializerOptions));
                     // Every credential attached to this request is collected here, so a throttled
@@ -249,10 +249,10 @@ namespace Mivaza.Net.Api
                     tokenApiKeyLocalVariableSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Net.Client.ApiKeyToken tokenApiKeyLocalVariableTo = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    Net.Client.ApiKeyToken tokenApiKeyLocalVariableToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
 
-                    tokenBaseLocalVars.Add(tokenApiKeyLocalVariableTo);
-                    tokenApiKeyLocalVariableTo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenBaseLocalVars.Add(tokenApiKeyLocalVariableToken);
+                    tokenApiKeyLocalVariableToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // RequestUri is fixed only after all query credentials are added. Any query
@@ -399,10 +399,10 @@ namespace Mivaza.Net.Api
                     tokenApiKeyLocalVariableSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Net.Client.ApiKeyToken tokenApiKeyLocalVariableTo = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    Net.Client.ApiKeyToken tokenApiKeyLocalVariableToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
 
-                    tokenBaseLocalVars.Add(tokenApiKeyLocalVariableTo);
-                    tokenApiKeyLocalVariableTo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenBaseLocalVars.Add(tokenApiKeyLocalVariableToken);
+                    tokenApiKeyLocalVariableToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // Fixed after all query credentials have been added to the collection.
