@@ -155,9 +155,9 @@ namespace Mivaza.Net.Api
                         // The body is read as a string while the response is still undisposed. The
                         // returned response object keeps this string after the using block
                         // disposes the HTTP response.
-                        var stringLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        var responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        var apiResponseLocalVar = new DownloadArtifactApiResponse(LoggerFactory.CreateLogger<DownloadArtifactApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, stringLocalVar, "/repos/{owner}/{repo}/actions/artifacts/{artifact_id}/zip", requestedAtLocalVar, _jsonSerializerOptions);
+                        var apiResponseLocalVar = new DownloadArtifactApiResponse(LoggerFactory.CreateLogger<DownloadArtifactApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/actions/artifacts/{artifact_id}/zip", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // The log hook runs before the event handlers, and both run before the
                         // rate-limit check. A handler that throws therefore skips the rate-limit
@@ -383,9 +383,9 @@ namespace Mivaza.Net.Api
                     {
                         // The body is buffered as a string before the response is disposed at the
                         // end of the block.
-                        var stringLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        var responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        var apiResponseLocalVar = new GenerateRepoApiResponse(LoggerFactory.CreateLogger<GenerateRepoApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, stringLocalVar, "/repos/{template_owner}/{template_repo}/generate", requestedAtLocalVar, _jsonSerializerOptions);
+                        var apiResponseLocalVar = new GenerateRepoApiResponse(LoggerFactory.CreateLogger<GenerateRepoApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{template_owner}/{template_repo}/generate", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // Logging comes before the events, and the rate-limit step comes last.
                         AfterGenerateRepoDefaultImplementation(apiResponseLocalVar, templateOwner, templateRepo, body);
@@ -589,9 +589,9 @@ namespace Mivaza.Net.Api
                     {
                         // The body is read fully before the response object is created, which can
                         // then deserialize from the string.
-                        var stringLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        var responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        var apiResponseLocalVar = new GetAnnotatedTagApiResponse(LoggerFactory.CreateLogger<GetAnnotatedTagApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, stringLocalVar, "/repos/{owner}/{repo}/git/tags/{sha}", requestedAtLocalVar, _jsonSerializerOptions);
+                        var apiResponseLocalVar = new GetAnnotatedTagApiResponse(LoggerFactory.CreateLogger<GetAnnotatedTagApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/git/tags/{sha}", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // The log hook runs before the events.
                         AfterGetAnnotatedTagDefaultImplementation(apiResponseLocalVar, owner, repo, sha);

@@ -10,8 +10,7 @@ using Environment = System.Environment;
 using HttpClient = System.Net.Http.HttpClient;
 using HttpClientHandler = System.Net.Http.HttpClientHandler;
 using HttpMethod = System.Net.Http.HttpMethod;
-using HttpRequest = System.Net.Http.HttpRequestMessage;
-using HttpResponse = System.Net.Http.HttpResponseMessage;
+using HttpRequestMessage = System.Net.Http.HttpRequestMessage;
 using HttpResponseMessage = System.Net.Http.HttpResponseMessage;
 using MediaTypeHeaderValue = System.Net.Http.Headers.MediaTypeHeaderValue;
 using MediaTypeWithQualityHeaderValue = System.Net.Http.Headers.MediaTypeWithQualityHeaderValue;
@@ -45,7 +44,7 @@ namespace Mivaza.Net.Api
                     // owner, repo or artifactId therefore throws ArgumentNullException, which is
                     // logged, passed to the error event and rethrown.
                     ValidateGetArtifact(owner, repo, artifactId);
-                    using var httpRequestMessageLocalVar = new HttpRequest();
+                    using var httpRequestMessageLocalVar = new HttpRequestMessage();
                     // BaseAddress must be set on the injected HttpClient. If it is null, the
                     // dereference throws NullReferenceException, and that goes through the same
                     // catch block as other failures.
@@ -112,9 +111,9 @@ namespace Mivaza.Net.Api
 
                     // Only JSON is requested. If SelectHeaderAccept returns null, no Accept header
                     // is added.
-                    var contentTypes = new string[] { "application/json" }
+                    var acceptLocalVars = new string[] { "application/json" }
 ;
-                    var acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(contentTypes);
+                    var acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(acceptLocalVars);
                     if (acceptLocalVar != null)
                         httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
@@ -250,7 +249,7 @@ namespace Mivaza.Net.Api
                 // A null owner or repo, or a name that is set to null, throws before any
                 // credential is fetched.
                 ValidateGetArtifacts(owner, repo, name);
-                using var httpRequestMessageLocalVar = new HttpRequest();
+                using var httpRequestMessageLocalVar = new HttpRequestMessage();
                 uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
                 uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
                 uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
@@ -310,9 +309,9 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenLocalVar1);
                     basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    var contentTypes = new string[] { "application/json" }
+                    var acceptLocalVars = new string[] { "application/json" }
 ;
-                    var acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(contentTypes);
+                    var acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(acceptLocalVars);
                     if (acceptLocalVar != null)
                         httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
@@ -434,7 +433,7 @@ namespace Mivaza.Net.Api
             try
             {
                 ValidateGetArtifactsOfRun(owner, repo, name);
-                using var httpRequestMessageLocalVar = new HttpRequest();
+                using var httpRequestMessageLocalVar = new HttpRequestMessage();
                 uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
                 uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
                 uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
@@ -489,9 +488,9 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenLocalVar1);
                     basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    var contentTypes = new string[] { "application/json" }
+                    var acceptLocalVars = new string[] { "application/json" }
 ;
-                    var acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(contentTypes);
+                    var acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(acceptLocalVars);
                     if (acceptLocalVar != null)
                         httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
@@ -605,7 +604,7 @@ namespace Mivaza.Net.Api
             try
             {
                 ValidateGetBlob(owner, repo, sha);
-                using var httpRequestMessageLocalVar = new HttpRequest();
+                using var httpRequestMessageLocalVar = new HttpRequestMessage();
                 uriBuilderLocalVar.Host = HttpClient.BaseAddress!.Host;
                 uriBuilderLocalVar.Port = HttpClient.BaseAddress.Port;
                 uriBuilderLocalVar.Scheme = HttpClient.BaseAddress.Scheme;
@@ -657,9 +656,9 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenLocalVar1);
                     basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    var contentTypes = new string[] { "application/json" }
+                    var acceptLocalVars = new string[] { "application/json" }
 ;
-                    var acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(contentTypes);
+                    var acceptLocalVar = Mivaza.Net.Client.ClientUtils.SelectHeaderAccept(acceptLocalVars);
                     if (acceptLocalVar != null)
                         httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
 

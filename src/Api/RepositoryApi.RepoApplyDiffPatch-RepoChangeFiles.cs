@@ -66,9 +66,9 @@ namespace Mivaza.Net.Api
                     // put all of them into rate limiting, not just the one the server objected to.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyXGITEAOTPTokenLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyXGITEAOTPTokenLocalVar);
-                    apiKeyXGITEAOTPTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyXMIVAZAOTPTokenLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyXMIVAZAOTPTokenLocalVar);
+                    apiKeyXMIVAZAOTPTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken apiKeyAuthorizationTokenLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyAuthorizationTokenLocalVar);
                     apiKeyAuthorizationTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
@@ -264,9 +264,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyXGITEAOTPTokenLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyXGITEAOTPTokenLocalVar);
-                    apiKeyXGITEAOTPTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyXMIVAZAOTPTokenLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyXMIVAZAOTPTokenLocalVar);
+                    apiKeyXMIVAZAOTPTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken apiKeyAuthorizationTokenLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyAuthorizationTokenLocalVar);
                     apiKeyAuthorizationTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
@@ -429,9 +429,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyXGITEAOTPTokenLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyXGITEAOTPTokenLocalVar);
-                    apiKeyXGITEAOTPTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyXMIVAZAOTPTokenLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyXMIVAZAOTPTokenLocalVar);
+                    apiKeyXMIVAZAOTPTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken apiKeyAuthorizationTokenLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyAuthorizationTokenLocalVar);
                     apiKeyAuthorizationTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);

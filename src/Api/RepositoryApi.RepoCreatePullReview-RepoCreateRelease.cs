@@ -117,12 +117,12 @@ namespace Mivaza.Net.Api
                     // RequestUri is fixed only after the last query token has been added. Any
                     // query token applied after this line would not reach the request.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
-                    BasicToken token_5 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(token_5);
+                    BasicToken token_Basic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(token_Basic);
 
                     // The basic token is applied after RequestUri is set. It only touches headers,
                     // so it does not depend on the query.
-                    token_5.UseInHeader(httpRequestMessageLocalVar, "");
+                    token_Basic.UseInHeader(httpRequestMessageLocalVar, "");
                     string contentTypeHeaderLocalVar = ClientUtils.SelectHeaderContentType(new string[]
                         {
                             "application/json",
@@ -349,10 +349,10 @@ namespace Mivaza.Net.Api
                     // Set only after all three query tokens have been merged into the builder's
                     // query.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
-                    BasicToken token_5 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(token_5);
+                    BasicToken token_Basic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(token_Basic);
 
-                    token_5.UseInHeader(httpRequestMessageLocalVar, "");
+                    token_Basic.UseInHeader(httpRequestMessageLocalVar, "");
                     string contentTypeHeaderLocalVar = ClientUtils.SelectHeaderContentType(new string[]
                         {
                             "application/json",
@@ -557,10 +557,10 @@ namespace Mivaza.Net.Api
                     querytoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
-                    BasicToken token_5 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(token_5);
+                    BasicToken token_Basic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(token_Basic);
 
-                    token_5.UseInHeader(httpRequestMessageLocalVar, "");
+                    token_Basic.UseInHeader(httpRequestMessageLocalVar, "");
                     // Only JSON is offered for this endpoint, unlike the review calls, which also
                     // list text/plain.
                     string contentTypeHeaderLocalVar = ClientUtils.SelectHeaderContentType(new string[]

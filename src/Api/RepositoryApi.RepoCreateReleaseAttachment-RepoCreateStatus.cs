@@ -72,12 +72,12 @@ namespace Mivaza.Net.Api
 
                     var multipartContentLocalVar = new MultipartFormDataContent();
                     httpRequestMessageLocalVar.Content = multipartContentLocalVar;
-                    var multipartFormDataContentLocalVar = new System.Collections.Generic.List<KeyValuePair<string, string>>();
+                    var formParameterLocalVars = new System.Collections.Generic.List<KeyValuePair<string, string>>();
 
                     // The form part is built from an empty list, so it adds no fields. The file,
                     // when given, becomes a second part of the multipart body, the form field
                     // "attachment" with the name as its file name.
-                    multipartContentLocalVar.Add(new FormUrlEncodedContent(multipartFormDataContentLocalVar));
+                    multipartContentLocalVar.Add(new FormUrlEncodedContent(formParameterLocalVars));
                     // Without an attachment the request carries only the empty form part.
                     if (attachment.IsSet)
                     {

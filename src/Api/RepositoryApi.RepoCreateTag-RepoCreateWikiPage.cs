@@ -105,9 +105,9 @@ namespace Mivaza.Net.Api
                     // Every credential added to this request is kept here, so that a 429 can pause
                     // all of them together.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
-                    ApiKeyToken tokenApiKeyXGITEAOTHeader = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTHeader);
-                    tokenApiKeyXGITEAOTHeader.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyXMivazaOtpHeader = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyXMivazaOtpHeader);
+                    tokenApiKeyXMivazaOtpHeader.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenApiKeyAuthorizationHeader = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationHeader);
                     tokenApiKeyAuthorizationHeader.UseInHeader(httpRequestMessageLocalVar);
@@ -295,9 +295,9 @@ namespace Mivaza.Net.Api
                     // Collects every credential used, so that a 429 response can pause each of
                     // them.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
-                    ApiKeyToken tokenApiKeyXGITEAOTHeader = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTHeader);
-                    tokenApiKeyXGITEAOTHeader.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyXMivazaOtpHeader = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyXMivazaOtpHeader);
+                    tokenApiKeyXMivazaOtpHeader.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenApiKeyAuthorizationHeader = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationHeader);
                     tokenApiKeyAuthorizationHeader.UseInHeader(httpRequestMessageLocalVar);
@@ -476,9 +476,9 @@ namespace Mivaza.Net.Api
 
                     // Tracks every credential used, so a 429 can pause all of them.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
-                    ApiKeyToken tokenApiKeyXGITEAOTHeader = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTHeader);
-                    tokenApiKeyXGITEAOTHeader.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyXMivazaOtpHeader = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyXMivazaOtpHeader);
+                    tokenApiKeyXMivazaOtpHeader.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenApiKeyAuthorizationHeader = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationHeader);
                     tokenApiKeyAuthorizationHeader.UseInHeader(httpRequestMessageLocalVar);

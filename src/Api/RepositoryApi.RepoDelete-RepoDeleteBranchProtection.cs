@@ -96,10 +96,10 @@ namespace Mivaza.Net.Api
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
 
-                    Client.ApiKeyToken tokenSudoLocalVar2 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenSudoLocalVar2);
+                    Client.ApiKeyToken tokenSudoQueryLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoQueryLocalVar);
 
-                    tokenSudoLocalVar2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenSudoQueryLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
 
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
@@ -302,10 +302,10 @@ namespace Mivaza.Net.Api
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
 
-                    Client.ApiKeyToken tokenSudoLocalVar2 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenSudoLocalVar2);
+                    Client.ApiKeyToken tokenSudoQueryLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoQueryLocalVar);
 
-                    tokenSudoLocalVar2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenSudoQueryLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
 
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
@@ -485,10 +485,10 @@ namespace Mivaza.Net.Api
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
 
-                    Client.ApiKeyToken tokenSudoLocalVar2 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenSudoLocalVar2);
+                    Client.ApiKeyToken tokenSudoQueryLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoQueryLocalVar);
 
-                    tokenSudoLocalVar2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenSudoQueryLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
 
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
@@ -664,10 +664,10 @@ namespace Mivaza.Net.Api
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
 
-                    Client.ApiKeyToken tokenSudoLocalVar2 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenSudoLocalVar2);
+                    Client.ApiKeyToken tokenSudoQueryLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoQueryLocalVar);
 
-                    tokenSudoLocalVar2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenSudoQueryLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
 
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 

@@ -70,9 +70,9 @@ namespace Mivaza.Net.Api
 
                     // Header tokens are applied straight to the request message and do not affect
                     // the URI.
-                    ApiKeyToken apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
+                    ApiKeyToken apiKeyTokenLocalVarX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    apiKeyTokenLocalVarX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarX_MIVAZA_OTP);
                     ApiKeyToken apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     apiKeyTokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
@@ -85,10 +85,10 @@ namespace Mivaza.Net.Api
                     // builder only once, after the last query token.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAccess_token);
-                    ApiKeyToken apiKeyTokenLocalVarSudo2 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    apiKeyTokenLocalVarSudo2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVarSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    apiKeyTokenLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarSudo2);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarSudoQuery);
                     ApiKeyToken apiKeyTokenLocalVarToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     apiKeyTokenLocalVarToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -260,9 +260,9 @@ namespace Mivaza.Net.Api
                         : new StringContent(JsonSerializer.Serialize(body, _jsonSerializerOptions));
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
+                    ApiKeyToken apiKeyTokenLocalVarX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    apiKeyTokenLocalVarX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarX_MIVAZA_OTP);
                     ApiKeyToken apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     apiKeyTokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
@@ -275,10 +275,10 @@ namespace Mivaza.Net.Api
                     // of them.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAccess_token);
-                    ApiKeyToken apiKeyTokenLocalVarSudo2 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    apiKeyTokenLocalVarSudo2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVarSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    apiKeyTokenLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarSudo2);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarSudoQuery);
                     ApiKeyToken apiKeyTokenLocalVarToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     apiKeyTokenLocalVarToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -446,9 +446,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
+                    ApiKeyToken apiKeyTokenLocalVarX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    apiKeyTokenLocalVarX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarX_MIVAZA_OTP);
                     ApiKeyToken apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     apiKeyTokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
@@ -461,10 +461,10 @@ namespace Mivaza.Net.Api
                     // them.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAccess_token);
-                    ApiKeyToken apiKeyTokenLocalVarSudo2 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    apiKeyTokenLocalVarSudo2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVarSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    apiKeyTokenLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarSudo2);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarSudoQuery);
                     ApiKeyToken apiKeyTokenLocalVarToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     apiKeyTokenLocalVarToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -602,9 +602,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
+                    ApiKeyToken apiKeyTokenLocalVarX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    apiKeyTokenLocalVarX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarX_MIVAZA_OTP);
                     ApiKeyToken apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     apiKeyTokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
@@ -617,10 +617,10 @@ namespace Mivaza.Net.Api
                     // them.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAccess_token);
-                    ApiKeyToken apiKeyTokenLocalVarSudo2 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    apiKeyTokenLocalVarSudo2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVarSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    apiKeyTokenLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarSudo2);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarSudoQuery);
                     ApiKeyToken apiKeyTokenLocalVarToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     apiKeyTokenLocalVarToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();

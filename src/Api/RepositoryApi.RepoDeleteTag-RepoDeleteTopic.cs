@@ -135,29 +135,29 @@ namespace Mivaza.Net.Api
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
                     // Header credentials are attached first. They go straight onto the request
                     // message and do not touch the URI.
-                    var tokenAuthorization_x2DGITEA_x2DOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorization_x2DGITEA_x2DOTPLocalVar);
-                    tokenAuthorization_x2DGITEA_x2DOTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    var tokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenX_MIVAZA_OTPLocalVar);
+                    tokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
                     var tokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorizationLocalVar);
                     tokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    var tokenAuthorizationSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationSudoLocalVar);
-                    tokenAuthorizationSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    var tokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoLocalVar);
+                    tokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
                     // Query is reassigned after each query credential so the builder always
                     // reflects everything collected so far. Moving these lines below the
                     // RequestUri assignment would leave those credentials out of the sent URI.
-                    var tokenAuthorizationAccess_x5Ftoken1LocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationAccess_x5Ftoken1LocalVar);
-                    tokenAuthorizationAccess_x5Ftoken1LocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    var tokenAccess_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenAccess_tokenLocalVar);
+                    tokenAccess_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    var tokenAuthorizationSudo1LocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationSudo1LocalVar);
-                    tokenAuthorizationSudo1LocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    var tokenSudoQueryLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoQueryLocalVar);
+                    tokenSudoQueryLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    var tokenAuthorizationTokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationTokenLocalVar);
-                    tokenAuthorizationTokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    var tokenTokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenTokenLocalVar);
+                    tokenTokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     // RequestUri is fixed only after all three query credentials have been folded
                     // in. Any later change to the builder has no effect on the request.
@@ -165,9 +165,9 @@ namespace Mivaza.Net.Api
                     // The basic credential is fetched with an empty key and applied as a header
                     // after the URI is set. It is still added to the list so that it is also rate
                     // limited on a 429.
-                    var tokenAuthentication_x3DPersonalLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthentication_x3DPersonalLocalVar);
-                    tokenAuthentication_x3DPersonalLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+                    var tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenBasicLocalVar);
+                    tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("DELETE");
 
@@ -388,35 +388,35 @@ namespace Mivaza.Net.Api
                     // Collecting every credential here lets a 429 response rate limit all of them
                     // together.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
-                    var tokenAuthorization_x2DGITEA_x2DOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorization_x2DGITEA_x2DOTPLocalVar);
-                    tokenAuthorization_x2DGITEA_x2DOTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    var tokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenX_MIVAZA_OTPLocalVar);
+                    tokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
                     var tokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorizationLocalVar);
                     tokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    var tokenAuthorizationSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationSudoLocalVar);
-                    tokenAuthorizationSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    var tokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoLocalVar);
+                    tokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
                     // After each query credential, the collection is written back to the builder
                     // so the next one builds on it.
-                    var tokenAuthorizationAccess_x5Ftoken1LocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationAccess_x5Ftoken1LocalVar);
-                    tokenAuthorizationAccess_x5Ftoken1LocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    var tokenAccess_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenAccess_tokenLocalVar);
+                    tokenAccess_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    var tokenAuthorizationSudo1LocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationSudo1LocalVar);
-                    tokenAuthorizationSudo1LocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    var tokenSudoQueryLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoQueryLocalVar);
+                    tokenSudoQueryLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    var tokenAuthorizationTokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationTokenLocalVar);
-                    tokenAuthorizationTokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    var tokenTokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenTokenLocalVar);
+                    tokenTokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     // From this point the URI is fixed. Credentials applied afterwards must go in
                     // headers.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
-                    var tokenAuthentication_x3DPersonalLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthentication_x3DPersonalLocalVar);
-                    tokenAuthentication_x3DPersonalLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+                    var tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenBasicLocalVar);
+                    tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("DELETE");
 
@@ -623,32 +623,32 @@ namespace Mivaza.Net.Api
                     // Every fetched credential is tracked so that a 429 response can rate limit
                     // all of them.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
-                    var tokenAuthorization_x2DGITEA_x2DOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorization_x2DGITEA_x2DOTPLocalVar);
-                    tokenAuthorization_x2DGITEA_x2DOTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    var tokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenX_MIVAZA_OTPLocalVar);
+                    tokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
                     var tokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorizationLocalVar);
                     tokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    var tokenAuthorizationSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationSudoLocalVar);
-                    tokenAuthorizationSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    var tokenAuthorizationAccess_x5Ftoken1LocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationAccess_x5Ftoken1LocalVar);
-                    tokenAuthorizationAccess_x5Ftoken1LocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    var tokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoLocalVar);
+                    tokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    var tokenAccess_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenAccess_tokenLocalVar);
+                    tokenAccess_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    var tokenAuthorizationSudo1LocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationSudo1LocalVar);
-                    tokenAuthorizationSudo1LocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    var tokenSudoQueryLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoQueryLocalVar);
+                    tokenSudoQueryLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    var tokenAuthorizationTokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationTokenLocalVar);
-                    tokenAuthorizationTokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    var tokenTokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenTokenLocalVar);
+                    tokenTokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     // The URI is fixed only after all query credentials have been added.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
-                    var tokenAuthentication_x3DPersonalLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthentication_x3DPersonalLocalVar);
-                    tokenAuthentication_x3DPersonalLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+                    var tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenBasicLocalVar);
+                    tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("DELETE");
 
@@ -855,33 +855,33 @@ namespace Mivaza.Net.Api
 
                     // All credentials are collected so that they share the rate limit on a 429.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
-                    var tokenAuthorization_x2DGITEA_x2DOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorization_x2DGITEA_x2DOTPLocalVar);
-                    tokenAuthorization_x2DGITEA_x2DOTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    var tokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenX_MIVAZA_OTPLocalVar);
+                    tokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
                     var tokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorizationLocalVar);
                     tokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    var tokenAuthorizationSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationSudoLocalVar);
-                    tokenAuthorizationSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    var tokenAuthorizationAccess_x5Ftoken1LocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationAccess_x5Ftoken1LocalVar);
-                    tokenAuthorizationAccess_x5Ftoken1LocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    var tokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoLocalVar);
+                    tokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    var tokenAccess_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenAccess_tokenLocalVar);
+                    tokenAccess_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    var tokenAuthorizationSudo1LocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationSudo1LocalVar);
-                    tokenAuthorizationSudo1LocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    var tokenSudoQueryLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenSudoQueryLocalVar);
+                    tokenSudoQueryLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    var tokenAuthorizationTokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthorizationTokenLocalVar);
-                    tokenAuthorizationTokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    var tokenTokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenTokenLocalVar);
+                    tokenTokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     // The request URI is set once all query credentials are present in the
                     // builder.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
-                    var tokenAuthentication_x3DPersonalLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAuthentication_x3DPersonalLocalVar);
-                    tokenAuthentication_x3DPersonalLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+                    var tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenBasicLocalVar);
+                    tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("DELETE");
 

@@ -131,10 +131,10 @@ namespace Mivaza.Net.Api
                     // far.
                     tokenLocalVarAccess_Token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudoUnderscore = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenLocalVarSudoUnderscore);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudoQuery = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenLocalVarSudoQuery);
 
-                    tokenLocalVarSudoUnderscore.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     Mivaza.Net.Client.ApiKeyToken tokenLocalVarToken = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarToken);
@@ -333,10 +333,10 @@ namespace Mivaza.Net.Api
                     // from the final URI.
                     tokenLocalVarAccess_Token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudoUnderscore = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenLocalVarSudoUnderscore);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudoQuery = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenLocalVarSudoQuery);
 
-                    tokenLocalVarSudoUnderscore.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     Mivaza.Net.Client.ApiKeyToken tokenLocalVarToken = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarToken);
@@ -489,10 +489,10 @@ namespace Mivaza.Net.Api
                     // Query is rebuilt after each query-string token so the URI keeps all of them.
                     tokenLocalVarAccess_Token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudoUnderscore = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenLocalVarSudoUnderscore);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudoQuery = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenLocalVarSudoQuery);
 
-                    tokenLocalVarSudoUnderscore.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    tokenLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     Mivaza.Net.Client.ApiKeyToken tokenLocalVarToken = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarToken);

@@ -94,10 +94,10 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
 
-                var apiKeyLocalVarSudo1 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyLocalVarSudo1);
+                var apiKeyLocalVarSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyLocalVarSudoQuery);
 
-                apiKeyLocalVarSudo1.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                apiKeyLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
 
@@ -263,10 +263,10 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
 
-                var apiKeyLocalVarSudo1 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyLocalVarSudo1);
+                var apiKeyLocalVarSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyLocalVarSudoQuery);
 
-                apiKeyLocalVarSudo1.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                apiKeyLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
 
@@ -434,10 +434,10 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
 
-                var apiKeyLocalVarSudo1 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyLocalVarSudo1);
+                var apiKeyLocalVarSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyLocalVarSudoQuery);
 
-                apiKeyLocalVarSudo1.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                apiKeyLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
 
@@ -599,10 +599,10 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
 
-                var apiKeyLocalVarSudo1 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyLocalVarSudo1);
+                var apiKeyLocalVarSudoQuery = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyLocalVarSudoQuery);
 
-                apiKeyLocalVarSudo1.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                apiKeyLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
 

@@ -63,9 +63,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyHeaderXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyHeaderXGITEAOTP);
-                    tokenApiKeyHeaderXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyHeaderXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyHeaderXMIVAZAOTP);
+                    tokenApiKeyHeaderXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenApiKeyHeaderAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyHeaderAuthorization);
                     tokenApiKeyHeaderAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -116,9 +116,9 @@ namespace Mivaza.Net.Api
                         // The body is read in full as a string before the response is disposed at
                         // the end of this block, so the response object keeps the text after the
                         // HTTP message is gone.
-                        string formattedLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        RepoGetContentsApiResponse apiResponseLocalVar = new RepoGetContentsApiResponse(LoggerFactory.CreateLogger<RepoGetContentsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, formattedLocalVar, "/repos/{owner}/{repo}/contents/{filepath}", requestedAtLocalVar, _jsonSerializerOptions);
+                        RepoGetContentsApiResponse apiResponseLocalVar = new RepoGetContentsApiResponse(LoggerFactory.CreateLogger<RepoGetContentsApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/contents/{filepath}", requestedAtLocalVar, _jsonSerializerOptions);
                         // The default after-hook logs before any subscribers run, so timing and
                         // status appear in the log even if an event handler throws.
                         AfterRepoGetContentsDefaultImplementation(apiResponseLocalVar, owner, repo, filepath, varRef);
@@ -235,9 +235,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyHeaderXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyHeaderXGITEAOTP);
-                    tokenApiKeyHeaderXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyHeaderXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyHeaderXMIVAZAOTP);
+                    tokenApiKeyHeaderXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenApiKeyHeaderAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyHeaderAuthorization);
                     tokenApiKeyHeaderAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -275,9 +275,9 @@ namespace Mivaza.Net.Api
 
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
-                        string formattedLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        RepoGetContentsListApiResponse apiResponseLocalVar = new RepoGetContentsListApiResponse(LoggerFactory.CreateLogger<RepoGetContentsListApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, formattedLocalVar, "/repos/{owner}/{repo}/contents", requestedAtLocalVar, _jsonSerializerOptions);
+                        RepoGetContentsListApiResponse apiResponseLocalVar = new RepoGetContentsListApiResponse(LoggerFactory.CreateLogger<RepoGetContentsListApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/contents", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterRepoGetContentsListDefaultImplementation(apiResponseLocalVar, owner, repo, varRef);
 
                         Events.ExecuteOnRepoGetContentsList(apiResponseLocalVar);
@@ -386,9 +386,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyHeaderXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyHeaderXGITEAOTP);
-                    tokenApiKeyHeaderXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyHeaderXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyHeaderXMIVAZAOTP);
+                    tokenApiKeyHeaderXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenApiKeyHeaderAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyHeaderAuthorization);
                     tokenApiKeyHeaderAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -422,9 +422,9 @@ namespace Mivaza.Net.Api
 
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
-                        string formattedLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        RepoGetEditorConfigApiResponse apiResponseLocalVar = new RepoGetEditorConfigApiResponse(LoggerFactory.CreateLogger<RepoGetEditorConfigApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, formattedLocalVar, "/repos/{owner}/{repo}/editorconfig/{filepath}", requestedAtLocalVar, _jsonSerializerOptions);
+                        RepoGetEditorConfigApiResponse apiResponseLocalVar = new RepoGetEditorConfigApiResponse(LoggerFactory.CreateLogger<RepoGetEditorConfigApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/editorconfig/{filepath}", requestedAtLocalVar, _jsonSerializerOptions);
                         AfterRepoGetEditorConfigDefaultImplementation(apiResponseLocalVar, owner, repo, filepath, varRef);
 
                         Events.ExecuteOnRepoGetEditorConfig(apiResponseLocalVar);
