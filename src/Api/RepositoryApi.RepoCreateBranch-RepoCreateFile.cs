@@ -65,7 +65,7 @@ public sealed partial class RepositoryApi : IRepositoryApi
                 {
                     // A Stream value is sent as raw bytes. Anything else is serialized to JSON
                     // with the shared serializer options.
-                    httpRequestMessageLocalVar.Content = (body.Value as object) is Stream bodyStreamLocalVar ? new StreamContent(bodyStreamLocalVar) : (HttpContent)new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                    httpRequestMessageLocalVar.Content = (body.Value as object) is Stream bodyStreamLocalVar ? new StreamContent(bodyStreamLocalVar) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                 }
 
                 // Every token used for this request is collected here, so that a 429 reply can
@@ -279,7 +279,7 @@ public sealed partial class RepositoryApi : IRepositoryApi
                 if (body.IsSet)
                 {
                     // A Stream body is sent raw. Anything else is serialized as JSON.
-                    httpRequestMessageLocalVar.Content = (body.Value as object) is Stream bodyStreamLocalVar ? new StreamContent(bodyStreamLocalVar) : (HttpContent)new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                    httpRequestMessageLocalVar.Content = (body.Value as object) is Stream bodyStreamLocalVar ? new StreamContent(bodyStreamLocalVar) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                 }
 
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
@@ -466,7 +466,7 @@ public sealed partial class RepositoryApi : IRepositoryApi
                 System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(string.Empty);
                 // The body is always attached, because validation already rejected null. A Stream
                 // is sent raw, and anything else is sent as JSON.
-                httpRequestMessageLocalVar.Content = (body as object) is Stream bodyStreamLocalVar ? new StreamContent(bodyStreamLocalVar) : (HttpContent)new StringContent(JsonSerializer.Serialize(body, _jsonSerializerOptions));
+                httpRequestMessageLocalVar.Content = (body as object) is Stream bodyStreamLocalVar ? new StreamContent(bodyStreamLocalVar) : new StringContent(JsonSerializer.Serialize(body, _jsonSerializerOptions));
 
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 

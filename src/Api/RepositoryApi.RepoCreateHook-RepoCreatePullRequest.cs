@@ -67,28 +67,26 @@ namespace Mivaza.Net.Api
                     // Every token fetched for this request is kept here, so a 429 response can put
                     // all of them into rate limiting together.
                     List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
-                    // The provider result is cast directly. If it returns another token type, the
-                    // InvalidCastException is logged and rethrown by the catch below.
-                    Mivaza.Net.Client.ApiKeyToken tokenX_MIVAZA_OTP_BaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenX_MIVAZA_OTP_BaseLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP_BaseLocalVar);
                     tokenX_MIVAZA_OTP_BaseLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenAuthorizationBaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenAuthorizationBaseLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorizationBaseLocalVar);
                     tokenAuthorizationBaseLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenSudoBaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenSudoBaseLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenSudoBaseLocalVar);
                     tokenSudoBaseLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenAccess_token_BaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenAccess_token_BaseLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAccess_token_BaseLocalVar);
                     tokenAccess_token_BaseLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // The query is rebuilt after each query token, so the builder always reflects
                     // every entry added so far.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenSudo_BaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenSudo_BaseLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenSudo_BaseLocalVar);
                     tokenSudo_BaseLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenToken_BaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenToken_BaseLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenToken_BaseLocalVar);
                     tokenToken_BaseLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -99,7 +97,7 @@ namespace Mivaza.Net.Api
 
                     // The basic token writes a header, not the URI, so it can be applied after
                     // RequestUri is fixed.
-                    Mivaza.Net.Client.BasicToken tokenBasicLocalVar = (Mivaza.Net.Client.BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenBasicLocalVar);
                     tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -275,26 +273,26 @@ namespace Mivaza.Net.Api
                         : httpRequestMessageLocalVar.Content = new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
-                    Mivaza.Net.Client.ApiKeyToken tokenX_MIVAZA_OTP_BaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenX_MIVAZA_OTP_BaseLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP_BaseLocalVar);
                     tokenX_MIVAZA_OTP_BaseLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenAuthorizationBaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenAuthorizationBaseLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorizationBaseLocalVar);
                     tokenAuthorizationBaseLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenSudoBaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenSudoBaseLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenSudoBaseLocalVar);
                     tokenSudoBaseLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenAccess_token_BaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenAccess_token_BaseLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAccess_token_BaseLocalVar);
                     tokenAccess_token_BaseLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // The query is rebuilt after each token, so each later token sees the entries
                     // added before it.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenSudo_BaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenSudo_BaseLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenSudo_BaseLocalVar);
                     tokenSudo_BaseLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenToken_BaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenToken_BaseLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenToken_BaseLocalVar);
                     tokenToken_BaseLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -302,7 +300,7 @@ namespace Mivaza.Net.Api
                     // RequestUri is set once all query tokens are in place.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    Mivaza.Net.Client.BasicToken tokenBasicLocalVar = (Mivaza.Net.Client.BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenBasicLocalVar);
                     tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -451,25 +449,25 @@ namespace Mivaza.Net.Api
                         : httpRequestMessageLocalVar.Content = new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
-                    Mivaza.Net.Client.ApiKeyToken tokenX_MIVAZA_OTP_BaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenX_MIVAZA_OTP_BaseLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP_BaseLocalVar);
                     tokenX_MIVAZA_OTP_BaseLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenAuthorizationBaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenAuthorizationBaseLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAuthorizationBaseLocalVar);
                     tokenAuthorizationBaseLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenSudoBaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenSudoBaseLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenSudoBaseLocalVar);
                     tokenSudoBaseLocalVar.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenAccess_token_BaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenAccess_token_BaseLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenAccess_token_BaseLocalVar);
                     tokenAccess_token_BaseLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // Rebuilding the query after each token keeps all earlier entries in the URI.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenSudo_BaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenSudo_BaseLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenSudo_BaseLocalVar);
                     tokenSudo_BaseLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenToken_BaseLocalVar = (Mivaza.Net.Client.ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenToken_BaseLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenToken_BaseLocalVar);
                     tokenToken_BaseLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -477,7 +475,7 @@ namespace Mivaza.Net.Api
                     // The URI is fixed only after the last query token is added.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    Mivaza.Net.Client.BasicToken tokenBasicLocalVar = (Mivaza.Net.Client.BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.BasicToken tokenBasicLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenBasicLocalVar);
                     tokenBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 

@@ -412,7 +412,7 @@ namespace Mivaza.Net.Api
                         // serialized to JSON with the client's serializer options.
                         Stream bodyStreamLocalVar = (body.Value as object) as Stream;
                         httpRequestMessageLocalVar.Content = (bodyStreamLocalVar != null)
-                        ? (HttpContent)new StreamContent(bodyStreamLocalVar)
+                        ? new StreamContent(bodyStreamLocalVar)
                         : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     }
 

@@ -38,13 +38,13 @@ namespace Mivaza.Net.Api
                     // matched in their escaped "%7B...%7D" form. Each value is escaped once with
                     // EscapeDataString, so an owner of "a b" becomes "a%20b", and a "/" in the
                     // value cannot add a path segment.
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bowner%7D", System.Uri.EscapeDataString(((object)owner).ToString()));
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Brepo%7D", System.Uri.EscapeDataString(((object)repo).ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bowner%7D", System.Uri.EscapeDataString(owner.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Brepo%7D", System.Uri.EscapeDataString(repo.ToString()));
                     uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bindex%7D", System.Uri.EscapeDataString(index.ToString()));
                     // diffType sits after the dot in the last segment, so "diff" yields
                     // ".../pulls/5.diff". Validation only checks it for null, so the server
                     // decides which values it accepts.
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BdiffType%7D", System.Uri.EscapeDataString(((object)diffType).ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7BdiffType%7D", System.Uri.EscapeDataString(diffType.ToString()));
                     // Parsing an empty string gives an empty collection whose ToString builds an
                     // encoded query. Credential tokens added later share this same collection.
                     System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(string.Empty);
@@ -257,15 +257,15 @@ namespace Mivaza.Net.Api
                     // Same base path handling as above, for example
                     // "/api/v1/repos/{owner}/{repo}".
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/repos/{owner}/{repo}" : HttpClient.BaseAddress.AbsolutePath + "/repos/{owner}/{repo}";
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bowner%7D", System.Uri.EscapeDataString(((object)owner).ToString()));
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Brepo%7D", System.Uri.EscapeDataString(((object)repo).ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bowner%7D", System.Uri.EscapeDataString(owner.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Brepo%7D", System.Uri.EscapeDataString(repo.ToString()));
                     System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(string.Empty);
 
                     // A body that is already a Stream is sent as-is. Any other value is serialised
                     // as JSON with the shared options. When the body is unset, Content stays null.
                     if (body.IsSet)
                         httpRequestMessageLocalVar.Content = (body.Value as object as System.IO.Stream) != null
-                           ? (System.Net.Http.HttpContent)new System.Net.Http.StreamContent(body.Value as object as System.IO.Stream)
+                           ? new System.Net.Http.StreamContent(body.Value as object as System.IO.Stream)
                            : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     // Credentials for this request are gathered here, so a 429 response can rate
@@ -474,18 +474,18 @@ namespace Mivaza.Net.Api
                     // A branch name with "/" is escaped into a single segment by the replacement
                     // below, so "release/1" stays one path segment.
                     uriBuilderLocalVar.Path = HttpClient.BaseAddress.AbsolutePath == "/" ? "/repos/{owner}/{repo}/branch_protections/{name}" : HttpClient.BaseAddress.AbsolutePath + "/repos/{owner}/{repo}/branch_protections/{name}";
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bowner%7D", System.Uri.EscapeDataString(((object)owner).ToString()));
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Brepo%7D", System.Uri.EscapeDataString(((object)repo).ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bowner%7D", System.Uri.EscapeDataString(owner.ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Brepo%7D", System.Uri.EscapeDataString(repo.ToString()));
                     // Escaping keeps the branch name inside its own segment rather than splitting
                     // the route.
-                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bname%7D", System.Uri.EscapeDataString(((object)name).ToString()));
+                    uriBuilderLocalVar.Path = uriBuilderLocalVar.Path.Replace("%7Bname%7D", System.Uri.EscapeDataString(name.ToString()));
                     System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(string.Empty);
 
                     // A Stream body is passed through unchanged, and anything else is serialised
                     // to JSON. No content is attached when the body is unset.
                     if (body.IsSet)
                         httpRequestMessageLocalVar.Content = (body.Value as object as System.IO.Stream) != null
-                           ? (System.Net.Http.HttpContent)new System.Net.Http.StreamContent(body.Value as object as System.IO.Stream)
+                           ? new System.Net.Http.StreamContent(body.Value as object as System.IO.Stream)
                            : new System.Net.Http.StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     System.Collections.Generic.List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new System.Collections.Generic.List<Mivaza.Net.Client.TokenBase>();

@@ -109,21 +109,19 @@ namespace Mivaza.Net.Api
                     // all of them into rate-limit back-off together.
                     List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
 
-                    // The provider result is cast to ApiKeyToken. A provider that returns another
-                    // type makes the cast throw, which ends in the catch block.
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarX_Mivaza_OTP = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarX_Mivaza_OTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarX_Mivaza_OTP);
 
                     tokenLocalVarX_Mivaza_OTP.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarAuthorization = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarAuthorization = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarAuthorization);
 
                     tokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudo = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudo = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarSudo);
 
                     tokenLocalVarSudo.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarAccess_Token = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarAccess_Token = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarAccess_Token);
 
                     // Query-string tokens write into the shared collection. The builder's Query is
@@ -131,12 +129,12 @@ namespace Mivaza.Net.Api
                     // far.
                     tokenLocalVarAccess_Token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudoQuery = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudoQuery = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarSudoQuery);
 
                     tokenLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarToken = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarToken = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarToken);
 
                     tokenLocalVarToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
@@ -146,7 +144,7 @@ namespace Mivaza.Net.Api
                     // parameters are included. The basic token that follows only sets a header, so
                     // it does not need the URI rebuilt.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
-                    Mivaza.Net.Client.BasicToken tokenLocalVarBasic = (Mivaza.Net.Client.BasicToken)await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.BasicToken tokenLocalVarBasic = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarBasic);
 
                     tokenLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
@@ -314,31 +312,31 @@ namespace Mivaza.Net.Api
                     // response.
                     List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
 
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarX_Mivaza_OTP = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarX_Mivaza_OTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarX_Mivaza_OTP);
 
                     tokenLocalVarX_Mivaza_OTP.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarAuthorization = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarAuthorization = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarAuthorization);
 
                     tokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudo = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudo = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarSudo);
 
                     tokenLocalVarSudo.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarAccess_Token = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarAccess_Token = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarAccess_Token);
 
                     // Query is refreshed after each query-string token so none of them is lost
                     // from the final URI.
                     tokenLocalVarAccess_Token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudoQuery = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudoQuery = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarSudoQuery);
 
                     tokenLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarToken = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarToken = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarToken);
 
                     tokenLocalVarToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
@@ -346,7 +344,7 @@ namespace Mivaza.Net.Api
 
                     // The URI is fixed here, after all query-string tokens have been applied.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
-                    Mivaza.Net.Client.BasicToken tokenLocalVarBasic = (Mivaza.Net.Client.BasicToken)await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.BasicToken tokenLocalVarBasic = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarBasic);
 
                     tokenLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
@@ -471,30 +469,30 @@ namespace Mivaza.Net.Api
                     // Every token used here is recorded for back-off on 429.
                     List<Mivaza.Net.Client.TokenBase> tokenBaseLocalVars = new List<Mivaza.Net.Client.TokenBase>();
 
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarX_Mivaza_OTP = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarX_Mivaza_OTP = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarX_Mivaza_OTP);
 
                     tokenLocalVarX_Mivaza_OTP.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarAuthorization = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarAuthorization = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarAuthorization);
 
                     tokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudo = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudo = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarSudo);
 
                     tokenLocalVarSudo.UseInHeader(httpRequestMessageLocalVar);
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarAccess_Token = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarAccess_Token = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarAccess_Token);
 
                     // Query is rebuilt after each query-string token so the URI keeps all of them.
                     tokenLocalVarAccess_Token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudoQuery = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarSudoQuery = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarSudoQuery);
 
                     tokenLocalVarSudoQuery.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarToken = (Mivaza.Net.Client.ApiKeyToken)await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.ApiKeyToken tokenLocalVarToken = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarToken);
 
                     tokenLocalVarToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
@@ -502,7 +500,7 @@ namespace Mivaza.Net.Api
 
                     // Set after the last query-string token so every parameter is included.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
-                    Mivaza.Net.Client.BasicToken tokenLocalVarBasic = (Mivaza.Net.Client.BasicToken)await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    Mivaza.Net.Client.BasicToken tokenLocalVarBasic = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarBasic);
 
                     tokenLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
