@@ -170,10 +170,7 @@ namespace Mivaza.Net.Api
                         // server does not say which one hit the limit.
                         if ((int)httpResponseMessageLocalVar.StatusCode == 429)
                         {
-                            var innerTokenBaseLocalVars = new List<TokenBase>();
-                            // A copy of the list is paused, not the list itself.
-                            innerTokenBaseLocalVars.AddRange(tokenBaseLocalVars);
-                            innerTokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
+                            tokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
                         }
 
                         // Non-success status codes are returned, not thrown. Only exceptions from
@@ -396,9 +393,7 @@ namespace Mivaza.Net.Api
                         // basic ones.
                         if ((int)httpResponseMessageLocalVar.StatusCode == 429)
                         {
-                            var innerTokenBaseLocalVars = new List<TokenBase>();
-                            innerTokenBaseLocalVars.AddRange(tokenBaseLocalVars);
-                            innerTokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
+                            tokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
                         }
 
                         // Error status codes come back inside the response object and are not
@@ -602,9 +597,7 @@ namespace Mivaza.Net.Api
                         // put into their rate-limit state.
                         if ((int)httpResponseMessageLocalVar.StatusCode == 429)
                         {
-                            var innerTokenBaseLocalVars = new List<TokenBase>();
-                            innerTokenBaseLocalVars.AddRange(tokenBaseLocalVars);
-                            innerTokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
+                            tokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
                         }
 
                         // The response is returned for any status code.

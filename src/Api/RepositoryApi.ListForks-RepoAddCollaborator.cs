@@ -206,8 +206,7 @@ namespace Mivaza.Net.Api
             {
                 // The wrapped call has already logged the exception and raised its error event
                 // before this method turns it into null.
-                IRejectRepoTransferApiResponse result = await RejectRepoTransferAsync(owner, repo, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RejectRepoTransferAsync(owner, repo, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -395,8 +394,7 @@ namespace Mivaza.Net.Api
             // response, not as null.
             try
             {
-                IRepoAddCollaboratorApiResponse result = await RepoAddCollaboratorAsync(owner, repo, collaborator, body, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoAddCollaboratorAsync(owner, repo, collaborator, body, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -590,8 +588,7 @@ namespace Mivaza.Net.Api
             {
                 // The wrapped call has already logged the failure and raised its error event
                 // before null is returned.
-                IRepoAddPushMirrorApiResponse result = await RepoAddPushMirrorAsync(owner, repo, body, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoAddPushMirrorAsync(owner, repo, body, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {

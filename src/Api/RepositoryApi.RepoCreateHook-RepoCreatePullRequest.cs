@@ -224,8 +224,7 @@ namespace Mivaza.Net.Api
             // event inside the wrapped call.
             try
             {
-                var result = await RepoCreateKeyAsync(owner, repo, body, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoCreateKeyAsync(owner, repo, body, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -405,8 +404,7 @@ namespace Mivaza.Net.Api
             // Errors are still logged by RepoCreatePullRequestAsync.
             try
             {
-                var result = await RepoCreatePullRequestAsync(owner, repo, body, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoCreatePullRequestAsync(owner, repo, body, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -586,8 +584,7 @@ namespace Mivaza.Net.Api
             // cancellation.
             try
             {
-                var result = await RepoCreatePullReviewAsync(owner, repo, index, body, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoCreatePullReviewAsync(owner, repo, index, body, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {

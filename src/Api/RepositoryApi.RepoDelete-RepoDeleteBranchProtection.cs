@@ -220,8 +220,7 @@ namespace Mivaza.Net.Api
             {
                 // Logging and the error event have already run inside the inner call before the
                 // exception reaches this handler.
-                Mivaza.Net.Api.IRepoDeleteAvatarApiResponse result = await RepoDeleteAvatarAsync(owner, repo, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoDeleteAvatarAsync(owner, repo, cancellationToken).ConfigureAwait(false);
             }
             catch
             {
@@ -408,8 +407,7 @@ namespace Mivaza.Net.Api
             // already run inside the inner call.
             try 
             {
-                Mivaza.Net.Api.IRepoDeleteBranchApiResponse result = await RepoDeleteBranchAsync(owner, repo, branch, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoDeleteBranchAsync(owner, repo, branch, cancellationToken).ConfigureAwait(false);
             }
             catch
             {
@@ -587,8 +585,7 @@ namespace Mivaza.Net.Api
             // Converts every exception, including cancellation, into a null result.
             try 
             {
-                Mivaza.Net.Api.IRepoDeleteBranchProtectionApiResponse result = await RepoDeleteBranchProtectionAsync(owner, repo, name, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoDeleteBranchProtectionAsync(owner, repo, name, cancellationToken).ConfigureAwait(false);
             }
             catch
             {
@@ -767,8 +764,7 @@ namespace Mivaza.Net.Api
             // logged the error and raised its event.
             try 
             {
-                Mivaza.Net.Api.IRepoDeleteCollaboratorApiResponse result = await RepoDeleteCollaboratorAsync(owner, repo, collaborator, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoDeleteCollaboratorAsync(owner, repo, collaborator, cancellationToken).ConfigureAwait(false);
             }
             catch
             {
