@@ -473,7 +473,7 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenLocalVar1);
                     basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    // Of these four calls, only this one sends an Accept header.
+                    // Unlike the two runner calls above, this one sends an Accept header.
                     string[] acceptLocalVars = new string[] {
                         "application/json"
                     };

@@ -190,8 +190,7 @@ namespace Mivaza.Net.Api
 
         /// <summary>
         /// Reject a repo transfer. The passed user must be the owner of the repo. The passed user must be the owner of the repo.
-        /// For backward compatibility with clients it defaults to return null in case of any error,
-        /// i.e. for any HTTP code beyond Success 2xx.
+        /// Returns null when the call throws; a non-success status still comes back as a response.
         /// </summary>
         /// <exception cref="System.Net.Http.HttpRequestException">Thrown when fails to make API call.</exception>
         /// <param name="owner">owner of the repo to transfer</param>
@@ -378,8 +377,7 @@ namespace Mivaza.Net.Api
 
         /// <summary>
         /// Add or Update a collaborator to a repository
-        /// For backward compatibility with clients it defaults to return null in case of any error,
-        /// i.e. for any HTTP code beyond Success 2xx.
+        /// Returns null when the call throws; a non-success status still comes back as a response.
         /// </summary>
         /// <exception cref="System.Net.Http.HttpRequestException">Thrown when fails to make API call.</exception>
         /// <param name="owner">owner of the repo</param>
@@ -571,8 +569,7 @@ namespace Mivaza.Net.Api
 
         /// <summary>
         /// add a push mirror to the repository
-        /// For backward compatibility with clients it defaults to return null in case of any error,
-        /// i.e. for any HTTP code beyond Success 2xx.
+        /// Returns null when the call throws; a non-success status still comes back as a response.
         /// </summary>
         /// <exception cref="System.Net.Http.HttpRequestException">Thrown when fails to make API call.</exception>
         /// <param name="owner">owner of the repo</param>

@@ -198,7 +198,6 @@ namespace Mivaza.Net.Api
 
         /// <summary>
         /// Wrapper for <see cref="RepoGetFileContentsPostAsync"/>.<br /> 
-        /// For when you have an <see cref="IPreferredApi"/> that doesnt define a default value.
         /// This wrapper returns null instead of throwing an exception.
         /// </summary>
         /// <exception cref="AggregateException">Thrown when fails to make API call</exception>
@@ -390,7 +389,6 @@ namespace Mivaza.Net.Api
 
         /// <summary>
         /// Wrapper for <see cref="RepoGetGitHookAsync"/>.<br /> 
-        /// For when you have an <see cref="IPreferredApi"/> that doesnt define a default value.
         /// This wrapper returns null instead of throwing an exception.
         /// </summary>
         /// <exception cref="AggregateException">Thrown when fails to make API call</exception>
@@ -556,7 +554,6 @@ namespace Mivaza.Net.Api
 
         /// <summary>
         /// Wrapper for <see cref="RepoGetHookAsync"/>.<br /> 
-        /// For when you have an <see cref="IPreferredApi"/> that doesnt define a default value.
         /// This wrapper returns null instead of throwing an exception.
         /// </summary>
         /// <exception cref="AggregateException">Thrown when fails to make API call</exception>
