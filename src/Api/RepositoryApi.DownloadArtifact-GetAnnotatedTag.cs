@@ -155,9 +155,9 @@ namespace Mivaza.Net.Api
                         // The body is read as a string while the response is still undisposed. The
                         // returned response object keeps this string after the using block
                         // disposes the HTTP response.
-                        var stringLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        var responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        var apiResponseLocalVar = new DownloadArtifactApiResponse(LoggerFactory.CreateLogger<DownloadArtifactApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, stringLocalVar, "/repos/{owner}/{repo}/actions/artifacts/{artifact_id}/zip", requestedAtLocalVar, _jsonSerializerOptions);
+                        var apiResponseLocalVar = new DownloadArtifactApiResponse(LoggerFactory.CreateLogger<DownloadArtifactApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/actions/artifacts/{artifact_id}/zip", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // The log hook runs before the event handlers, and both run before the
                         // rate-limit check. A handler that throws therefore skips the rate-limit
@@ -170,10 +170,7 @@ namespace Mivaza.Net.Api
                         // server does not say which one hit the limit.
                         if ((int)httpResponseMessageLocalVar.StatusCode == 429)
                         {
-                            var innerTokenBaseLocalVars = new List<TokenBase>();
-                            // A copy of the list is paused, not the list itself.
-                            innerTokenBaseLocalVars.AddRange(tokenBaseLocalVars);
-                            innerTokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
+                            tokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
                         }
 
                         // Non-success status codes are returned, not thrown. Only exceptions from
@@ -383,9 +380,9 @@ namespace Mivaza.Net.Api
                     {
                         // The body is buffered as a string before the response is disposed at the
                         // end of the block.
-                        var stringLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        var responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        var apiResponseLocalVar = new GenerateRepoApiResponse(LoggerFactory.CreateLogger<GenerateRepoApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, stringLocalVar, "/repos/{template_owner}/{template_repo}/generate", requestedAtLocalVar, _jsonSerializerOptions);
+                        var apiResponseLocalVar = new GenerateRepoApiResponse(LoggerFactory.CreateLogger<GenerateRepoApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{template_owner}/{template_repo}/generate", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // Logging comes before the events, and the rate-limit step comes last.
                         AfterGenerateRepoDefaultImplementation(apiResponseLocalVar, templateOwner, templateRepo, body);
@@ -396,9 +393,7 @@ namespace Mivaza.Net.Api
                         // basic ones.
                         if ((int)httpResponseMessageLocalVar.StatusCode == 429)
                         {
-                            var innerTokenBaseLocalVars = new List<TokenBase>();
-                            innerTokenBaseLocalVars.AddRange(tokenBaseLocalVars);
-                            innerTokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
+                            tokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
                         }
 
                         // Error status codes come back inside the response object and are not
@@ -589,9 +584,9 @@ namespace Mivaza.Net.Api
                     {
                         // The body is read fully before the response object is created, which can
                         // then deserialize from the string.
-                        var stringLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        var responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
 
-                        var apiResponseLocalVar = new GetAnnotatedTagApiResponse(LoggerFactory.CreateLogger<GetAnnotatedTagApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, stringLocalVar, "/repos/{owner}/{repo}/git/tags/{sha}", requestedAtLocalVar, _jsonSerializerOptions);
+                        var apiResponseLocalVar = new GetAnnotatedTagApiResponse(LoggerFactory.CreateLogger<GetAnnotatedTagApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/git/tags/{sha}", requestedAtLocalVar, _jsonSerializerOptions);
 
                         // The log hook runs before the events.
                         AfterGetAnnotatedTagDefaultImplementation(apiResponseLocalVar, owner, repo, sha);
@@ -602,9 +597,7 @@ namespace Mivaza.Net.Api
                         // put into their rate-limit state.
                         if ((int)httpResponseMessageLocalVar.StatusCode == 429)
                         {
-                            var innerTokenBaseLocalVars = new List<TokenBase>();
-                            innerTokenBaseLocalVars.AddRange(tokenBaseLocalVars);
-                            innerTokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
+                            tokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
                         }
 
                         // The response is returned for any status code.

@@ -190,8 +190,7 @@ namespace Mivaza.Net.Api
 
         /// <summary>
         /// Reject a repo transfer. The passed user must be the owner of the repo. The passed user must be the owner of the repo.
-        /// For backward compatibility with clients it defaults to return null in case of any error,
-        /// i.e. for any HTTP code beyond Success 2xx.
+        /// Returns null when the call throws; a non-success status still comes back as a response.
         /// </summary>
         /// <exception cref="System.Net.Http.HttpRequestException">Thrown when fails to make API call.</exception>
         /// <param name="owner">owner of the repo to transfer</param>
@@ -206,8 +205,7 @@ namespace Mivaza.Net.Api
             {
                 // The wrapped call has already logged the exception and raised its error event
                 // before this method turns it into null.
-                IRejectRepoTransferApiResponse result = await RejectRepoTransferAsync(owner, repo, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RejectRepoTransferAsync(owner, repo, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -379,8 +377,7 @@ namespace Mivaza.Net.Api
 
         /// <summary>
         /// Add or Update a collaborator to a repository
-        /// For backward compatibility with clients it defaults to return null in case of any error,
-        /// i.e. for any HTTP code beyond Success 2xx.
+        /// Returns null when the call throws; a non-success status still comes back as a response.
         /// </summary>
         /// <exception cref="System.Net.Http.HttpRequestException">Thrown when fails to make API call.</exception>
         /// <param name="owner">owner of the repo</param>
@@ -395,8 +392,7 @@ namespace Mivaza.Net.Api
             // response, not as null.
             try
             {
-                IRepoAddCollaboratorApiResponse result = await RepoAddCollaboratorAsync(owner, repo, collaborator, body, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoAddCollaboratorAsync(owner, repo, collaborator, body, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -573,8 +569,7 @@ namespace Mivaza.Net.Api
 
         /// <summary>
         /// add a push mirror to the repository
-        /// For backward compatibility with clients it defaults to return null in case of any error,
-        /// i.e. for any HTTP code beyond Success 2xx.
+        /// Returns null when the call throws; a non-success status still comes back as a response.
         /// </summary>
         /// <exception cref="System.Net.Http.HttpRequestException">Thrown when fails to make API call.</exception>
         /// <param name="owner">owner of the repo</param>
@@ -590,8 +585,7 @@ namespace Mivaza.Net.Api
             {
                 // The wrapped call has already logged the failure and raised its error event
                 // before null is returned.
-                IRepoAddPushMirrorApiResponse result = await RepoAddPushMirrorAsync(owner, repo, body, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoAddPushMirrorAsync(owner, repo, body, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
