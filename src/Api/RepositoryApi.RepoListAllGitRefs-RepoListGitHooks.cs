@@ -97,11 +97,11 @@ namespace Mivaza.Net.Api
                     BasicToken authentication = await BasicTokenProvider.GetAsync("" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(authentication);
                     authentication.UseInHeader(httpRequestMessageLocalVar, "");
-                    var contentTypeLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    var acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                     // An Accept header is added only when a media type is selected; otherwise the
                     // request carries none.
-                    if (contentTypeLocalVar != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(contentTypeLocalVar));               
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));               
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("GET");
 
@@ -261,9 +261,9 @@ namespace Mivaza.Net.Api
                     BasicToken authentication = await BasicTokenProvider.GetAsync("" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(authentication);
                     authentication.UseInHeader(httpRequestMessageLocalVar, "");
-                    var contentTypeLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
-                    if (contentTypeLocalVar != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(contentTypeLocalVar));               
+                    var acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));               
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("GET");
 
@@ -424,9 +424,9 @@ namespace Mivaza.Net.Api
                     BasicToken authentication = await BasicTokenProvider.GetAsync("" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(authentication);
                     authentication.UseInHeader(httpRequestMessageLocalVar, "");
-                    var contentTypeLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
-                    if (contentTypeLocalVar != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(contentTypeLocalVar));               
+                    var acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));               
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("GET");
 
@@ -582,9 +582,9 @@ namespace Mivaza.Net.Api
                     BasicToken authentication = await BasicTokenProvider.GetAsync("" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(authentication);
                     authentication.UseInHeader(httpRequestMessageLocalVar, "");
-                    var contentTypeLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
-                    if (contentTypeLocalVar != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(contentTypeLocalVar));               
+                    var acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));               
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("GET");
 

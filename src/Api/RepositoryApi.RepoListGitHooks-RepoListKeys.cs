@@ -136,13 +136,13 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenUsernamePassword);
                     basicTokenUsernamePassword.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    string? contentType = ClientUtils.SelectHeaderAccept(new string[] {
+                    string? accept = ClientUtils.SelectHeaderAccept(new string[] {
                         "application/json"
                     });
                     // The Accept header is added only when a type is selected from the list, so a
                     // null selection sends the request without one.
-                    if (contentType != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(contentType));
+                    if (accept != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(accept));
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("GET");
 
@@ -304,11 +304,11 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenUsernamePassword);
                     basicTokenUsernamePassword.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    string? contentType = ClientUtils.SelectHeaderAccept(new string[] {
+                    string? accept = ClientUtils.SelectHeaderAccept(new string[] {
                         "application/json"
                     });
-                    if (contentType != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(contentType));
+                    if (accept != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(accept));
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("GET");
 
@@ -464,11 +464,11 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenUsernamePassword);
                     basicTokenUsernamePassword.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    string? contentType = ClientUtils.SelectHeaderAccept(new string[] {
+                    string? accept = ClientUtils.SelectHeaderAccept(new string[] {
                         "application/json"
                     });
-                    if (contentType != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(contentType));
+                    if (accept != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(accept));
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("GET");
 

@@ -87,11 +87,11 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
-                string? contentTypeLocalVar = ClientUtils.SelectHeaderAccept(
+                string? acceptLocalVar = ClientUtils.SelectHeaderAccept(
                     "application/json"
                 );
-                if (contentTypeLocalVar != null)
-                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(contentTypeLocalVar));
+                if (acceptLocalVar != null)
+                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
                 httpRequestMessageLocalVar.Method = new HttpMethod("GET");
                 DateTime requestedAtLocalVar = DateTime.UtcNow;
@@ -245,11 +245,11 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
-                string? contentTypeLocalVar = ClientUtils.SelectHeaderAccept(
+                string? acceptLocalVar = ClientUtils.SelectHeaderAccept(
                     "application/json"
                 );
-                if (contentTypeLocalVar != null)
-                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(contentTypeLocalVar));
+                if (acceptLocalVar != null)
+                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
                 httpRequestMessageLocalVar.Method = new HttpMethod("GET");
                 DateTime requestedAtLocalVar = DateTime.UtcNow;
@@ -395,11 +395,11 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
-                string? contentTypeLocalVar = ClientUtils.SelectHeaderAccept(
+                string? acceptLocalVar = ClientUtils.SelectHeaderAccept(
                     "application/json"
                 );
-                if (contentTypeLocalVar != null)
-                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(contentTypeLocalVar));
+                if (acceptLocalVar != null)
+                    httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
                 httpRequestMessageLocalVar.Method = new HttpMethod("GET");
                 DateTime requestedAtLocalVar = DateTime.UtcNow;

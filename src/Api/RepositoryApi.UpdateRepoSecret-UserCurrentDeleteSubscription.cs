@@ -101,11 +101,11 @@ namespace Mivaza.Net.Api
                     credentialBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
 
-                    string acceptLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
+                    string contentTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
                     // A content type is set only when there is a body and a type was chosen.
                     // Without a body, the PUT goes out with no content headers.
-                    if (acceptLocalVar != null && httpRequestMessageLocalVar.Content != null)
-                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(acceptLocalVar);
+                    if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("PUT");
 
@@ -317,10 +317,10 @@ namespace Mivaza.Net.Api
 
                     // Two candidate content types are offered here, while the secret update offers
                     // only JSON. The helper picks the one applied to the body.
-                    string acceptLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json", "text/plain" });
+                    string contentTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json", "text/plain" });
                     // Skipped when the body Option is unset, because no content exists to label.
-                    if (acceptLocalVar != null && httpRequestMessageLocalVar.Content != null)
-                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(acceptLocalVar);
+                    if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("PUT");
 

@@ -91,11 +91,11 @@ namespace Mivaza.Net.Api
                     // the query after this line would not reach the request.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    // The bearer token is fetched with an empty name. It goes into a header, so it
+                    // The basic token is fetched with an empty name. It goes into a header, so it
                     // can be applied after the Uri is fixed.
-                    BasicToken tokenBearer = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBearer);
-                    tokenBearer.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenBasic);
+                    tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
 
                     // No Accept header is set for this DELETE, unlike the PUT and GET calls.
@@ -279,9 +279,9 @@ namespace Mivaza.Net.Api
                     // of them.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken tokenBearer = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBearer);
-                    tokenBearer.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenBasic);
+                    tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
                     // Both JSON and HTML are offered. If SelectHeaderAccept returns null, no
                     // Accept header is added.
@@ -306,7 +306,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserCurrentPutSubscription(apiResponseLocalVar);
 
-                        // On 429 each collected token, whether header, query or bearer, begins its
+                        // On 429 each collected token, whether header, query or basic, begins its
                         // rate limit before the response is returned.
                         if ((int)apiResponseLocalVar.StatusCode == 429)
                         {
@@ -469,9 +469,9 @@ namespace Mivaza.Net.Api
                     // is sent.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken tokenBearer = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBearer);
-                    tokenBearer.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenBasic);
+                    tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
                     // Only JSON is offered for this GET. A null selection leaves Accept unset.
                     string accept = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
