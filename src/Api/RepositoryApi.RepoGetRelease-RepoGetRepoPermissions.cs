@@ -66,9 +66,9 @@ namespace Mivaza.Net.Api
 
                     // Each header key is fetched and attached in turn. The same ApiKeyProvider
                     // call is made for every name, whatever the token turns out to hold.
-                    ApiKeyToken tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyX_MIVAZA_OTPLocalVar);
+                    tokenApiKeyX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
                     ApiKeyToken tokenApiKeyAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationLocalVar);
@@ -267,9 +267,9 @@ namespace Mivaza.Net.Api
                     // of them.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyX_MIVAZA_OTPLocalVar);
+                    tokenApiKeyX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
                     ApiKeyToken tokenApiKeyAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationLocalVar);
@@ -437,9 +437,9 @@ namespace Mivaza.Net.Api
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyX_MIVAZA_OTPLocalVar);
+                    tokenApiKeyX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
                     ApiKeyToken tokenApiKeyAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationLocalVar);
@@ -605,9 +605,9 @@ namespace Mivaza.Net.Api
                     NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyX_MIVAZA_OTPLocalVar);
+                    tokenApiKeyX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
                     ApiKeyToken tokenApiKeyAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationLocalVar);

@@ -63,9 +63,9 @@ namespace Mivaza.Net.Api
                     
                     // Header credentials are attached directly to the request message and do not
                     // affect the URI.
-                    ApiKeyToken apiKeyTokenXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenXGITEAOTP);
-                    apiKeyTokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                    apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -229,9 +229,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
                     
-                    ApiKeyToken apiKeyTokenXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenXGITEAOTP);
-                    apiKeyTokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                    apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -392,9 +392,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
                     
-                    ApiKeyToken apiKeyTokenXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenXGITEAOTP);
-                    apiKeyTokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                    apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -551,9 +551,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
                     
-                    ApiKeyToken apiKeyTokenXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenXGITEAOTP);
-                    apiKeyTokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                    apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
