@@ -72,31 +72,31 @@ namespace Mivaza.Net.Api
 
                     // The provider is asked for a key by each scheme name, and the lookups happen
                     // in this order: header keys first, then query keys, then basic credentials.
-                    ApiKeyToken apiKeyTokenLocalvar1 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar1);
                     apiKeyTokenLocalvar1.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalvar2 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar2);
                     apiKeyTokenLocalvar2.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalvar3 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar3);
                     apiKeyTokenLocalvar3.UseInHeader(httpRequestMessageLocalVar);
 
                     // A query token only writes into the collection. The builder's Query is
                     // reassigned right after each one, so the final URI carries every query key.
-                    ApiKeyToken apiKeyTokenLocalvar4 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar4);
                     apiKeyTokenLocalvar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalvar5 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar5);
                     apiKeyTokenLocalvar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalvar6 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar6);
                     apiKeyTokenLocalvar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -108,7 +108,7 @@ namespace Mivaza.Net.Api
 
                     // Basic credentials go in a header, so they can be attached after RequestUri
                     // has been fixed.
-                    BasicToken basicTokenLocalvar7 = (BasicToken)(await BasicTokenProvider.GetAsync(string.Empty, cancellationToken).ConfigureAwait(false));
+                    BasicToken basicTokenLocalvar7 = await BasicTokenProvider.GetAsync(string.Empty, cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(basicTokenLocalvar7);
                     basicTokenLocalvar7.UseInHeader(httpRequestMessageLocalVar, string.Empty);
 
@@ -302,29 +302,29 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalvar1 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar1);
                     apiKeyTokenLocalvar1.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalvar2 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar2);
                     apiKeyTokenLocalvar2.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalvar3 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar3);
                     apiKeyTokenLocalvar3.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalvar4 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar4);
                     apiKeyTokenLocalvar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalvar5 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar5);
                     apiKeyTokenLocalvar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalvar6 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar6);
                     apiKeyTokenLocalvar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -332,7 +332,7 @@ namespace Mivaza.Net.Api
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
 
-                    BasicToken basicTokenLocalvar7 = (BasicToken)(await BasicTokenProvider.GetAsync(string.Empty, cancellationToken).ConfigureAwait(false));
+                    BasicToken basicTokenLocalvar7 = await BasicTokenProvider.GetAsync(string.Empty, cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(basicTokenLocalvar7);
                     basicTokenLocalvar7.UseInHeader(httpRequestMessageLocalVar, string.Empty);
 
@@ -508,29 +508,29 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalvar1 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar1);
                     apiKeyTokenLocalvar1.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalvar2 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar2);
                     apiKeyTokenLocalvar2.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalvar3 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar3);
                     apiKeyTokenLocalvar3.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalvar4 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar4);
                     apiKeyTokenLocalvar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalvar5 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar5);
                     apiKeyTokenLocalvar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalvar6 = (ApiKeyToken)(await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalvar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalvar6);
                     apiKeyTokenLocalvar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -538,7 +538,7 @@ namespace Mivaza.Net.Api
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
 
-                    BasicToken basicTokenLocalvar7 = (BasicToken)(await BasicTokenProvider.GetAsync(string.Empty, cancellationToken).ConfigureAwait(false));
+                    BasicToken basicTokenLocalvar7 = await BasicTokenProvider.GetAsync(string.Empty, cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(basicTokenLocalvar7);
                     basicTokenLocalvar7.UseInHeader(httpRequestMessageLocalVar, string.Empty);
 

@@ -600,7 +600,7 @@ namespace Mivaza.Net.Api
                 // server's own default page applies. The value is documented as 1-based and is not
                 // range-checked here.
                 if (page.IsSet)
-                    parseQueryStringLocalVar["page"] = ClientUtils.ParameterToString((object)page.Value, "o");
+                    parseQueryStringLocalVar["page"] = ClientUtils.ParameterToString(page.Value, "o");
 
                     // The page is written into the query before any credential is added, so it
                     // sits at the front of the collection that later query tokens extend.

@@ -134,30 +134,28 @@ namespace Mivaza.Net.Api
                     // marked as limited if the server answers 429.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    // The cast throws if the provider returns some other token type. That
-                    // exception goes through the same log, event and rethrow path.
-                    ApiKeyToken apiKeyTokenLocalVar4 = (ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
                     apiKeyTokenLocalVar4.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenLocalVar5 = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
                     apiKeyTokenLocalVar5.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenLocalVar6 = (ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
                     apiKeyTokenLocalVar6.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenLocalVar7 = (ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar7 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar7);
                     // The token writes into the shared collection, so the builder's query has to
                     // be regenerated from it right after.
                     apiKeyTokenLocalVar7.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar8 = (ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar8 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar8);
                     apiKeyTokenLocalVar8.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar9 = (ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar9 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar9);
                     apiKeyTokenLocalVar9.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -168,7 +166,7 @@ namespace Mivaza.Net.Api
 
                     // The Basic token goes into a header, so it can be applied after the URI is
                     // fixed.
-                    BasicToken basicTokenLocalVar0 = (BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken basicTokenLocalVar0 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(basicTokenLocalVar0);
                     basicTokenLocalVar0.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -208,7 +206,7 @@ namespace Mivaza.Net.Api
 
                         // Non-success responses are returned rather than thrown. Callers need to
                         // check the status on the returned object.
-                        return (IRepoGetWikiPagesApiResponse)apiResponseLocalVar;
+                        return apiResponseLocalVar;
                     }
                 }
             }
@@ -322,28 +320,28 @@ namespace Mivaza.Net.Api
                     // Every token applied here is marked as limited if the server returns 429.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVar4 = (ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
                     apiKeyTokenLocalVar4.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenLocalVar5 = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
                     apiKeyTokenLocalVar5.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenLocalVar6 = (ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
                     apiKeyTokenLocalVar6.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenLocalVar7 = (ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar7 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar7);
                     // The token adds to the shared collection, so the builder's query is
                     // regenerated on the next line.
                     apiKeyTokenLocalVar7.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar8 = (ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar8 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar8);
                     apiKeyTokenLocalVar8.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar9 = (ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar9 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar9);
                     apiKeyTokenLocalVar9.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -352,7 +350,7 @@ namespace Mivaza.Net.Api
                     // request URI.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken basicTokenLocalVar0 = (BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken basicTokenLocalVar0 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(basicTokenLocalVar0);
                     basicTokenLocalVar0.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -386,7 +384,7 @@ namespace Mivaza.Net.Api
                         }
 
                         // Error statuses other than exceptions come back as a normal result.
-                        return (IRepoListActionsSecretsApiResponse)apiResponseLocalVar;
+                        return apiResponseLocalVar;
                     }
                 }
             }
@@ -499,26 +497,26 @@ namespace Mivaza.Net.Api
                     // Tokens collected for rate-limit marking on a 429.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVar4 = (ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
                     apiKeyTokenLocalVar4.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenLocalVar5 = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
                     apiKeyTokenLocalVar5.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenLocalVar6 = (ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
                     apiKeyTokenLocalVar6.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenLocalVar7 = (ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar7 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar7);
                     apiKeyTokenLocalVar7.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar8 = (ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar8 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar8);
                     apiKeyTokenLocalVar8.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar9 = (ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar9 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar9);
                     apiKeyTokenLocalVar9.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -526,7 +524,7 @@ namespace Mivaza.Net.Api
                     // Fixed after the last query token, so no query token is lost.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken basicTokenLocalVar0 = (BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken basicTokenLocalVar0 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(basicTokenLocalVar0);
                     basicTokenLocalVar0.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -559,7 +557,7 @@ namespace Mivaza.Net.Api
                             }
                         }
 
-                        return (IRepoListActivityFeedsApiResponse)apiResponseLocalVar;
+                        return apiResponseLocalVar;
                     }
                 }
             }

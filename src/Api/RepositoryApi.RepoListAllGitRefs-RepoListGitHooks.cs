@@ -380,10 +380,10 @@ namespace Mivaza.Net.Api
                     // A page is sent only when the option is set. When it is unset, no parameter
                     // is sent and the server applies its own default.
                     if (page.IsSet)
-                        localVarRequestOptionsQueryParameters["page"] = ClientUtils.ParameterToString((object)page.Value, "o");
+                        localVarRequestOptionsQueryParameters["page"] = ClientUtils.ParameterToString(page.Value, "o");
                     // Limit follows the same rule as page: it is omitted when the option is unset.
                     if (limit.IsSet)
-                        localVarRequestOptionsQueryParameters["limit"] = ClientUtils.ParameterToString((object)limit.Value, "o");
+                        localVarRequestOptionsQueryParameters["limit"] = ClientUtils.ParameterToString(limit.Value, "o");
 
                     // Paging parameters are written into the collection before any credential.
                     // Later query credentials add to the same collection, so the paging values are
@@ -541,9 +541,9 @@ namespace Mivaza.Net.Api
                     // Paging parameters are added only when the options are set, and before any
                     // credential is added.
                     if (page.IsSet)
-                        localVarRequestOptionsQueryParameters["page"] = ClientUtils.ParameterToString((object)page.Value, "o");
+                        localVarRequestOptionsQueryParameters["page"] = ClientUtils.ParameterToString(page.Value, "o");
                     if (limit.IsSet)
-                        localVarRequestOptionsQueryParameters["limit"] = ClientUtils.ParameterToString((object)limit.Value, "o");
+                        localVarRequestOptionsQueryParameters["limit"] = ClientUtils.ParameterToString(limit.Value, "o");
 
                     // The query is written once before credentials are added, so a request with no
                     // query credentials still carries its paging parameters.

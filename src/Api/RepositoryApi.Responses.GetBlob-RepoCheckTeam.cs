@@ -158,7 +158,7 @@ namespace Mivaza.Net.Api
                 // silences the nullable warning. A body that is the JSON literal null still comes
                 // back as null at runtime. Malformed JSON throws from the serializer and is not
                 // caught here.
-                return !IsOk ? (Mivaza.Net.Model.ActionVariable?) null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.ActionVariable>(RawContent, _jsonSerializerOptions)!;
+                return !IsOk ? null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.ActionVariable>(RawContent, _jsonSerializerOptions)!;
             }
     
             /// <summary>
@@ -255,7 +255,7 @@ namespace Mivaza.Net.Api
                 // Same rule as the single-variable form: parse only on 200, otherwise null. An
                 // empty JSON array gives an empty, non-null list. For example, "[]" yields Count
                 // 0, and TryOk reports true for it.
-                return !IsOk ? (List<Mivaza.Net.Model.ActionVariable>?) null : System.Text.Json.JsonSerializer.Deserialize<List<Mivaza.Net.Model.ActionVariable>>(RawContent, _jsonSerializerOptions)!;
+                return !IsOk ? null : System.Text.Json.JsonSerializer.Deserialize<List<Mivaza.Net.Model.ActionVariable>>(RawContent, _jsonSerializerOptions)!;
             }
     
             /// <summary>
@@ -347,7 +347,7 @@ namespace Mivaza.Net.Api
                 // The tree body is parsed only for status 200. Other statuses return null without
                 // touching RawContent. The "!" does not guard against a JSON null body, which
                 // yields null.
-                return !IsOk ? (Mivaza.Net.Model.GitTreeResponse?) null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.GitTreeResponse>(RawContent, _jsonSerializerOptions)!;
+                return !IsOk ? null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.GitTreeResponse>(RawContent, _jsonSerializerOptions)!;
             }
     
             /// <summary>
@@ -435,7 +435,7 @@ namespace Mivaza.Net.Api
                 // ActionTaskResponse is parsed only on 200. The 400, 403, 404, 409 and 422
                 // statuses all return null here without reading the body. To learn which of them
                 // applied, read the matching Is property.
-                return !IsOk ? (Mivaza.Net.Model.ActionTaskResponse?) null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.ActionTaskResponse>(RawContent, _jsonSerializerOptions)!;
+                return !IsOk ? null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.ActionTaskResponse>(RawContent, _jsonSerializerOptions)!;
             }
     
             /// <summary>
@@ -539,7 +539,7 @@ namespace Mivaza.Net.Api
             {
                 // The list of forks is parsed only on 200, and a 404 returns null. A body of "[]"
                 // yields an empty list, not null.
-                return !IsOk ? (List<Mivaza.Net.Model.Repository>?) null : System.Text.Json.JsonSerializer.Deserialize<List<Mivaza.Net.Model.Repository>>(RawContent, _jsonSerializerOptions)!;
+                return !IsOk ? null : System.Text.Json.JsonSerializer.Deserialize<List<Mivaza.Net.Model.Repository>>(RawContent, _jsonSerializerOptions)!;
             }
     
             /// <summary>
@@ -621,7 +621,7 @@ namespace Mivaza.Net.Api
             {
                 // The repository is parsed only on 200. A 403 or 404 returns null without reading
                 // the body.
-                return !IsOk ? (Mivaza.Net.Model.Repository?) null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.Repository>(RawContent, _jsonSerializerOptions)!;
+                return !IsOk ? null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.Repository>(RawContent, _jsonSerializerOptions)!;
             }
     
             /// <summary>
@@ -759,7 +759,7 @@ namespace Mivaza.Net.Api
             {
                 // The push mirror is parsed only on 200. A 400, 403 or 404 returns null without
                 // reading the body.
-                return !IsOk ? (Mivaza.Net.Model.PushMirror?) null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.PushMirror>(RawContent, _jsonSerializerOptions)!;
+                return !IsOk ? null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.PushMirror>(RawContent, _jsonSerializerOptions)!;
             }
     
             /// <summary>
@@ -948,7 +948,7 @@ namespace Mivaza.Net.Api
             {
                 // The FileResponse is parsed only on 200. A 404 or 423 returns null and the body
                 // is ignored.
-                return !IsOk ? (Mivaza.Net.Model.FileResponse?) null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.FileResponse>(RawContent, _jsonSerializerOptions)!;
+                return !IsOk ? null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.FileResponse>(RawContent, _jsonSerializerOptions)!;
             }
     
             /// <summary>
@@ -1088,7 +1088,7 @@ namespace Mivaza.Net.Api
                 // Here success is 201 Created, not 200. A 200 reply would return null like any
                 // other status. The body is parsed only for 201, and a JSON null body still yields
                 // null despite the "!".
-                return !IsCreated ? (Mivaza.Net.Model.FilesResponse?) null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.FilesResponse>(RawContent, _jsonSerializerOptions)!;
+                return !IsCreated ? null : System.Text.Json.JsonSerializer.Deserialize<Mivaza.Net.Model.FilesResponse>(RawContent, _jsonSerializerOptions)!;
             }
     
             /// <summary>
