@@ -164,7 +164,7 @@ namespace Mivaza.Net.Api
 
                         // The server does not say which credential hit the limit, so every token
                         // sent on this request starts its rate-limit pause.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -336,7 +336,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, every token sent is paused, because the response does not say
                         // which one was limited.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -487,7 +487,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoGetPullReviewComments(apiResponseLocalVar);
 
                         // All tokens used here begin their pause on 429, whichever one caused it.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

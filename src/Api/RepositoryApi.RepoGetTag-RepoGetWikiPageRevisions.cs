@@ -133,7 +133,7 @@ namespace Mivaza.Net.Api
                 // On HTTP 429 every token used for this call starts its rate-limit pause, not only
                 // the one the server may have counted. The response is still returned normally,
                 // without an exception.
-                if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                         tokenBaseLocalVar.BeginRateLimit();
 
@@ -309,7 +309,7 @@ namespace Mivaza.Net.Api
 
                 // A 429 status pauses every token attached to this call, and the response is still
                 // returned to the caller.
-                if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                         tokenBaseLocalVar.BeginRateLimit();
 
@@ -478,7 +478,7 @@ namespace Mivaza.Net.Api
 
                 // A 429 status places every token used here into rate limit. The response is still
                 // returned.
-                if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                         tokenBaseLocalVar.BeginRateLimit();
 
@@ -657,7 +657,7 @@ namespace Mivaza.Net.Api
 
                 // On a 429 status, every token used for the revisions call begins its rate-limit
                 // pause.
-                if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                         tokenBaseLocalVar.BeginRateLimit();
 

@@ -196,7 +196,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, every token used for this request is marked, including ones the
                         // server may not have charged.
-                        if (httpResponseMessageLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -375,7 +375,7 @@ namespace Mivaza.Net.Api
 
                         // Rate-limit marking happens after the events fire, so handlers see the
                         // response before the tokens change state.
-                        if (httpResponseMessageLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -549,7 +549,7 @@ namespace Mivaza.Net.Api
 
                         // Marks every token used for this call, after the events have already seen
                         // the response.
-                        if (httpResponseMessageLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -177,7 +177,7 @@ namespace Mivaza.Net.Api
                         // On 429 Too Many Requests, every token used for this request starts its
                         // pause, even if only one credential was throttled. The response is still
                         // returned normally, not thrown.
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase item in tokenBaseLocalVars)
                             {
@@ -373,7 +373,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoListPullReviews(apiResponseLocalVar);
                         // A 429 response starts the pause on all collected tokens, header and
                         // query tokens alike, and still returns the response.
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase item in tokenBaseLocalVars)
                             {
@@ -553,7 +553,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoListPushMirrors(apiResponseLocalVar);
                         // A 429 response starts the pause on every token used and still returns
                         // the response.
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase item in tokenBaseLocalVars)
                             {

@@ -181,7 +181,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 puts every token used on this request into rate-limit state, not
                         // just the one that caused it. The response is still returned, not thrown.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
@@ -387,7 +387,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, every token used here is marked as rate-limited, and the
                         // response is still handed back to the caller.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
@@ -564,7 +564,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 flags every token sent with this request. The response is returned
                         // rather than thrown.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();

@@ -139,7 +139,7 @@ namespace Mivaza.Net.Api
                         // Runs after the event handlers, so they see the 429 response before the
                         // tokens enter their rate-limit state. The response is still returned to
                         // the caller, not thrown.
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();    
                         
@@ -334,7 +334,7 @@ namespace Mivaza.Net.Api
 
                         // Runs after the logging hook and the event; the response is still
                         // returned, not thrown, on 429.
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();    
                         
@@ -514,7 +514,7 @@ namespace Mivaza.Net.Api
 
                         // Every collected token enters rate limiting on 429, not only the one the
                         // server rejected.
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();    
                         

@@ -164,7 +164,7 @@ namespace Mivaza.Net.Api
                         // A 429 reply is still returned to the caller as a normal response. The
                         // only side effect is that every token used for this request enters its
                         // rate-limit state.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -385,7 +385,7 @@ namespace Mivaza.Net.Api
 
                         // Same rate-limit rule: the response is still returned, and every token
                         // fetched above is told to begin backing off.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -587,7 +587,7 @@ namespace Mivaza.Net.Api
 
                         // On a 429, every token fetched for this call enters rate limiting, and
                         // the response is still returned.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -144,7 +144,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 starts the rate limit on every credential used in this request,
                         // because the response does not show which one the server counted.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (var tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
 
@@ -336,7 +336,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 rate-limits every credential collected for this request, including
                         // the basic one.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (var tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
 
@@ -519,7 +519,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnTopicSearch(apiResponseLocalVar);
 
                         // A 429 marks every credential gathered for this search as rate-limited.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (var tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
 

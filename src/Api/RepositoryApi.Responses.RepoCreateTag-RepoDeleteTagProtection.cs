@@ -85,7 +85,7 @@ namespace Mivaza.Net.Api
                 {
                     // The status is fixed at 201 because Created only deserializes under that
                     // status. Any exception caught here therefore came from reading a 201 body.
-                    OnDeserializationErrorDefaultImplementation(e, (HttpStatusCode)201);
+                    OnDeserializationErrorDefaultImplementation(e, HttpStatusCode.Created);
                 }
 
                 // False covers three cases. The status was not 201, and nothing is logged. The
@@ -176,7 +176,7 @@ namespace Mivaza.Net.Api
                 {
                     // Fixed at 201 for the same reason as the tag protection response: Created
                     // parses only under that status.
-                    OnDeserializationErrorDefaultImplementation(e, (HttpStatusCode)201);
+                    OnDeserializationErrorDefaultImplementation(e, HttpStatusCode.Created);
                 }
 
                 // A false result does not say why. Check IsCreated to tell a non-201 reply from a
@@ -416,7 +416,7 @@ namespace Mivaza.Net.Api
                 catch (Exception e)
                 {
                     // Fixed at 200 because Ok only deserializes under that status.
-                    OnDeserializationErrorDefaultImplementation(e, (HttpStatusCode)200);
+                    OnDeserializationErrorDefaultImplementation(e, HttpStatusCode.OK);
                 }
 
                 // As with the create responses, false means a non-200 status, a body that failed

@@ -130,10 +130,8 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUpdateRepoSecret(apiResponseLocalVar);
 
-                        // The status is compared by number, so this check does not depend on
-                        // whether the enum names 429. On that status every token that took part in
-                        // the request is paused.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        // On 429 every token that took part in the request is paused.
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -338,7 +336,7 @@ namespace Mivaza.Net.Api
 
                         // All tokens from this request are paused on a 429, in the same order they
                         // were added.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -505,7 +503,7 @@ namespace Mivaza.Net.Api
 
                         // A GET that is throttled pauses the same set of tokens as the PUT
                         // endpoints do.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
