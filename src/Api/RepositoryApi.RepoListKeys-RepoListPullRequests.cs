@@ -216,8 +216,7 @@ namespace Mivaza.Net.Api
             // event.
             try
             {
-                var result = await RepoListPinnedIssuesAsync(owner, repo, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoListPinnedIssuesAsync(owner, repo, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -384,8 +383,7 @@ namespace Mivaza.Net.Api
             // event have already happened inside the inner call.
             try
             {
-                var result = await RepoListPinnedPullRequestsAsync(owner, repo, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoListPinnedPullRequestsAsync(owner, repo, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -574,8 +572,7 @@ namespace Mivaza.Net.Api
             // applies its own defaults.
             try
             {
-                var result = await RepoListPullRequestsAsync(owner, repo, baseBranch, state, sort, milestone, labels, poster, page, limit, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await RepoListPullRequestsAsync(owner, repo, baseBranch, state, sort, milestone, labels, poster, page, limit, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
