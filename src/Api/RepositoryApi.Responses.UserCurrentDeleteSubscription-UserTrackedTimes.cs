@@ -237,7 +237,7 @@ namespace Mivaza.Net.Api
                     // status.
                     OnDeserializationErrorDefaultImplementation(e, HttpStatusCode.OK);
                 }
-                // Both failure paths end here, leaving result null.
+                // Only the catch path ends here, leaving result null.
                 result = default;
                 return false;
             }
