@@ -101,11 +101,11 @@ namespace Mivaza.Net.Api
                     credentialBasicLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
 
-                    string acceptLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
+                    string contentTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
                     // A content type is set only when there is a body and a type was chosen.
                     // Without a body, the PUT goes out with no content headers.
-                    if (acceptLocalVar != null && httpRequestMessageLocalVar.Content != null)
-                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(acceptLocalVar);
+                    if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("PUT");
 
@@ -130,10 +130,8 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUpdateRepoSecret(apiResponseLocalVar);
 
-                        // The status is compared by number, so this check does not depend on
-                        // whether the enum names 429. On that status every token that took part in
-                        // the request is paused.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        // On 429 every token that took part in the request is paused.
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -317,10 +315,10 @@ namespace Mivaza.Net.Api
 
                     // Two candidate content types are offered here, while the secret update offers
                     // only JSON. The helper picks the one applied to the body.
-                    string acceptLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json", "text/plain" });
+                    string contentTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json", "text/plain" });
                     // Skipped when the body Option is unset, because no content exists to label.
-                    if (acceptLocalVar != null && httpRequestMessageLocalVar.Content != null)
-                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(acceptLocalVar);
+                    if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("PUT");
 
@@ -338,7 +336,7 @@ namespace Mivaza.Net.Api
 
                         // All tokens from this request are paused on a 429, in the same order they
                         // were added.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -505,7 +503,7 @@ namespace Mivaza.Net.Api
 
                         // A GET that is throttled pauses the same set of tokens as the PUT
                         // endpoints do.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -63,9 +63,9 @@ namespace Mivaza.Net.Api
                     
                     // Header credentials are attached directly to the request message and do not
                     // affect the URI.
-                    ApiKeyToken apiKeyTokenXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenXGITEAOTP);
-                    apiKeyTokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                    apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -97,11 +97,11 @@ namespace Mivaza.Net.Api
                     BasicToken authentication = await BasicTokenProvider.GetAsync("" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(authentication);
                     authentication.UseInHeader(httpRequestMessageLocalVar, "");
-                    var contentTypeLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    var acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                     // An Accept header is added only when a media type is selected; otherwise the
                     // request carries none.
-                    if (contentTypeLocalVar != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(contentTypeLocalVar));               
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));               
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("GET");
 
@@ -229,9 +229,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
                     
-                    ApiKeyToken apiKeyTokenXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenXGITEAOTP);
-                    apiKeyTokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                    apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -261,9 +261,9 @@ namespace Mivaza.Net.Api
                     BasicToken authentication = await BasicTokenProvider.GetAsync("" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(authentication);
                     authentication.UseInHeader(httpRequestMessageLocalVar, "");
-                    var contentTypeLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
-                    if (contentTypeLocalVar != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(contentTypeLocalVar));               
+                    var acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));               
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("GET");
 
@@ -380,10 +380,10 @@ namespace Mivaza.Net.Api
                     // A page is sent only when the option is set. When it is unset, no parameter
                     // is sent and the server applies its own default.
                     if (page.IsSet)
-                        localVarRequestOptionsQueryParameters["page"] = ClientUtils.ParameterToString((object)page.Value, "o");
+                        localVarRequestOptionsQueryParameters["page"] = ClientUtils.ParameterToString(page.Value, "o");
                     // Limit follows the same rule as page: it is omitted when the option is unset.
                     if (limit.IsSet)
-                        localVarRequestOptionsQueryParameters["limit"] = ClientUtils.ParameterToString((object)limit.Value, "o");
+                        localVarRequestOptionsQueryParameters["limit"] = ClientUtils.ParameterToString(limit.Value, "o");
 
                     // Paging parameters are written into the collection before any credential.
                     // Later query credentials add to the same collection, so the paging values are
@@ -392,9 +392,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
                     
-                    ApiKeyToken apiKeyTokenXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenXGITEAOTP);
-                    apiKeyTokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                    apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -424,9 +424,9 @@ namespace Mivaza.Net.Api
                     BasicToken authentication = await BasicTokenProvider.GetAsync("" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(authentication);
                     authentication.UseInHeader(httpRequestMessageLocalVar, "");
-                    var contentTypeLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
-                    if (contentTypeLocalVar != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(contentTypeLocalVar));               
+                    var acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));               
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("GET");
 
@@ -541,9 +541,9 @@ namespace Mivaza.Net.Api
                     // Paging parameters are added only when the options are set, and before any
                     // credential is added.
                     if (page.IsSet)
-                        localVarRequestOptionsQueryParameters["page"] = ClientUtils.ParameterToString((object)page.Value, "o");
+                        localVarRequestOptionsQueryParameters["page"] = ClientUtils.ParameterToString(page.Value, "o");
                     if (limit.IsSet)
-                        localVarRequestOptionsQueryParameters["limit"] = ClientUtils.ParameterToString((object)limit.Value, "o");
+                        localVarRequestOptionsQueryParameters["limit"] = ClientUtils.ParameterToString(limit.Value, "o");
 
                     // The query is written once before credentials are added, so a request with no
                     // query credentials still carries its paging parameters.
@@ -551,9 +551,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
                     
-                    ApiKeyToken apiKeyTokenXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenXGITEAOTP);
-                    apiKeyTokenXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP" ,cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTP);
+                    apiKeyTokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken apiKeyTokenAuthorization = await ApiKeyProvider.GetAsync("Authorization" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenAuthorization);
                     apiKeyTokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -582,9 +582,9 @@ namespace Mivaza.Net.Api
                     BasicToken authentication = await BasicTokenProvider.GetAsync("" ,cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(authentication);
                     authentication.UseInHeader(httpRequestMessageLocalVar, "");
-                    var contentTypeLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
-                    if (contentTypeLocalVar != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(contentTypeLocalVar));               
+                    var acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));               
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("GET");
 
