@@ -185,7 +185,7 @@ namespace Mivaza.Net.Api
                         // A 429 answer is still returned to the caller, not thrown. Before that,
                         // every token used in this request is put into rate-limit mode, not only
                         // the one that was throttled.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseItemLocalVar in tokenBaseLocalVars)
                             {
@@ -407,7 +407,7 @@ namespace Mivaza.Net.Api
 
                         // Throttling is reported by putting every token from this request into
                         // rate-limit mode, and the response is still returned normally.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseItemLocalVar in tokenBaseLocalVars)
                             {
@@ -614,7 +614,7 @@ namespace Mivaza.Net.Api
 
                         // Only status 429 triggers rate limiting. Other error codes are returned
                         // without touching the tokens.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseItemLocalVar in tokenBaseLocalVars)
                             {

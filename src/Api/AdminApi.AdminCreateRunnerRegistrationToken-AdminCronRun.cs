@@ -108,7 +108,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, every credential used in this request is paused, not just one of
                         // them. The response is still returned to the caller as is.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Client.TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -291,7 +291,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, all credentials from this call are paused. The response is still
                         // returned unchanged.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Client.TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -449,7 +449,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnAdminCronList(apiResponseLocalVar);
 
                         // On 429, all credentials used for this listing are paused.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Client.TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -611,7 +611,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnAdminCronRun(apiResponseLocalVar);
 
                         // On 429, every credential from this run request is paused.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Client.TokenBase tokenBase in tokenBaseLocalVars)
                             {

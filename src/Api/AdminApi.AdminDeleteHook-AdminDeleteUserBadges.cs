@@ -99,7 +99,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 puts every token used for this request into back-off, not just the
                         // one that may have triggered it.
-                        if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -244,7 +244,7 @@ namespace Mivaza.Net.Api
                         AfterAdminDeleteUnadoptedRepositoryDefaultImplementation(apiResponseLocalVar, owner, repo);
                         Events.ExecuteOnAdminDeleteUnadoptedRepository(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -387,7 +387,7 @@ namespace Mivaza.Net.Api
                         AfterAdminDeleteUserDefaultImplementation(apiResponseLocalVar, username, purge);
                         Events.ExecuteOnAdminDeleteUser(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -532,7 +532,7 @@ namespace Mivaza.Net.Api
                         AfterAdminDeleteUserBadgesDefaultImplementation(apiResponseLocalVar, username, body);
                         Events.ExecuteOnAdminDeleteUserBadges(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

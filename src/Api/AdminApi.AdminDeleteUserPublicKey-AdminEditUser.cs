@@ -110,7 +110,7 @@ namespace Mivaza.Net.Api
                         // just the one the server objected to, so the next call through these
                         // providers can see them all as limited. The response is still returned to
                         // the caller; no exception is raised for 429.
-                        if(httpResponseMessageLocalVar.StatusCode == (HttpStatusCode)429)
+                        if(httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -264,7 +264,7 @@ namespace Mivaza.Net.Api
 
                         // As with the delete call, every token used here is put into rate-limit
                         // state on 429 and the response is still returned.
-                        if(httpResponseMessageLocalVar.StatusCode == (HttpStatusCode)429)
+                        if(httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -409,7 +409,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 starts the rate limit on every token in this request; the response
                         // is returned rather than thrown.
-                        if(httpResponseMessageLocalVar.StatusCode == (HttpStatusCode)429)
+                        if(httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();

@@ -143,7 +143,7 @@ namespace Mivaza.Net.Api
 
                         // On 429 every credential used on this request is put into rate limiting,
                         // not just the one that may have caused it.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -313,7 +313,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnAdminGetAllOrgs(apiResponseLocalVar);
 
                         // On 429 every credential used on this request is put into rate limiting.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -471,7 +471,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnAdminGetHook(apiResponseLocalVar);
 
                         // On 429 every credential used on this request is put into rate limiting.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -613,7 +613,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnAdminGetRunnerRegistrationToken(apiResponseLocalVar);
 
                         // On 429 every credential used on this request is put into rate limiting.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 

@@ -128,7 +128,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnAdminListHooks(apiResponseLocalVar);
                         // Only status 429 starts rate limiting. Other error statuses are returned
                         // as normal responses without throwing.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -294,7 +294,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnAdminListUserBadges(apiResponseLocalVar);
                         // Rate limiting starts after the response event, and the response is still
                         // returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -469,7 +469,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnAdminRenameUser(apiResponseLocalVar);
                         // A 429 puts every token used on this request into rate limiting, and the
                         // response is still returned to the caller.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -641,7 +641,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnAdminSearchEmails(apiResponseLocalVar);
                         // On 429, every token from this request begins rate limiting after the
                         // event is raised.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 

@@ -200,7 +200,7 @@ namespace Mivaza.Net.Api
                         // A 429 does not throw: the response is still returned to the caller. The
                         // only effect is that every token used for this call begins its rate-limit
                         // period, including tokens that were empty or unused.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -402,7 +402,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnAdminUnadoptedList(apiResponseLocalVar);
                         // Rate limiting starts for every token used for the request. The 429
                         // response is still returned, not thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -567,7 +567,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnDeleteAdminRunner(apiResponseLocalVar);
                         // A 429 starts rate limiting on all tokens gathered for this call, and the
                         // response is still returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -724,7 +724,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnGetAdminRunner(apiResponseLocalVar);
                         // As with the other calls, a 429 is returned normally and only triggers
                         // rate limiting on the tokens used for this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {

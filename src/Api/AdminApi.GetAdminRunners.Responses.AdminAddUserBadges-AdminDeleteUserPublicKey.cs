@@ -156,7 +156,7 @@ namespace Mivaza.Net.Api
                         // gathered for this request is marked, not just one of them. Other status
                         // codes, including other 4xx and 5xx replies, come back to the caller
                         // untouched and don't throw.
-                        if (((int)httpResponseMessageLocalVar.StatusCode) == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {

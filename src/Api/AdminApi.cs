@@ -277,7 +277,7 @@ namespace Mivaza.Net.Api
                     // HTTP 429 (too many requests) starts rate limiting on every token that was
                     // attached, including the basic token. The response is still returned to the
                     // caller rather than thrown.
-                    if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                         {
@@ -442,7 +442,7 @@ namespace Mivaza.Net.Api
 
                     // On 429, every token used for this request is put into rate limiting
                     // together.
-                    if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                         {
@@ -606,7 +606,7 @@ namespace Mivaza.Net.Api
                     Events.ExecuteOnAdminCreateHook(apiResponseLocalVar);
 
                     // On 429, every token attached to this request begins rate limiting.
-                    if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                         {

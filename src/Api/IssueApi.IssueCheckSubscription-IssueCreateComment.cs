@@ -129,7 +129,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueCheckSubscription(apiResponseLocalVar);
 
                         // Begin rate limiting the tokens used for this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             // Marks all of the gathered credentials, not only the one the server
                             // may have counted, because the request does not show which one
@@ -279,7 +279,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueClearLabels(apiResponseLocalVar);
 
                         // Begin rate limiting the tokens used for this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenLocalVar in tokenBaseLocalVars)
                             {
@@ -453,7 +453,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueCreateComment(apiResponseLocalVar);
 
                         // Begin rate limiting the tokens used for this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenLocalVar in tokenBaseLocalVars)
                             {

@@ -134,7 +134,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
                 // A 429 status is returned to the caller, not thrown. Each collected token is
                 // marked so that later requests back off.
-                if ((int)apiResponseLocalVar.StatusCode == 429) 
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests) 
                     foreach (var tokenBase in tokenBaseLocalVars)
                         tokenBase.BeginRateLimit();
 
@@ -331,7 +331,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
                 // As with issue creation, a 429 response is returned to the caller, and every
                 // token used for this request begins rate limiting.
-                if ((int)apiResponseLocalVar.StatusCode == 429) 
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests) 
                     foreach (var tokenBase in tokenBaseLocalVars)
                         tokenBase.BeginRateLimit();
 
@@ -505,7 +505,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
                 Events.ExecuteOnIssueCreateIssueBlocking(apiResponseLocalVar);
 
-                if ((int)apiResponseLocalVar.StatusCode == 429) 
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests) 
                     foreach (var tokenBase in tokenBaseLocalVars)
                         tokenBase.BeginRateLimit();
 

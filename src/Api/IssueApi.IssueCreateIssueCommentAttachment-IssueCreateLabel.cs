@@ -175,7 +175,7 @@ namespace Mivaza.Net.Api
             // The 429 check comes after logging and events, so subscribers see the throttled
             // response before the tokens are put on hold. The response is still returned to the
             // caller and is not thrown.
-            if ((int)issueCreateIssueCommentAttachmentApiResponseLocalVar.StatusCode == 429)
+            if (issueCreateIssueCommentAttachmentApiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
             foreach(var item in tokenBaseLocalVars)
                 item.BeginRateLimit();
 
@@ -412,7 +412,7 @@ namespace Mivaza.Net.Api
 
             // On 429 the response is still returned to the caller, and the tokens only start their
             // rate-limit period for later calls.
-            if ((int)issueCreateIssueDependenciesApiResponseLocalVar.StatusCode == 429)
+            if (issueCreateIssueDependenciesApiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
             foreach(var item in tokenBaseLocalVars)
                 item.BeginRateLimit();
 
@@ -623,7 +623,7 @@ namespace Mivaza.Net.Api
 
             // A 429 does not throw. The tokens are put on hold and the response is returned
             // normally.
-            if ((int)issueCreateLabelApiResponseLocalVar.StatusCode == 429)
+            if (issueCreateLabelApiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
             foreach(var item in tokenBaseLocalVars)
                 item.BeginRateLimit();
 

@@ -140,7 +140,7 @@ public sealed partial class IssueApi : IIssueApi
                         // call, including the header, query and basic ones. The events above have
                         // already run by then, and the response is still returned to the caller
                         // rather than thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
                         return apiResponseLocalVar;
@@ -298,7 +298,7 @@ public sealed partial class IssueApi : IIssueApi
                         // This is the same rate-limit rule as for milestone creation: every token
                         // used by this request is paused on a 429, and the response is still
                         // returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
                         return apiResponseLocalVar;
@@ -438,7 +438,7 @@ public sealed partial class IssueApi : IIssueApi
 
                         // On a 429, all seven tokens collected for this request begin their rate
                         // limit before the response is returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
                         return apiResponseLocalVar;
@@ -577,7 +577,7 @@ public sealed partial class IssueApi : IIssueApi
 
                         // A 429 pauses every token in the list, and other status codes leave them
                         // untouched.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
                         return apiResponseLocalVar;

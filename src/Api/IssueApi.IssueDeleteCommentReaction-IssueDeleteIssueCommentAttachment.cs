@@ -165,7 +165,7 @@ namespace Mivaza.Net.Api
 
                         // 429 marks every token used on this request, not just one, as
                         // rate-limited. The response is still returned to the caller.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Client.TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
@@ -313,7 +313,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueDeleteIssueAttachment(apiResponseLocalVar);
 
                         // A 429 puts every credential from this request into rate limiting.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Client.TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
@@ -458,7 +458,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueDeleteIssueCommentAttachment(apiResponseLocalVar);
 
                         // Every token collected above is marked when the server answers 429.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Client.TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();

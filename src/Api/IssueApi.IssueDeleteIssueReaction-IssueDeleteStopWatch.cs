@@ -138,7 +138,7 @@ public sealed partial class IssueApi : IIssueApi
 
                     // Only HTTP 429 triggers back-off. Other error statuses are still returned as
                     // a normal response, not thrown.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
 	                    foreach (var item in tokenBaseLocalVars)
 	                    {
@@ -297,7 +297,7 @@ public sealed partial class IssueApi : IIssueApi
                     Events.ExecuteOnIssueDeleteLabel(apiResponseLocalVar);
 
                     // Only 429 starts back-off. Other statuses are returned to the caller.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
 	                    foreach (var item in tokenBaseLocalVars)
 	                    {
@@ -446,7 +446,7 @@ public sealed partial class IssueApi : IIssueApi
                     Events.ExecuteOnIssueDeleteMilestone(apiResponseLocalVar);
 
                     // Back-off on 429 only. The response is returned either way.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
 	                    foreach (var item in tokenBaseLocalVars)
 	                    {
@@ -591,7 +591,7 @@ public sealed partial class IssueApi : IIssueApi
                     Events.ExecuteOnIssueDeleteStopWatch(apiResponseLocalVar);
 
                     // Only status 429 starts back-off on the collected tokens.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
 	                    foreach (var item in tokenBaseLocalVars)
 	                    {

@@ -147,7 +147,7 @@ namespace Mivaza.Net.Api
 
                         // The response does not show which credential hit the limit, so every
                         // token used on this request is put into rate limiting.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
@@ -291,7 +291,7 @@ namespace Mivaza.Net.Api
 
                         // As above, a 429 pauses every token that contributed to this request, not
                         // only the one that caused it.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
@@ -452,7 +452,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueEditComment(apiResponseLocalVar);
 
                         // A 429 starts rate limiting on every token gathered for this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();

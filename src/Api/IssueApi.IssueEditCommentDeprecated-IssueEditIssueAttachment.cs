@@ -161,7 +161,7 @@ namespace Mivaza.Net.Api
 
                         // Any status other than 429 is returned unchanged. Non-success codes do
                         // not throw here, so callers must inspect the response.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             // Every token used on this request starts its backoff, including ones
                             // that went into the query or the basic header.
@@ -360,7 +360,7 @@ namespace Mivaza.Net.Api
 
                         // Other status codes, successful or not, go back to the caller without an
                         // exception.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -545,7 +545,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueEditIssueAttachment(apiResponseLocalVar);
 
                         // Only 429 triggers a backoff; every other status is returned as is.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

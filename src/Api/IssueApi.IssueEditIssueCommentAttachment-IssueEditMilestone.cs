@@ -153,7 +153,7 @@ namespace Mivaza.Net.Api
                         // On HTTP 429 every token used for this call begins its rate limit,
                         // including tokens that may not have been the cause. The response is still
                         // returned to the caller rather than thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -328,7 +328,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueEditIssueDeadline(apiResponseLocalVar);
 
                         // A 429 starts backoff on every token that was applied to this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -489,7 +489,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueEditLabel(apiResponseLocalVar);
 
                         // A 429 starts backoff on every token that was applied to this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -648,7 +648,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnIssueEditMilestone(apiResponseLocalVar);
 
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 

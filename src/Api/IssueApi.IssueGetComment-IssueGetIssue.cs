@@ -156,7 +156,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                     AfterIssueGetCommentDefaultImplementation(apiResponseLocalVar, owner, repo, id);
 
                     Events.ExecuteOnIssueGetComment(apiResponseLocalVar);
-                    if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                    if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
@@ -312,7 +312,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                     AfterIssueGetCommentReactionsDefaultImplementation(apiResponseLocalVar, owner, repo, id);
 
                     Events.ExecuteOnIssueGetCommentReactions(apiResponseLocalVar);
-                    if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                    if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
@@ -525,7 +525,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                     Events.ExecuteOnIssueGetComments(apiResponseLocalVar);
                     // A 429 does not throw. The response is still returned to the caller after all
                     // tokens used here are marked.
-                    if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                    if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
@@ -744,7 +744,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                     Events.ExecuteOnIssueGetCommentsAndTimeline(apiResponseLocalVar);
                     // A rate-limit reply is returned, not thrown, after every token used here is
                     // marked.
-                    if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                    if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
@@ -919,7 +919,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                     Events.ExecuteOnIssueGetIssue(apiResponseLocalVar);
                     // A 429 marks all tokens collected for this request and still returns the
                     // response.
-                    if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                    if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();

@@ -127,7 +127,7 @@ namespace Mivaza.Net.Api
                         // A 429 does not say which credential hit the limit, so every token
                         // attached to this request is put into its rate-limit state. Any new
                         // credential must also be added to tokenBaseLocalVars to be covered here.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 
@@ -278,7 +278,7 @@ namespace Mivaza.Net.Api
                         // Every credential used for this request enters its rate-limit state on a
                         // 429, because the server response does not identify which one was
                         // limited.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 
@@ -427,7 +427,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 on a paged listing marks every attached token, not only the one
                         // that carried the request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 

@@ -129,7 +129,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueGetLabel(apiResponseLocalVar);
 
                         // Handle rate limit if 429
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             // Disable each token for a period of time whenever we get a 429 response
                             // GitHub secondary rate limits do not tell you how long you are limited
@@ -322,7 +322,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueGetLabels(apiResponseLocalVar);
 
                         // Handle rate limit if 429
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             // Disable each token for a period of time whenever we get a 429 response
                             // GitHub secondary rate limits do not tell you how long you are limited
@@ -506,7 +506,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueGetMilestone(apiResponseLocalVar);
 
                         // Handle rate limit if 429
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             // Disable each token for a period of time whenever we get a 429 response
                             // GitHub secondary rate limits do not tell you how long you are limited

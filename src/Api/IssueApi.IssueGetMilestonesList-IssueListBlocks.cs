@@ -161,7 +161,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
                     // Only status 429 starts rate limiting. Other failures leave the tokens
                     // untouched.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (var item in tokenBaseLocalVars)
                             item.BeginRateLimit();
@@ -375,7 +375,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
                     // On 429 every token that took part in this request, the basic token included,
                     // begins rate limiting.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (var item in tokenBaseLocalVars)
                             item.BeginRateLimit();
@@ -561,7 +561,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                     Events.ExecuteOnIssueListBlocks(apiResponseLocalVar);
 
                     // A 429 response puts every token used in this request into rate limiting.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (var item in tokenBaseLocalVars)
                             item.BeginRateLimit();

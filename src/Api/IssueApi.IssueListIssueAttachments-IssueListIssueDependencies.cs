@@ -127,7 +127,7 @@ public sealed partial class IssueApi : IIssueApi
                     // A 429 starts rate limiting on every token used in this request. This happens
                     // after the events have seen the response, and the response is still returned
                     // to the caller, not thrown.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         // This loops over each credential attached to this request, including the
                         // basic token, so all of them back off together.
@@ -318,7 +318,7 @@ public sealed partial class IssueApi : IIssueApi
 
                     Events.ExecuteOnIssueListIssueCommentAttachments(apiResponseLocalVar);
 
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(var tokenBase in tokenBaseLocalVars)
                         {
@@ -521,7 +521,7 @@ public sealed partial class IssueApi : IIssueApi
 
                     // This is the same 429 handling as in the other calls. Every token gathered
                     // for this request begins its rate limit.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(var tokenBase in tokenBaseLocalVars)
                         {

@@ -214,7 +214,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 does not throw. The response is still returned to the caller, and
                         // every token used on this request begins its rate limit.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -409,7 +409,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 is returned normally and not thrown. It only starts the rate limit
                         // on each token used.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -594,7 +594,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueLockIssue(apiResponseLocalVar);
 
                         // A 429 here pauses every token that was applied to this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {

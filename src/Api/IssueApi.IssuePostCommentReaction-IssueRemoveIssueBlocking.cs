@@ -141,7 +141,7 @@ namespace Mivaza.Net.Api
                         // A 429 does not throw. The response is still returned to the caller, and
                         // every token used is put into its rate-limit pause so that later calls
                         // back off.
-                        if ((int) apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -295,7 +295,7 @@ namespace Mivaza.Net.Api
 
                         // This is the same 429 handling as the other calls: the response is
                         // returned and the tokens used are paused.
-                        if ((int) apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -450,7 +450,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 on the removal is returned as a response, not thrown, after all
                         // the tokens that signed it are paused.
-                        if ((int) apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -162,7 +162,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, every token used for this request begins its rate limit, not
                         // just the one the server counted against.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tkn in tokenBaseLocalVars)
                                 tkn.BeginRateLimit();
@@ -378,7 +378,7 @@ namespace Mivaza.Net.Api
 
                         // A rate-limited reply backs off every token that took part in this
                         // request.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tkn in tokenBaseLocalVars)
                                 tkn.BeginRateLimit();
@@ -607,7 +607,7 @@ namespace Mivaza.Net.Api
 
                         // Same backoff rule as in the other calls: all participating tokens are
                         // marked.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tkn in tokenBaseLocalVars)
                                 tkn.BeginRateLimit();

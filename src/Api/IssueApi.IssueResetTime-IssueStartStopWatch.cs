@@ -142,7 +142,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, every credential used for this request is paused, not only the
                         // one that caused the limit. The response is still returned to the caller.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars) 
                             {
@@ -477,7 +477,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, all credentials from this request are paused and the response is
                         // still returned normally.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars) 
                             {
@@ -663,7 +663,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, every credential used for this call is paused, and the response
                         // is still returned.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars) 
                             {

@@ -95,7 +95,7 @@ namespace Mivaza.Net.Api
                         // A 429 reply is not thrown. It marks every credential used by this
                         // request as rate-limited, and the response is still returned to the
                         // caller.
-                        if ((int)issueStopStopWatchApiResponseLocalVar.StatusCode == 429)
+                        if (issueStopStopWatchApiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
 
                             foreach (var token in tokenBaseLocalVars)
@@ -274,7 +274,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueSubscriptions(issueSubscriptionsApiResponseLocalVar);
                         // A 429 reply marks every token gathered above as rate-limited, then the
                         // response is returned as usual.
-                        if ((int)issueSubscriptionsApiResponseLocalVar.StatusCode == 429)
+                        if (issueSubscriptionsApiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
 
                             foreach (var token in tokenBaseLocalVars)
@@ -475,7 +475,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueTrackedTimes(issueTrackedTimesApiResponseLocalVar);
                         // The 429 check runs after the event has fired, and every credential of
                         // this request is then marked.
-                        if ((int)issueTrackedTimesApiResponseLocalVar.StatusCode == 429)
+                        if (issueTrackedTimesApiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
 
                             foreach (var token in tokenBaseLocalVars)

@@ -117,7 +117,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                     // A 429 reply puts every credential used for this call into rate limiting, not
                     // only the one the server may have counted. This happens after the hooks and
                     // events run, and the response is still returned instead of thrown.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         foreach(var token in tokenBaseLocalVars)
                             token.BeginRateLimit();
 
@@ -267,7 +267,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
                     // Rate limiting works the same way as in the unlock request. The moved-pin
                     // response is returned even when the status is 429.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         foreach(var token in tokenBaseLocalVars)
                             token.BeginRateLimit();
 
@@ -406,7 +406,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                     AfterPinIssueDefaultImplementation(apiResponseLocalVar, owner, repo, index);
                     Events.ExecuteOnPinIssue(apiResponseLocalVar);
 
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         foreach(var token in tokenBaseLocalVars)
                             token.BeginRateLimit();
 
@@ -541,7 +541,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
                     Events.ExecuteOnUnpinIssue(apiResponseLocalVar);
 
                     // Rate limiting works the same way as for the other requests in this class.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         foreach(var token in tokenBaseLocalVars)
                             token.BeginRateLimit();
 

@@ -78,7 +78,7 @@ namespace Mivaza.Net.Api
                     // The code is fixed at 200 because Ok only parses a 200 body, so any exception
                     // caught here came from one. The exception is logged and swallowed, and the
                     // caller sees only false.
-                    OnDeserializationErrorDefaultImplementation(e, (System.Net.HttpStatusCode)200);
+                    OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.OK);
                 }
 
                 // False covers three cases: the status was not 200, the body did not parse, or the
@@ -169,7 +169,7 @@ namespace Mivaza.Net.Api
                 {
                     // Logged as 200 for the same reason as in Ok: parsing is only attempted on
                     // that status.
-                    OnDeserializationErrorDefaultImplementation(e, (System.Net.HttpStatusCode)200);
+                    OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.OK);
                 }
 
                 // A 404 also gives false, so inspect IsNotFound to tell a missing resource from a
@@ -258,7 +258,7 @@ namespace Mivaza.Net.Api
                 {
                     // Deserialization errors are logged, not rethrown. A caller that needs the
                     // exception must call Ok directly.
-                    OnDeserializationErrorDefaultImplementation(e, (System.Net.HttpStatusCode)200);
+                    OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.OK);
                 }
 
                 // An empty array still returns true, because the check is for null, not for count.
@@ -399,7 +399,7 @@ namespace Mivaza.Net.Api
                 catch (Exception e)
                 {
                     // Logged as 200 because Ok parses only on that status.
-                    OnDeserializationErrorDefaultImplementation(e, (System.Net.HttpStatusCode)200);
+                    OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.OK);
                 }
 
                 // A body of null and a non-200 status give the same false.
@@ -441,7 +441,7 @@ namespace Mivaza.Net.Api
                 catch (Exception e)
                 {
                     // Logged as 201, matching the only status on which Created parses.
-                    OnDeserializationErrorDefaultImplementation(e, (System.Net.HttpStatusCode)201);
+                    OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.Created);
                 }
 
                 // False also covers a 200 response, which TryOk handles, and the 403 and 404
@@ -533,7 +533,7 @@ namespace Mivaza.Net.Api
                 }
                 catch (Exception e)
                 {
-                    OnDeserializationErrorDefaultImplementation(e, (System.Net.HttpStatusCode)200);
+                    OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.OK);
                 }
 
                 // True only for a 200 with a non-null reaction.
@@ -573,7 +573,7 @@ namespace Mivaza.Net.Api
                 catch (Exception e)
                 {
                     // The logged code is 201 because Created reads the body only on that status.
-                    OnDeserializationErrorDefaultImplementation(e, (System.Net.HttpStatusCode)201);
+                    OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.Created);
                 }
 
                 // False for every status except 201, and for a 201 whose body fails or is null.
@@ -663,7 +663,7 @@ namespace Mivaza.Net.Api
                 catch (Exception e)
                 {
                     // Logged with 200, the only status on which Ok parses.
-                    OnDeserializationErrorDefaultImplementation(e, (System.Net.HttpStatusCode)200);
+                    OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.OK);
                 }
 
                 // On a 404 this is false with nothing logged, because Ok returns null before
@@ -747,7 +747,7 @@ namespace Mivaza.Net.Api
                 catch (Exception e)
                 {
                     // Logged as 200 because parsing happens only for that status.
-                    OnDeserializationErrorDefaultImplementation(e, (System.Net.HttpStatusCode)200);
+                    OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.OK);
                 }
 
                 // False for 404, 423, any other status, a bad body, or a null body.
@@ -896,7 +896,7 @@ namespace Mivaza.Net.Api
                 catch (Exception e)
                 {
                     // Logged as 200 because Ok only deserializes on that status.
-                    OnDeserializationErrorDefaultImplementation(e, (System.Net.HttpStatusCode)200);
+                    OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.OK);
                 }
 
                 // Null means failure or a non-200 status. An empty list still returns true.
@@ -1043,7 +1043,7 @@ namespace Mivaza.Net.Api
                 catch (Exception e)
                 {
                     // Logged as 200, the only status Ok parses.
-                    OnDeserializationErrorDefaultImplementation(e, (System.Net.HttpStatusCode)200);
+                    OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.OK);
                 }
 
                 // An empty search result is [] and returns true. False means no usable list.
@@ -1246,7 +1246,7 @@ namespace Mivaza.Net.Api
                 catch (Exception e)
                 {
                     // Logged as 200 because Ok parses only on that status.
-                    OnDeserializationErrorDefaultImplementation(e, (System.Net.HttpStatusCode)200);
+                    OnDeserializationErrorDefaultImplementation(e, System.Net.HttpStatusCode.OK);
                 }
 
                 // True for any non-null list, including an empty one.

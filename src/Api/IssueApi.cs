@@ -254,7 +254,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 is still returned to the caller as a normal response, not thrown.
                         // Rate limiting only starts a pause on each token used for this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase token in tokenBaseLocalVars)
                             {
@@ -425,7 +425,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 is returned as a response. Every token used for the request starts
                         // its rate-limit pause.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase token in tokenBaseLocalVars)
                             {
@@ -605,7 +605,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 starts the rate-limit pause on every token that was used, and the
                         // response is still returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase token in tokenBaseLocalVars)
                             {
