@@ -225,7 +225,7 @@ namespace Mivaza.Net.Api
                     // as JSON with the client's serializer options.
                     if (body.IsSet)
                         httpRequestMessageLocalVar.Content = ((object)body.Value) is System.IO.Stream streamLocalVar
-                            ? (HttpContent)new StreamContent(streamLocalVar)
+                            ? new StreamContent(streamLocalVar)
                             : new StringContent(System.Text.Json.JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();

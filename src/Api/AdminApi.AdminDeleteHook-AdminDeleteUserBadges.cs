@@ -478,7 +478,7 @@ namespace Mivaza.Net.Api
                     // with the shared options, so property naming follows _jsonSerializerOptions.
                     if (body.IsSet)
                         httpRequestMessageLocalVar.Content = ((object?)body.Value) is System.IO.Stream bodyStream
-                            ? (System.Net.Http.HttpContent)new System.Net.Http.StreamContent(bodyStream)
+                            ? new System.Net.Http.StreamContent(bodyStream)
                             : new System.Net.Http.StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     // The body is attached before credentials are added. Token helpers receive the
                     // request and could read or change its content.

@@ -203,7 +203,7 @@ namespace Mivaza.Net.Api
                     if (body.IsSet)
                         httpRequestMessageLocalVar.Content = (body.Value as object) is Stream stream
                             ? new StreamContent(stream)
-                            : (HttpContent)new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                            : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
@@ -350,7 +350,7 @@ namespace Mivaza.Net.Api
                     if (body.IsSet)
                         httpRequestMessageLocalVar.Content = (body.Value as object) is Stream stream
                             ? new StreamContent(stream)
-                            : (HttpContent)new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                            : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 

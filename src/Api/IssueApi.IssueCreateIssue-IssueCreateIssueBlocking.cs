@@ -67,26 +67,26 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
             // Header tokens are applied first. The query tokens follow, and then Basic
             // authentication.
-            ApiKeyToken tokenX_MIVAZA_OTP = (ApiKeyToken) await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
             tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenAuthorization = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenAuthorization);
             tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenSudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenSudo);
             tokenSudo.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenaccess_token = (ApiKeyToken) await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenaccess_token);
             tokenaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             // The query is rewritten after each query token so the next token sees the pairs
             // already added.
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            ApiKeyToken tokensudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokensudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokensudo);
             tokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            ApiKeyToken tokentoken = (ApiKeyToken) await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokentoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokentoken);
             tokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -96,7 +96,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
             // The Basic token is looked up with an empty name and applied as a header after the
             // URI is fixed.
-            BasicToken tokenBasic = (BasicToken) await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            BasicToken tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenBasic);
             tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -278,30 +278,30 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
             List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-            ApiKeyToken tokenX_MIVAZA_OTP = (ApiKeyToken) await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
             tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenAuthorization = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenAuthorization);
             tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenSudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenSudo);
             tokenSudo.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenaccess_token = (ApiKeyToken) await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenaccess_token);
             tokenaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            ApiKeyToken tokensudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokensudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokensudo);
             tokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            ApiKeyToken tokentoken = (ApiKeyToken) await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokentoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokentoken);
             tokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasic = (BasicToken) await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            BasicToken tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenBasic);
             tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -453,30 +453,30 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
             List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-            ApiKeyToken tokenX_MIVAZA_OTP = (ApiKeyToken) await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
             tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenAuthorization = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenAuthorization);
             tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenSudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenSudo);
             tokenSudo.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenaccess_token = (ApiKeyToken) await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenaccess_token);
             tokenaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            ApiKeyToken tokensudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokensudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokensudo);
             tokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            ApiKeyToken tokentoken = (ApiKeyToken) await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokentoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokentoken);
             tokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasic = (BasicToken) await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            BasicToken tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenBasic);
             tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 

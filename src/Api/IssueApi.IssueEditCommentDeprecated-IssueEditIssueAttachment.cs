@@ -89,27 +89,27 @@ namespace Mivaza.Net.Api
 
                     // Each provider lookup can await and honours the cancellation token.
                     // Cancelling here ends up in the catch block like any other failure.
-                    ApiKeyToken tokenLocalVarApiKeyXGITEAOTP = (ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeyXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyXGITEAOTP);
                     tokenLocalVarApiKeyXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenLocalVarApiKeyAuthorization = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeyAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyAuthorization);
                     tokenLocalVarApiKeyAuthorization.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenLocalVarApiKeySudo = (ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeySudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeySudo);
                     tokenLocalVarApiKeySudo.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenLocalVarApiKeyAccesstoken = (ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeyAccesstoken = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyAccesstoken);
                     // Query tokens write into the shared collection. The builder's Query must be
                     // reassigned after each one, or the URI would miss the values added since the
                     // last assignment.
                     tokenLocalVarApiKeyAccesstoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenLocalVarApiKeySudoLowerCase = (ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeySudoLowerCase = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeySudoLowerCase);
                     tokenLocalVarApiKeySudoLowerCase.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenLocalVarApiKeyToken = (ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeyToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyToken);
                     tokenLocalVarApiKeyToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -120,7 +120,7 @@ namespace Mivaza.Net.Api
 
                     // The basic token goes only into a header, so it can be applied after
                     // RequestUri is fixed.
-                    BasicToken tokenLocalVarBasic = (BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken tokenLocalVarBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarBasic);
                     tokenLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -298,26 +298,26 @@ namespace Mivaza.Net.Api
                     // this request.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenLocalVarApiKeyXGITEAOTP = (ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeyXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyXGITEAOTP);
                     tokenLocalVarApiKeyXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenLocalVarApiKeyAuthorization = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeyAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyAuthorization);
                     tokenLocalVarApiKeyAuthorization.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenLocalVarApiKeySudo = (ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeySudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeySudo);
                     tokenLocalVarApiKeySudo.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenLocalVarApiKeyAccesstoken = (ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeyAccesstoken = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyAccesstoken);
                     tokenLocalVarApiKeyAccesstoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // Reassigned after each query token so that the builder reflects every value
                     // added so far.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenLocalVarApiKeySudoLowerCase = (ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeySudoLowerCase = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeySudoLowerCase);
                     tokenLocalVarApiKeySudoLowerCase.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenLocalVarApiKeyToken = (ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeyToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyToken);
                     tokenLocalVarApiKeyToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -326,7 +326,7 @@ namespace Mivaza.Net.Api
                     // be lost.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken tokenLocalVarBasic = (BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken tokenLocalVarBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarBasic);
                     tokenLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -485,26 +485,26 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenLocalVarApiKeyXGITEAOTP = (ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeyXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyXGITEAOTP);
                     tokenLocalVarApiKeyXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenLocalVarApiKeyAuthorization = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeyAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyAuthorization);
                     tokenLocalVarApiKeyAuthorization.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenLocalVarApiKeySudo = (ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeySudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeySudo);
                     tokenLocalVarApiKeySudo.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenLocalVarApiKeyAccesstoken = (ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeyAccesstoken = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyAccesstoken);
                     tokenLocalVarApiKeyAccesstoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // The query must be refreshed after each query token, or values added since
                     // the last reassignment would be missing from the URI.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenLocalVarApiKeySudoLowerCase = (ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeySudoLowerCase = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeySudoLowerCase);
                     tokenLocalVarApiKeySudoLowerCase.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenLocalVarApiKeyToken = (ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenLocalVarApiKeyToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyToken);
                     tokenLocalVarApiKeyToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -512,7 +512,7 @@ namespace Mivaza.Net.Api
                     // Set only once every query token has been applied.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken tokenLocalVarBasic = (BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken tokenLocalVarBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarBasic);
                     tokenLocalVarBasic.UseInHeader(httpRequestMessageLocalVar, "");
 

@@ -56,24 +56,24 @@ namespace Mivaza.Net.Api
                     // The cast assumes the provider returns an ApiKeyToken for this name. Any
                     // other type throws InvalidCastException, which the catch below logs, raises
                     // as an error event and rethrows.
-                    ApiKeyToken apiKeyTokenLocalVar0 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar0 = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     // Every token fetched is recorded here so that a 429 response can pause all of
                     // them, not just the one the server objected to.
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar0);
                     apiKeyTokenLocalVar0.UseInHeader(httpRequestMessageLocalVar);
                     
 
-                    ApiKeyToken apiKeyTokenLocalVar1 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar1 = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
                     apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
                     
 
-                    ApiKeyToken apiKeyTokenLocalVar2 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar2 = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
                     apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
                     
 
-                    ApiKeyToken apiKeyTokenLocalVar3 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar3 = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
                     apiKeyTokenLocalVar3.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // Query is reassigned after each query token, so the builder always holds
@@ -81,12 +81,12 @@ namespace Mivaza.Net.Api
                     // is what gets sent.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar4 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
                     apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar5 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
                     apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -98,7 +98,7 @@ namespace Mivaza.Net.Api
                     // The basic credential is attached only as a header, so it can come after
                     // RequestUri is set. It is still added to the token list and paused on a 429
                     // like the others.
-                    BasicToken basicTokenLocalVar = (BasicToken) await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken basicTokenLocalVar = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(basicTokenLocalVar);
                     basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -263,41 +263,41 @@ namespace Mivaza.Net.Api
                     var parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVar0 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar0 = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar0);
                     apiKeyTokenLocalVar0.UseInHeader(httpRequestMessageLocalVar);
                     
 
-                    ApiKeyToken apiKeyTokenLocalVar1 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar1 = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
                     apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
                     
 
-                    ApiKeyToken apiKeyTokenLocalVar2 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar2 = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
                     apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
                     
 
-                    ApiKeyToken apiKeyTokenLocalVar3 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar3 = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
                     // Query credentials share one collection. Each one is added to the same
                     // collection, so earlier parameters are kept when later ones are written.
                     apiKeyTokenLocalVar3.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar4 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
                     apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar5 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
                     apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken basicTokenLocalVar = (BasicToken) await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken basicTokenLocalVar = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(basicTokenLocalVar);
                     basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -448,32 +448,32 @@ namespace Mivaza.Net.Api
                     var parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVar0 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar0 = await this.ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar0);
                     apiKeyTokenLocalVar0.UseInHeader(httpRequestMessageLocalVar);
                     
 
-                    ApiKeyToken apiKeyTokenLocalVar1 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar1 = await this.ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
                     apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
                     
 
-                    ApiKeyToken apiKeyTokenLocalVar2 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar2 = await this.ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
                     apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
                     
 
-                    ApiKeyToken apiKeyTokenLocalVar3 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar3 = await this.ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
                     apiKeyTokenLocalVar3.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar4 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await this.ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
                     apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar5 = (ApiKeyToken) await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await this.ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
                     apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -481,7 +481,7 @@ namespace Mivaza.Net.Api
                     // From this point the query string is frozen for this request.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken basicTokenLocalVar = (BasicToken) await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken basicTokenLocalVar = await this.BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(basicTokenLocalVar);
                     basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 

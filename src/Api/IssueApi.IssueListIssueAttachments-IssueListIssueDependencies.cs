@@ -55,31 +55,31 @@ public sealed partial class IssueApi : IIssueApi
 
                 // Each credential is fetched under its own name and recorded in the list, so the
                 // same tokens can be put into backoff on a 429.
-                ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTPLocalVar);
                 apiKeyTokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyTokenAuthorizationLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenAuthorizationLocalVar);
                 apiKeyTokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyTokenSudoLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenSudoLocalVar);
                 apiKeyTokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyToken_access_tokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_access_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_access_tokenLocalVar);
                 apiKeyToken_access_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 // Query is rebuilt from the shared collection after each query token. This keeps
                 // the parameters added by earlier tokens, and any page or limit already in it.
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                ApiKeyToken apiKeyToken_sudoLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_sudoLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_sudoLocalVar);
                 apiKeyToken_sudoLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                ApiKeyToken apiKeyToken_tokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_tokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_tokenLocalVar);
                 apiKeyToken_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -92,7 +92,7 @@ public sealed partial class IssueApi : IIssueApi
 
                 // The basic token is added after the URI is built because it only sets a header.
                 // Its use does not depend on the query.
-                BasicToken basicTokenLocalVar = (BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -262,29 +262,29 @@ public sealed partial class IssueApi : IIssueApi
 
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTPLocalVar);
                 apiKeyTokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyTokenAuthorizationLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenAuthorizationLocalVar);
                 apiKeyTokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyTokenSudoLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenSudoLocalVar);
                 apiKeyTokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyToken_access_tokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_access_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_access_tokenLocalVar);
                 apiKeyToken_access_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                ApiKeyToken apiKeyToken_sudoLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_sudoLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_sudoLocalVar);
                 apiKeyToken_sudoLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                ApiKeyToken apiKeyToken_tokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_tokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_tokenLocalVar);
                 apiKeyToken_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -293,7 +293,7 @@ public sealed partial class IssueApi : IIssueApi
 
                 
 
-                BasicToken basicTokenLocalVar = (BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -463,29 +463,29 @@ public sealed partial class IssueApi : IIssueApi
 
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTPLocalVar);
                 apiKeyTokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyTokenAuthorizationLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenAuthorizationLocalVar);
                 apiKeyTokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyTokenSudoLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenSudoLocalVar);
                 apiKeyTokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyToken_access_tokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_access_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_access_tokenLocalVar);
                 apiKeyToken_access_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                ApiKeyToken apiKeyToken_sudoLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_sudoLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_sudoLocalVar);
                 apiKeyToken_sudoLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                ApiKeyToken apiKeyToken_tokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_tokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_tokenLocalVar);
                 apiKeyToken_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -494,7 +494,7 @@ public sealed partial class IssueApi : IIssueApi
 
                 
 
-                BasicToken basicTokenLocalVar = (BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 

@@ -59,7 +59,7 @@ namespace Mivaza.Net.Api
                     // raw bytes, and anything else is serialized to JSON with the shared
                     // serializer options.
                     if (content.IsSet)
-                        httpRequestMessageLocalVar.Content = ((object)content.Value as Stream) == null ? (HttpContent) new StringContent(JsonSerializer.Serialize(content.Value, _jsonSerializerOptions)) : new StreamContent((object)content.Value as Stream);
+                        httpRequestMessageLocalVar.Content = ((object)content.Value as Stream) == null ? new StringContent(JsonSerializer.Serialize(content.Value, _jsonSerializerOptions)) : new StreamContent((object)content.Value as Stream);
 
                     // Every token used to sign this request is gathered here, so that a 429 reply
                     // can pause all of them together.
@@ -234,7 +234,7 @@ namespace Mivaza.Net.Api
                     System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = HttpUtility.ParseQueryString(string.Empty);
 
                     if (content.IsSet)
-                        httpRequestMessageLocalVar.Content = ((object)content.Value as Stream) == null ? (HttpContent) new StringContent(JsonSerializer.Serialize(content.Value, _jsonSerializerOptions)) : new StreamContent((object)content.Value as Stream);
+                        httpRequestMessageLocalVar.Content = ((object)content.Value as Stream) == null ? new StringContent(JsonSerializer.Serialize(content.Value, _jsonSerializerOptions)) : new StreamContent((object)content.Value as Stream);
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
@@ -387,7 +387,7 @@ namespace Mivaza.Net.Api
                     // The body is optional. When it is unset, the DELETE is sent with no content
                     // and no Content-Type header.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = ((object)body.Value as Stream) == null ? (HttpContent) new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions)) : new StreamContent((object)body.Value as Stream);
+                        httpRequestMessageLocalVar.Content = ((object)body.Value as Stream) == null ? new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions)) : new StreamContent((object)body.Value as Stream);
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 

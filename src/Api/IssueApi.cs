@@ -190,27 +190,27 @@ namespace Mivaza.Net.Api
                     // can pause all of them.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyPrefixheaderXGITEAOTP = (ApiKeyToken) await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixheaderXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderXGITEAOTP);
                     tokenApiKeyPrefixheaderXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyPrefixheaderAuthorization = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixheaderAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderAuthorization);
                     tokenApiKeyPrefixheaderAuthorization.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyPrefixheaderSudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixheaderSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderSudo);
                     tokenApiKeyPrefixheaderSudo.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyPrefixqueryaccess_token = (ApiKeyToken) await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixqueryaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixqueryaccess_token);
                     tokenApiKeyPrefixqueryaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // Query is rebuilt from the whole collection each time, so tokens added
                     // earlier are kept. After two tokens the query holds both pairs, not only the
                     // last one.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenApiKeyPrefixquerysudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixquerysudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixquerysudo);
                     tokenApiKeyPrefixquerysudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenApiKeyPrefixquerytoken = (ApiKeyToken) await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixquerytoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixquerytoken);
                     tokenApiKeyPrefixquerytoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -219,7 +219,7 @@ namespace Mivaza.Net.Api
                     // that follow write headers only and do not affect it.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken tokenBasicAuthHttpUserNamePassword = (BasicToken) await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken tokenBasicAuthHttpUserNamePassword = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenBasicAuthHttpUserNamePassword);
                     tokenBasicAuthHttpUserNamePassword.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -379,24 +379,24 @@ namespace Mivaza.Net.Api
                     // every one of them.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyPrefixheaderXGITEAOTP = (ApiKeyToken) await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixheaderXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderXGITEAOTP);
                     tokenApiKeyPrefixheaderXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyPrefixheaderAuthorization = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixheaderAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderAuthorization);
                     tokenApiKeyPrefixheaderAuthorization.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyPrefixheaderSudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixheaderSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderSudo);
                     tokenApiKeyPrefixheaderSudo.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyPrefixqueryaccess_token = (ApiKeyToken) await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixqueryaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixqueryaccess_token);
                     tokenApiKeyPrefixqueryaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenApiKeyPrefixquerysudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixquerysudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixquerysudo);
                     tokenApiKeyPrefixquerysudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenApiKeyPrefixquerytoken = (ApiKeyToken) await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixquerytoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixquerytoken);
                     tokenApiKeyPrefixquerytoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // Query is rebuilt from the whole collection after each token, so earlier
@@ -405,7 +405,7 @@ namespace Mivaza.Net.Api
 
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken tokenBasicAuthHttpUserNamePassword = (BasicToken) await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken tokenBasicAuthHttpUserNamePassword = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenBasicAuthHttpUserNamePassword);
                     tokenBasicAuthHttpUserNamePassword.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -551,24 +551,24 @@ namespace Mivaza.Net.Api
                     
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyPrefixheaderXGITEAOTP = (ApiKeyToken) await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixheaderXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderXGITEAOTP);
                     tokenApiKeyPrefixheaderXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyPrefixheaderAuthorization = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixheaderAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderAuthorization);
                     tokenApiKeyPrefixheaderAuthorization.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyPrefixheaderSudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixheaderSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderSudo);
                     tokenApiKeyPrefixheaderSudo.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyPrefixqueryaccess_token = (ApiKeyToken) await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixqueryaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixqueryaccess_token);
                     tokenApiKeyPrefixqueryaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenApiKeyPrefixquerysudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixquerysudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixquerysudo);
                     tokenApiKeyPrefixquerysudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenApiKeyPrefixquerytoken = (ApiKeyToken) await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    ApiKeyToken tokenApiKeyPrefixquerytoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixquerytoken);
                     tokenApiKeyPrefixquerytoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // Each query token is merged into the accumulated collection before the next
@@ -577,7 +577,7 @@ namespace Mivaza.Net.Api
 
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken tokenBasicAuthHttpUserNamePassword = (BasicToken) await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    BasicToken tokenBasicAuthHttpUserNamePassword = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenBasicAuthHttpUserNamePassword);
                     tokenBasicAuthHttpUserNamePassword.UseInHeader(httpRequestMessageLocalVar, "");
 
