@@ -419,17 +419,13 @@ namespace Mivaza.Net.Api
                     // Only JSON is offered as the request content type.
                     string[] contentTypes = ["application/json"];
 
-                    string accept = "application/json";
-
                     String contentTypeLocalVar = ClientUtils.SelectHeaderContentType(contentTypes);
                     // Content type is applied only when content exists, so an unset body produces
                     // a POST with no Content-Type header.
                     if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
                         httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
 
-                    // The accept string is split on commas, so a list such as
-                    // "application/json,text/plain" would be offered as separate choices.
-                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(accept.Split(',')); 
+                    String acceptLocalVar = ClientUtils.SelectHeaderAccept("application/json");
                     if (acceptLocalVar != null)
                     {
                         httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));

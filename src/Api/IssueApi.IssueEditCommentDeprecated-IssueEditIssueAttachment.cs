@@ -240,8 +240,7 @@ namespace Mivaza.Net.Api
             // not null.
             try
             {
-                var result = await IssueEditIssueAsync(owner, repo, index, body, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await IssueEditIssueAsync(owner, repo, index, body, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -429,8 +428,7 @@ namespace Mivaza.Net.Api
             // statuses still come back as a response object.
             try
             {
-                var result = await IssueEditIssueAttachmentAsync(owner, repo, index, attachmentId, body, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await IssueEditIssueAttachmentAsync(owner, repo, index, attachmentId, body, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
@@ -616,8 +614,7 @@ namespace Mivaza.Net.Api
             // request with an error status is still returned.
             try
             {
-                var result = await IssueEditIssueCommentAttachmentAsync(owner, repo, id, attachmentId, body, cancellationToken).ConfigureAwait(false);
-                return result;
+                return await IssueEditIssueCommentAttachmentAsync(owner, repo, id, attachmentId, body, cancellationToken).ConfigureAwait(false);
             }
             catch (Exception)
             {
