@@ -45,36 +45,36 @@ namespace Mivaza.Net.Api
 
                     // Header credentials go straight onto the request. Their order here decides
                     // the order the headers are added in.
-                    Client.ApiKeyToken tokenBaseLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar1);
-                    tokenBaseLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
 
-                    Client.ApiKeyToken tokenBaseLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar2);
-                    tokenBaseLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
 
-                    Client.ApiKeyToken tokenBaseLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar3);
-                    tokenBaseLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
 
-                    Client.ApiKeyToken tokenBaseLocalVar0 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar0);
+                    Client.ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
                     // UseInQuery receives the builder and the shared collection. After each call
                     // the query string is rebuilt from the whole collection so that earlier
                     // entries are kept.
-                    tokenBaseLocalVar0.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // This is reassigned after every query credential. If a reassignment were
                     // skipped, only the entries present at the last rebuild would reach the URI.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Client.ApiKeyToken tokenBaseLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar5);
-                    tokenBaseLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Client.ApiKeyToken tokenBaseLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar6);
-                    tokenBaseLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // RequestUri is fixed only after every query credential has been applied. A
@@ -83,9 +83,9 @@ namespace Mivaza.Net.Api
 
                     // The basic credential is applied as a header, so it can safely come after the
                     // URI has been fixed.
-                    Client.BasicToken tokenBaseLocalVar4 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar4);
-                    tokenBaseLocalVar4.UseInHeader(httpRequestMessageLocalVar, "");
+                    Client.BasicToken basicTokenLocalVar1 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
                     httpRequestMessageLocalVar.Method = new System.Net.Http.HttpMethod("POST");
 
@@ -230,38 +230,38 @@ namespace Mivaza.Net.Api
 
                     List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
 
-                    Client.ApiKeyToken tokenBaseLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar1);
-                    tokenBaseLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
 
-                    Client.ApiKeyToken tokenBaseLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar2);
-                    tokenBaseLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
 
-                    Client.ApiKeyToken tokenBaseLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar3);
-                    tokenBaseLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
 
-                    Client.ApiKeyToken tokenBaseLocalVar0 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar0);
-                    tokenBaseLocalVar0.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Client.ApiKeyToken tokenBaseLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar5);
-                    tokenBaseLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Client.ApiKeyToken tokenBaseLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar6);
-                    tokenBaseLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    Client.BasicToken tokenBaseLocalVar4 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar4);
-                    tokenBaseLocalVar4.UseInHeader(httpRequestMessageLocalVar, "");
+                    Client.BasicToken basicTokenLocalVar1 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
                     string contentTypeLocalVar = Client.ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
                     // A Content-Type header is set only when a body exists, because there are no
@@ -395,40 +395,40 @@ namespace Mivaza.Net.Api
 
                     List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
 
-                    Client.ApiKeyToken tokenBaseLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar1);
-                    tokenBaseLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
 
-                    Client.ApiKeyToken tokenBaseLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar2);
-                    tokenBaseLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
 
-                    Client.ApiKeyToken tokenBaseLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar3);
-                    tokenBaseLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
 
-                    Client.ApiKeyToken tokenBaseLocalVar0 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar0);
-                    tokenBaseLocalVar0.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Client.ApiKeyToken tokenBaseLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar5);
-                    tokenBaseLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Client.ApiKeyToken tokenBaseLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar6);
-                    tokenBaseLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // The URI is fixed only after the paging values and every query credential are
                     // in the collection.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    Client.BasicToken tokenBaseLocalVar4 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar4);
-                    tokenBaseLocalVar4.UseInHeader(httpRequestMessageLocalVar, "");
+                    Client.BasicToken basicTokenLocalVar1 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
                     string acceptLocalVar = Client.ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                     if (acceptLocalVar != null)
@@ -561,39 +561,39 @@ namespace Mivaza.Net.Api
 
                     List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
 
-                    Client.ApiKeyToken tokenBaseLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar1);
-                    tokenBaseLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
 
-                    Client.ApiKeyToken tokenBaseLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar2);
-                    tokenBaseLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
 
-                    Client.ApiKeyToken tokenBaseLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar3);
-                    tokenBaseLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
 
-                    Client.ApiKeyToken tokenBaseLocalVar0 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar0);
-                    tokenBaseLocalVar0.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Client.ApiKeyToken tokenBaseLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar5);
-                    tokenBaseLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    Client.ApiKeyToken tokenBaseLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar6);
-                    tokenBaseLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    Client.ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // The URI already contains the substituted task and all query credentials.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    Client.BasicToken tokenBaseLocalVar4 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBaseLocalVar4);
-                    tokenBaseLocalVar4.UseInHeader(httpRequestMessageLocalVar, "");
+                    Client.BasicToken basicTokenLocalVar1 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
                     httpRequestMessageLocalVar.Method = new System.Net.Http.HttpMethod("POST");
 

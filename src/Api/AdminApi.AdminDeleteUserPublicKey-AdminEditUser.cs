@@ -53,38 +53,38 @@ namespace Mivaza.Net.Api
                     NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(String.Empty);
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTP);
-                    tokenApiKeyXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyAuthorizationXSDELETExSUDO = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyAuthorizationXSDELETExSUDO);
-                    tokenApiKeyAuthorizationXSDELETExSUDO.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeySudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeySudo);
-                    tokenApiKeySudo.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyAccessSTokenDELETExSUDO = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyAccessSTokenDELETExSUDO);
-                    tokenApiKeyAccessSTokenDELETExSUDO.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // The query string is rewritten after each query token so that a later token's
                     // UseInQuery sees the parameters already added. The result only reaches the
                     // request once RequestUri is set below, so this order must stay.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenApiKeyQuerySAccessSTokenDELETExSUDO = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyQuerySAccessSTokenDELETExSUDO);
-                    tokenApiKeyQuerySAccessSTokenDELETExSUDO.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenApiKeyQueryTokenDELETExSUDO = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyQueryTokenDELETExSUDO);
-                    tokenApiKeyQueryTokenDELETExSUDO.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // RequestUri is fixed here, after all query tokens; the basic token that
                     // follows only touches headers and so may come after.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken tokenBasicBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBasicBasic);
-                    tokenBasicBasic.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicTokenLocalVar1 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("DELETE");
 
@@ -207,33 +207,33 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTP);
-                    tokenApiKeyXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyAuthorizationXSPATCHxSUDO = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyAuthorizationXSPATCHxSUDO);
-                    tokenApiKeyAuthorizationXSPATCHxSUDO.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeySudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeySudo);
-                    tokenApiKeySudo.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyAccessSTokenPATCHxSUDO = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyAccessSTokenPATCHxSUDO);
-                    tokenApiKeyAccessSTokenPATCHxSUDO.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenApiKeyQuerySAccessSTokenPATCHxSUDO = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyQuerySAccessSTokenPATCHxSUDO);
-                    tokenApiKeyQuerySAccessSTokenPATCHxSUDO.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenApiKeyQueryTokenPATCHxSUDO = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyQueryTokenPATCHxSUDO);
-                    tokenApiKeyQueryTokenPATCHxSUDO.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken tokenBasicBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBasicBasic);
-                    tokenBasicBasic.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicTokenLocalVar1 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
                     // Accept is added unconditionally, since it applies even when there is no body
                     // to describe.
@@ -354,33 +354,33 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTP);
-                    tokenApiKeyXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyAuthorizationXSPATCHxSUDO = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyAuthorizationXSPATCHxSUDO);
-                    tokenApiKeyAuthorizationXSPATCHxSUDO.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeySudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeySudo);
-                    tokenApiKeySudo.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenApiKeyAccessSTokenPATCHxSUDO = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyAccessSTokenPATCHxSUDO);
-                    tokenApiKeyAccessSTokenPATCHxSUDO.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenApiKeyQuerySAccessSTokenPATCHxSUDO = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyQuerySAccessSTokenPATCHxSUDO);
-                    tokenApiKeyQuerySAccessSTokenPATCHxSUDO.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenApiKeyQueryTokenPATCHxSUDO = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyQueryTokenPATCHxSUDO);
-                    tokenApiKeyQueryTokenPATCHxSUDO.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken tokenBasicBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBasicBasic);
-                    tokenBasicBasic.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicTokenLocalVar1 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
                     // Here the content type is set before Accept; the two touch different header
                     // collections, so the order does not matter.

@@ -93,38 +93,38 @@ namespace Mivaza.Net.Api
                     // Each token provider call is awaited in turn, and the cancellation token is
                     // passed along, so cancelling can stop the request before it is sent. Every
                     // token is also kept in the list so a 429 can mark them all.
-                    ApiKeyToken tokenAdminGetAdminRunnersLocalVariable0 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAdminGetAdminRunnersLocalVariable0);
-                    tokenAdminGetAdminRunnersLocalVariable0.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenAdminGetAdminRunnersLocalVariable1 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAdminGetAdminRunnersLocalVariable1);
-                    tokenAdminGetAdminRunnersLocalVariable1.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenAdminGetAdminRunnersLocalVariable2 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAdminGetAdminRunnersLocalVariable2);
-                    tokenAdminGetAdminRunnersLocalVariable2.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken tokenAdminGetAdminRunnersLocalVariable3 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAdminGetAdminRunnersLocalVariable3);
-                    tokenAdminGetAdminRunnersLocalVariable3.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // The query string is rebuilt after each token writes into the shared
                     // collection. This keeps the builder's query current before the next token
                     // reads or changes it, and before the request URI is taken from the builder.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenAdminGetAdminRunnersLocalVariable4 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAdminGetAdminRunnersLocalVariable4);
-                    tokenAdminGetAdminRunnersLocalVariable4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken tokenAdminGetAdminRunnersLocalVariable5 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenAdminGetAdminRunnersLocalVariable5);
-                    tokenAdminGetAdminRunnersLocalVariable5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
                     // The URI is fixed here, after every query token has been applied. A query
                     // token added after this line would not reach the request.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
                     // The basic token is added last and goes into a header, so it has no effect on
                     // the URI already assigned.
-                    BasicToken tokenBasicAdminGetAdminRunnersLocalVariable0 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenBasicAdminGetAdminRunnersLocalVariable0);
-                    tokenBasicAdminGetAdminRunnersLocalVariable0.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicTokenLocalVar1 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
                     httpRequestMessageLocalVar.Method = new HttpMethod("GET");
 

@@ -61,9 +61,9 @@ namespace Mivaza.Net.Api
                     // them can be marked if the server answers 429.
                     List<TokenBase> tokenBaseLocalVars = [];
 
-                    var apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
-                    apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    var apiKeyTokenLocalVarXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXMIVAZAOTP);
+                    apiKeyTokenLocalVarXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     var apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
                     apiKeyTokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -232,9 +232,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = [];
 
-                    var apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
-                    apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    var apiKeyTokenLocalVarXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXMIVAZAOTP);
+                    apiKeyTokenLocalVarXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     var apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
                     apiKeyTokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -385,9 +385,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = [];
 
-                    var apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
-                    apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    var apiKeyTokenLocalVarXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXMIVAZAOTP);
+                    apiKeyTokenLocalVarXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     var apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
                     apiKeyTokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);

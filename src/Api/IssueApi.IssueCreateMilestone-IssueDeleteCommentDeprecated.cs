@@ -59,40 +59,40 @@ public sealed partial class IssueApi : IIssueApi
 
                     // Tokens are fetched and applied in a fixed order: three headers, then three
                     // query values, then basic auth. The list order follows this sequence.
-                    ApiKeyToken apiKeyTokenLocalVarBearerTokenLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarBearerTokenLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
 
-                    apiKeyTokenLocalVarBearerTokenLocalVar.UseInHeader(httpRequestMessageLocalVar);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalVarBearerTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarBearerTokenLocalVar2);
+                    ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
 
-                    apiKeyTokenLocalVarBearerTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalVarBearerTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarBearerTokenLocalVar3);
+                    ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
 
-                    apiKeyTokenLocalVarBearerTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalVarBearerTokenLocalVar5 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarBearerTokenLocalVar5);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
 
-                    apiKeyTokenLocalVarBearerTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // The query is written back after every UseInQuery call so that the builder
                     // holds every query token added so far. RequestUri is taken only after the
                     // last one.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVarBearerTokenLocalVar6 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarBearerTokenLocalVar6);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
 
-                    apiKeyTokenLocalVarBearerTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVarBearerTokenLocalVar7 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarBearerTokenLocalVar7);
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
 
-                    apiKeyTokenLocalVarBearerTokenLocalVar7.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // The URI is fixed here, after all query tokens are applied. Tokens applied
@@ -101,10 +101,10 @@ public sealed partial class IssueApi : IIssueApi
 
                     // The basic token is requested with an empty name and added after the URI is
                     // built, because it only sets a header.
-                    BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(basicTokenLocalVar);
+                    BasicToken basicTokenLocalVar1 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
 
-                    basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
                     string? contentTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[]{"application/json"}
                     );
                     // Content-Type is set only when there is a body. An unset option therefore
@@ -237,47 +237,47 @@ public sealed partial class IssueApi : IIssueApi
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVar3 = (await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalVar1 = (await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenLocalVar2 = (await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+
+                    ApiKeyToken apiKeyTokenLocalVar3 = (await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
 
                     apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalVar4 = (await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalVar4 = (await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
 
-                    apiKeyTokenLocalVar4.UseInHeader(httpRequestMessageLocalVar);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar5 = (await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
+                    ApiKeyToken apiKeyTokenLocalVar5 = (await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
 
-                    apiKeyTokenLocalVar5.UseInHeader(httpRequestMessageLocalVar);
-
-                    ApiKeyToken apiKeyTokenLocalVar7 = (await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar7);
-
-                    apiKeyTokenLocalVar7.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar8 = (await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar8);
+                    ApiKeyToken apiKeyTokenLocalVar6 = (await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
 
-                    apiKeyTokenLocalVar8.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
-                    uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-
-                    ApiKeyToken apiKeyTokenLocalVar9 = (await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar9);
-
-                    apiKeyTokenLocalVar9.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // RequestUri must be set after the three query tokens. Setting it earlier
                     // would drop their parameters from the request.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken basicTokenLocalVar2 = (await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(basicTokenLocalVar2);
+                    BasicToken basicTokenLocalVar1 = (await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
 
-                    basicTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar, "");
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
                     // DELETE sends no content, so no Content-Type is set and no Accept header is
                     // added for this call.
                     httpRequestMessageLocalVar.Method = new HttpMethod("DELETE");
@@ -378,47 +378,47 @@ public sealed partial class IssueApi : IIssueApi
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVar11 = (await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar11);
+                    ApiKeyToken apiKeyTokenLocalVar1 = (await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
 
-                    apiKeyTokenLocalVar11.UseInHeader(httpRequestMessageLocalVar);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalVar12 = (await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar12);
+                    ApiKeyToken apiKeyTokenLocalVar2 = (await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
 
-                    apiKeyTokenLocalVar12.UseInHeader(httpRequestMessageLocalVar);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalVar13 = (await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar13);
+                    ApiKeyToken apiKeyTokenLocalVar3 = (await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
 
-                    apiKeyTokenLocalVar13.UseInHeader(httpRequestMessageLocalVar);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalVar15 = (await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar15);
+                    ApiKeyToken apiKeyTokenLocalVar4 = (await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
 
-                    apiKeyTokenLocalVar15.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar16 = (await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar16);
+                    ApiKeyToken apiKeyTokenLocalVar5 = (await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
 
-                    apiKeyTokenLocalVar16.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar17 = (await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar17);
+                    ApiKeyToken apiKeyTokenLocalVar6 = (await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
 
-                    apiKeyTokenLocalVar17.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // The URI is copied into the request only once the access_token, sudo and
                     // token query values are all in the builder.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken basicTokenLocalVar5 = (await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(basicTokenLocalVar5);
+                    BasicToken basicTokenLocalVar1 = (await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
 
-                    basicTokenLocalVar5.UseInHeader(httpRequestMessageLocalVar, "");
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
                     // DELETE sends no body, so there is no Content-Type or Accept header on this
                     // request.
                     httpRequestMessageLocalVar.Method = new HttpMethod("DELETE");
@@ -520,46 +520,46 @@ public sealed partial class IssueApi : IIssueApi
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenLocalVar19 = (await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar19);
+                    ApiKeyToken apiKeyTokenLocalVar1 = (await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
 
-                    apiKeyTokenLocalVar19.UseInHeader(httpRequestMessageLocalVar);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalVar20 = (await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar20);
+                    ApiKeyToken apiKeyTokenLocalVar2 = (await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
 
-                    apiKeyTokenLocalVar20.UseInHeader(httpRequestMessageLocalVar);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalVar21 = (await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar21);
+                    ApiKeyToken apiKeyTokenLocalVar3 = (await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
 
-                    apiKeyTokenLocalVar21.UseInHeader(httpRequestMessageLocalVar);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
 
-                    ApiKeyToken apiKeyTokenLocalVar23 = (await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar23);
+                    ApiKeyToken apiKeyTokenLocalVar4 = (await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
 
-                    apiKeyTokenLocalVar23.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar24 = (await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar24);
+                    ApiKeyToken apiKeyTokenLocalVar5 = (await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
 
-                    apiKeyTokenLocalVar24.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                    ApiKeyToken apiKeyTokenLocalVar25 = (await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar25);
+                    ApiKeyToken apiKeyTokenLocalVar6 = (await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
 
-                    apiKeyTokenLocalVar25.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // The URI is taken after all query tokens are added, as in the other calls.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken basicTokenLocalVar8 = (await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false));
-                    tokenBaseLocalVars.Add(basicTokenLocalVar8);
+                    BasicToken basicTokenLocalVar1 = (await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false));
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
 
-                    basicTokenLocalVar8.UseInHeader(httpRequestMessageLocalVar, "");
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
                     // No content is attached, so only the method and the auth headers apply.
                     httpRequestMessageLocalVar.Method = new HttpMethod("DELETE");
                     DateTime requestedAtLocalVar = DateTime.UtcNow;

@@ -68,9 +68,9 @@ public sealed partial class IssueApi : IIssueApi
 
                     // Header-based keys come first. They only touch request headers, so their
                     // order does not affect the URI.
-                    var tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
+                    var tokenApiKeyXMIVAZAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyXMIVAZAOTPLocalVar);
+                    tokenApiKeyXMIVAZAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
                     var tokenApiKeyAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationLocalVar);
                     tokenApiKeyAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar); 
@@ -249,9 +249,9 @@ public sealed partial class IssueApi : IIssueApi
                 // of them.
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    var tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
+                    var tokenApiKeyXMIVAZAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyXMIVAZAOTPLocalVar);
+                    tokenApiKeyXMIVAZAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
                     var tokenApiKeyAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationLocalVar);
                     tokenApiKeyAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar); 
@@ -400,9 +400,9 @@ public sealed partial class IssueApi : IIssueApi
                 // All applied tokens are kept for a shared back-off on 429.
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    var tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
+                    var tokenApiKeyXMIVAZAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyXMIVAZAOTPLocalVar);
+                    tokenApiKeyXMIVAZAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
                     var tokenApiKeyAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationLocalVar);
                     tokenApiKeyAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar); 
@@ -546,9 +546,9 @@ public sealed partial class IssueApi : IIssueApi
                 // Tokens are collected so that a 429 response backs off all of them.
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    var tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
+                    var tokenApiKeyXMIVAZAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyXMIVAZAOTPLocalVar);
+                    tokenApiKeyXMIVAZAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
                     var tokenApiKeyAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationLocalVar);
                     tokenApiKeyAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar); 

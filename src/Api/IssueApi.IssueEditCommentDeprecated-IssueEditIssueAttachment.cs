@@ -89,9 +89,9 @@ namespace Mivaza.Net.Api
 
                     // Each provider lookup can await and honours the cancellation token.
                     // Cancelling here ends up in the catch block like any other failure.
-                    ApiKeyToken tokenLocalVarApiKeyXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenLocalVarApiKeyXGITEAOTP);
-                    tokenLocalVarApiKeyXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenLocalVarApiKeyXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenLocalVarApiKeyXMIVAZAOTP);
+                    tokenLocalVarApiKeyXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenLocalVarApiKeyAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyAuthorization);
                     tokenLocalVarApiKeyAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -297,9 +297,9 @@ namespace Mivaza.Net.Api
                     // this request.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenLocalVarApiKeyXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenLocalVarApiKeyXGITEAOTP);
-                    tokenLocalVarApiKeyXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenLocalVarApiKeyXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenLocalVarApiKeyXMIVAZAOTP);
+                    tokenLocalVarApiKeyXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenLocalVarApiKeyAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyAuthorization);
                     tokenLocalVarApiKeyAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -483,9 +483,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenLocalVarApiKeyXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenLocalVarApiKeyXGITEAOTP);
-                    tokenLocalVarApiKeyXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenLocalVarApiKeyXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenLocalVarApiKeyXMIVAZAOTP);
+                    tokenLocalVarApiKeyXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenLocalVarApiKeyAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenLocalVarApiKeyAuthorization);
                     tokenLocalVarApiKeyAuthorization.UseInHeader(httpRequestMessageLocalVar);

@@ -147,28 +147,28 @@ namespace Mivaza.Net.Api
                     // The header tokens are fetched in turn, and each await may wait on the
                     // provider. Cancelling the token here abandons the call before anything is
                     // sent.
-                    ApiKeyToken apiKeyTokenB56e = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenB56e);
-                    apiKeyTokenB56e.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyToken0D93 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyToken0D93);
-                    apiKeyToken0D93.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenF3AF = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenF3AF);
-                    apiKeyTokenF3AF.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenB6DC = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenB6DC);
+                    ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
                     // The query-placed tokens write into the same collection that holds the filter
                     // parameters, so their keys sit alongside page, limit and the other filters.
-                    apiKeyTokenB6DC.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyToken1E59 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyToken1E59);
-                    apiKeyToken1E59.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenF6E1 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenF6E1);
-                    apiKeyTokenF6E1.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // The request URI is fixed only after the last query token has been applied.
@@ -177,9 +177,9 @@ namespace Mivaza.Net.Api
 
                     // The basic token is added after the URI is fixed because it only writes a
                     // header, not the query.
-                    BasicToken basicTokenFC02 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(basicTokenFC02);
-                    basicTokenFC02.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicTokenLocalVar1 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
                     // An Accept header is added only when a type is selected. A null result leaves
                     // the request with no Accept header.
@@ -353,36 +353,36 @@ namespace Mivaza.Net.Api
                     // Every token used is kept so that a 429 answer can pause all of them.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenB56e = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenB56e);
-                    apiKeyTokenB56e.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyToken0D93 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyToken0D93);
-                    apiKeyToken0D93.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenF3AF = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenF3AF);
-                    apiKeyTokenF3AF.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenB6DC = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenB6DC);
-                    apiKeyTokenB6DC.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     // The query is rewritten after each UseInQuery, since the token may have added
                     // a key to the collection.
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyToken1E59 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyToken1E59);
-                    apiKeyToken1E59.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenF6E1 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenF6E1);
-                    apiKeyTokenF6E1.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     // The URI is set only once all query tokens are in place.
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken basicTokenFC02 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(basicTokenFC02);
-                    basicTokenFC02.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicTokenLocalVar1 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
                     string acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
 
@@ -539,33 +539,33 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken apiKeyTokenB56e = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenB56e);
-                    apiKeyTokenB56e.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyToken0D93 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyToken0D93);
-                    apiKeyToken0D93.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenF3AF = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenF3AF);
-                    apiKeyTokenF3AF.UseInHeader(httpRequestMessageLocalVar);
-                    ApiKeyToken apiKeyTokenB6DC = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenB6DC);
-                    apiKeyTokenB6DC.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar1 = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar1);
+                    apiKeyTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar2 = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar2);
+                    apiKeyTokenLocalVar2.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar3 = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar3);
+                    apiKeyTokenLocalVar3.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar4 = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar4);
+                    apiKeyTokenLocalVar4.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyToken1E59 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyToken1E59);
-                    apiKeyToken1E59.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar5 = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar5);
+                    apiKeyTokenLocalVar5.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-                    ApiKeyToken apiKeyTokenF6E1 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenF6E1);
-                    apiKeyTokenF6E1.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                    ApiKeyToken apiKeyTokenLocalVar6 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVar6);
+                    apiKeyTokenLocalVar6.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                     uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
                     httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-                    BasicToken basicTokenFC02 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(basicTokenFC02);
-                    basicTokenFC02.UseInHeader(httpRequestMessageLocalVar, "");
+                    BasicToken basicTokenLocalVar1 = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(basicTokenLocalVar1);
+                    basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
                     // The content type is applied only when content exists. A PUT with no body
                     // therefore carries no Content-Type header.

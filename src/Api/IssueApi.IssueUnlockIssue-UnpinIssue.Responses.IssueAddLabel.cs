@@ -53,9 +53,9 @@ public sealed partial class IssueApi : IIssueApi, IApi
                 // throttle each one of them.
                 List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
 
-                Client.ApiKeyToken apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
-                apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                Client.ApiKeyToken apiKeyTokenLocalVarXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyTokenLocalVarXMIVAZAOTP);
+                apiKeyTokenLocalVarXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
 
                 Client.ApiKeyToken apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
@@ -78,9 +78,9 @@ public sealed partial class IssueApi : IIssueApi, IApi
                 apiKeyTokenLocalVarSudo2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                Client.ApiKeyToken apiKeyTokenLocalVarAccessToken2 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyTokenLocalVarAccessToken2);
-                apiKeyTokenLocalVarAccessToken2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                Client.ApiKeyToken apiKeyTokenLocalVarToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyTokenLocalVarToken);
+                apiKeyTokenLocalVarToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
             
                 // This must come after the last query token is applied, because later changes to
@@ -216,9 +216,9 @@ public sealed partial class IssueApi : IIssueApi, IApi
                 System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(String.Empty);
                 List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
 
-                Client.ApiKeyToken apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
-                apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                Client.ApiKeyToken apiKeyTokenLocalVarXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyTokenLocalVarXMIVAZAOTP);
+                apiKeyTokenLocalVarXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
 
                 Client.ApiKeyToken apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
@@ -240,9 +240,9 @@ public sealed partial class IssueApi : IIssueApi, IApi
                 apiKeyTokenLocalVarSudo2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                Client.ApiKeyToken apiKeyTokenLocalVarAccessToken2 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyTokenLocalVarAccessToken2);
-                apiKeyTokenLocalVarAccessToken2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                Client.ApiKeyToken apiKeyTokenLocalVarToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyTokenLocalVarToken);
+                apiKeyTokenLocalVarToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
             
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
@@ -359,9 +359,9 @@ public sealed partial class IssueApi : IIssueApi, IApi
                 System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(String.Empty);
                 List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
 
-                Client.ApiKeyToken apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
-                apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                Client.ApiKeyToken apiKeyTokenLocalVarXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyTokenLocalVarXMIVAZAOTP);
+                apiKeyTokenLocalVarXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
 
                 Client.ApiKeyToken apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
@@ -381,9 +381,9 @@ public sealed partial class IssueApi : IIssueApi, IApi
                 apiKeyTokenLocalVarSudo2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                Client.ApiKeyToken apiKeyTokenLocalVarAccessToken2 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyTokenLocalVarAccessToken2);
-                apiKeyTokenLocalVarAccessToken2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                Client.ApiKeyToken apiKeyTokenLocalVarToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyTokenLocalVarToken);
+                apiKeyTokenLocalVarToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
             
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
@@ -493,9 +493,9 @@ public sealed partial class IssueApi : IIssueApi, IApi
                 System.Collections.Specialized.NameValueCollection parseQueryStringLocalVar = System.Web.HttpUtility.ParseQueryString(String.Empty);
                 List<Client.TokenBase> tokenBaseLocalVars = new List<Client.TokenBase>();
 
-                Client.ApiKeyToken apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
-                apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                Client.ApiKeyToken apiKeyTokenLocalVarXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyTokenLocalVarXMIVAZAOTP);
+                apiKeyTokenLocalVarXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
 
                 Client.ApiKeyToken apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
@@ -515,9 +515,9 @@ public sealed partial class IssueApi : IIssueApi, IApi
                 apiKeyTokenLocalVarSudo2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                Client.ApiKeyToken apiKeyTokenLocalVarAccessToken2 = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
-                tokenBaseLocalVars.Add(apiKeyTokenLocalVarAccessToken2);
-                apiKeyTokenLocalVarAccessToken2.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
+                Client.ApiKeyToken apiKeyTokenLocalVarToken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                tokenBaseLocalVars.Add(apiKeyTokenLocalVarToken);
+                apiKeyTokenLocalVarToken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
             
                 httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;

@@ -190,9 +190,9 @@ namespace Mivaza.Net.Api
                     // can pause all of them.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyPrefixheaderXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderXGITEAOTP);
-                    tokenApiKeyPrefixheaderXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyPrefixheaderXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderXMIVAZAOTP);
+                    tokenApiKeyPrefixheaderXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenApiKeyPrefixheaderAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderAuthorization);
                     tokenApiKeyPrefixheaderAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -379,9 +379,9 @@ namespace Mivaza.Net.Api
                     // every one of them.
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyPrefixheaderXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderXGITEAOTP);
-                    tokenApiKeyPrefixheaderXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyPrefixheaderXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderXMIVAZAOTP);
+                    tokenApiKeyPrefixheaderXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenApiKeyPrefixheaderAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderAuthorization);
                     tokenApiKeyPrefixheaderAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -551,9 +551,9 @@ namespace Mivaza.Net.Api
                     
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    ApiKeyToken tokenApiKeyPrefixheaderXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderXGITEAOTP);
-                    tokenApiKeyPrefixheaderXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    ApiKeyToken tokenApiKeyPrefixheaderXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderXMIVAZAOTP);
+                    tokenApiKeyPrefixheaderXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     ApiKeyToken tokenApiKeyPrefixheaderAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyPrefixheaderAuthorization);
                     tokenApiKeyPrefixheaderAuthorization.UseInHeader(httpRequestMessageLocalVar);
