@@ -269,10 +269,10 @@ public sealed partial class IssueApi : IIssueApi, IApi
             // disposed together with the request.
             MultipartFormDataContent multipartContentLocalVar = new MultipartFormDataContent();
             httpRequestMessageLocalVar.Content = multipartContentLocalVar;
-            List<KeyValuePair<string, string>> formParameterskeyValues = new List<KeyValuePair<string, string>>();
+            List<KeyValuePair<string, string>> formParameterLocalVars = new List<KeyValuePair<string, string>>();
             // An empty url-encoded part is added ahead of the file stream. The stream becomes the
             // second part.
-            multipartContentLocalVar.Add(new FormUrlEncodedContent(formParameterskeyValues));
+            multipartContentLocalVar.Add(new FormUrlEncodedContent(formParameterLocalVars));
             // The caller's stream is read when the request is sent, from its current position.
             multipartContentLocalVar.Add(new StreamContent(attachment), "attachment", "attachment");
 

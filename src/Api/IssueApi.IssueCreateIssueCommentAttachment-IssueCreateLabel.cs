@@ -80,10 +80,10 @@ namespace Mivaza.Net.Api
                     // the request also disposes these parts and the attachment stream they wrap.
                     MultipartFormDataContent multipartContentLocalVar = new MultipartFormDataContent();
                     httpRequestMessageLocalVar.Content = multipartContentLocalVar;
-                    List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
+                    List<KeyValuePair<string, string>> formParameterLocalVars = new List<KeyValuePair<string, string>>();
                     // An empty form part always goes before the file part, so the body has two
                     // parts even though no form fields are set.
-                    multipartContentLocalVar.Add(new FormUrlEncodedContent(list));
+                    multipartContentLocalVar.Add(new FormUrlEncodedContent(formParameterLocalVars));
 
                     // The stream is sent from its current position and is not rewound. A stream
                     // that has already been read to its end uploads no bytes. Because the request

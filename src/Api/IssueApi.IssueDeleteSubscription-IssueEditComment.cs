@@ -424,16 +424,16 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(tokenBasicTokenLocalVar);
                     tokenBasicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    string? acceptLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
+                    string? contentTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
                     // A Content-Type header is set only when there is content. An unset body
                     // therefore sends a PATCH with no body and no content header.
-                    if (acceptLocalVar != null && httpRequestMessageLocalVar.Content != null)
-                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(acceptLocalVar);
+                    if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
 
-                    string? contentTypeLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    string? acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                     // The Accept header is added regardless of whether a body is present.
-                    if (contentTypeLocalVar != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(contentTypeLocalVar));
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
                     // The method is set last, but HttpClient reads it only on send, so the order
                     // within this block does not matter.

@@ -94,11 +94,11 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenLocalVar1);
                     basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    String[] _contentTypes = new String[] {
+                    String[] _accepts = new String[] {
                         "application/json"
                     };
 
-                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(_contentTypes);
+                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(_accepts);
                     if (acceptLocalVar != null)
                         httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
@@ -254,11 +254,11 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenLocalVar1);
                     basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    String[] _contentTypes = new String[] {
+                    String[] _accepts = new String[] {
                         "application/json"
                     };
 
-                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(_contentTypes);
+                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(_accepts);
                     if (acceptLocalVar != null)
                         httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
@@ -404,11 +404,11 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenLocalVar1);
                     basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    String[] _contentTypes = new String[] {
+                    String[] _accepts = new String[] {
                         "application/json"
                     };
 
-                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(_contentTypes);
+                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(_accepts);
                     if (acceptLocalVar != null)
                         httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
