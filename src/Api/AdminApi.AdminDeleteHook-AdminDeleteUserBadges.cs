@@ -99,7 +99,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 puts every token used for this request into back-off, not just the
                         // one that may have triggered it.
-                        if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -244,7 +244,7 @@ namespace Mivaza.Net.Api
                         AfterAdminDeleteUnadoptedRepositoryDefaultImplementation(apiResponseLocalVar, owner, repo);
                         Events.ExecuteOnAdminDeleteUnadoptedRepository(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -387,7 +387,7 @@ namespace Mivaza.Net.Api
                         AfterAdminDeleteUserDefaultImplementation(apiResponseLocalVar, username, purge);
                         Events.ExecuteOnAdminDeleteUser(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -478,7 +478,7 @@ namespace Mivaza.Net.Api
                     // with the shared options, so property naming follows _jsonSerializerOptions.
                     if (body.IsSet)
                         httpRequestMessageLocalVar.Content = ((object?)body.Value) is System.IO.Stream bodyStream
-                            ? (System.Net.Http.HttpContent)new System.Net.Http.StreamContent(bodyStream)
+                            ? new System.Net.Http.StreamContent(bodyStream)
                             : new System.Net.Http.StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
                     // The body is attached before credentials are added. Token helpers receive the
                     // request and could read or change its content.
@@ -532,7 +532,7 @@ namespace Mivaza.Net.Api
                         AfterAdminDeleteUserBadgesDefaultImplementation(apiResponseLocalVar, username, body);
                         Events.ExecuteOnAdminDeleteUserBadges(apiResponseLocalVar);
 
-                        if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

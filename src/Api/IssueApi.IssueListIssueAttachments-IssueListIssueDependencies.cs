@@ -55,31 +55,31 @@ public sealed partial class IssueApi : IIssueApi
 
                 // Each credential is fetched under its own name and recorded in the list, so the
                 // same tokens can be put into backoff on a 429.
-                ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTPLocalVar);
                 apiKeyTokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyTokenAuthorizationLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenAuthorizationLocalVar);
                 apiKeyTokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyTokenSudoLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenSudoLocalVar);
                 apiKeyTokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyToken_access_tokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_access_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_access_tokenLocalVar);
                 apiKeyToken_access_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 // Query is rebuilt from the shared collection after each query token. This keeps
                 // the parameters added by earlier tokens, and any page or limit already in it.
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                ApiKeyToken apiKeyToken_sudoLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_sudoLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_sudoLocalVar);
                 apiKeyToken_sudoLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                ApiKeyToken apiKeyToken_tokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_tokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_tokenLocalVar);
                 apiKeyToken_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -92,7 +92,7 @@ public sealed partial class IssueApi : IIssueApi
 
                 // The basic token is added after the URI is built because it only sets a header.
                 // Its use does not depend on the query.
-                BasicToken basicTokenLocalVar = (BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -127,7 +127,7 @@ public sealed partial class IssueApi : IIssueApi
                     // A 429 starts rate limiting on every token used in this request. This happens
                     // after the events have seen the response, and the response is still returned
                     // to the caller, not thrown.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         // This loops over each credential attached to this request, including the
                         // basic token, so all of them back off together.
@@ -262,29 +262,29 @@ public sealed partial class IssueApi : IIssueApi
 
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTPLocalVar);
                 apiKeyTokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyTokenAuthorizationLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenAuthorizationLocalVar);
                 apiKeyTokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyTokenSudoLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenSudoLocalVar);
                 apiKeyTokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyToken_access_tokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_access_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_access_tokenLocalVar);
                 apiKeyToken_access_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                ApiKeyToken apiKeyToken_sudoLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_sudoLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_sudoLocalVar);
                 apiKeyToken_sudoLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                ApiKeyToken apiKeyToken_tokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_tokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_tokenLocalVar);
                 apiKeyToken_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -293,7 +293,7 @@ public sealed partial class IssueApi : IIssueApi
 
                 
 
-                BasicToken basicTokenLocalVar = (BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -318,7 +318,7 @@ public sealed partial class IssueApi : IIssueApi
 
                     Events.ExecuteOnIssueListIssueCommentAttachments(apiResponseLocalVar);
 
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(var tokenBase in tokenBaseLocalVars)
                         {
@@ -463,29 +463,29 @@ public sealed partial class IssueApi : IIssueApi
 
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenX_MIVAZA_OTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenX_MIVAZA_OTPLocalVar);
                 apiKeyTokenX_MIVAZA_OTPLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyTokenAuthorizationLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenAuthorizationLocalVar);
                 apiKeyTokenAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyTokenSudoLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyTokenSudoLocalVar = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyTokenSudoLocalVar);
                 apiKeyTokenSudoLocalVar.UseInHeader(httpRequestMessageLocalVar);
 
-                ApiKeyToken apiKeyToken_access_tokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_access_tokenLocalVar = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_access_tokenLocalVar);
                 apiKeyToken_access_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                ApiKeyToken apiKeyToken_sudoLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_sudoLocalVar = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_sudoLocalVar);
                 apiKeyToken_sudoLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
 
-                ApiKeyToken apiKeyToken_tokenLocalVar = (ApiKeyToken)await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+                ApiKeyToken apiKeyToken_tokenLocalVar = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(apiKeyToken_tokenLocalVar);
                 apiKeyToken_tokenLocalVar.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
                 uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -494,7 +494,7 @@ public sealed partial class IssueApi : IIssueApi
 
                 
 
-                BasicToken basicTokenLocalVar = (BasicToken)await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+                BasicToken basicTokenLocalVar = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
                 tokenBaseLocalVars.Add(basicTokenLocalVar);
                 basicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -521,7 +521,7 @@ public sealed partial class IssueApi : IIssueApi
 
                     // This is the same 429 handling as in the other calls. Every token gathered
                     // for this request begins its rate limit.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(var tokenBase in tokenBaseLocalVars)
                         {

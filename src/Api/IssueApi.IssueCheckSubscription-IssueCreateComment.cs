@@ -61,9 +61,9 @@ namespace Mivaza.Net.Api
                     // them can be marked if the server answers 429.
                     List<TokenBase> tokenBaseLocalVars = [];
 
-                    var apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
-                    apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    var apiKeyTokenLocalVarXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXMIVAZAOTP);
+                    apiKeyTokenLocalVarXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     var apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
                     apiKeyTokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -129,7 +129,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueCheckSubscription(apiResponseLocalVar);
 
                         // Begin rate limiting the tokens used for this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             // Marks all of the gathered credentials, not only the one the server
                             // may have counted, because the request does not show which one
@@ -232,9 +232,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = [];
 
-                    var apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
-                    apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    var apiKeyTokenLocalVarXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXMIVAZAOTP);
+                    apiKeyTokenLocalVarXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     var apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
                     apiKeyTokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -279,7 +279,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueClearLabels(apiResponseLocalVar);
 
                         // Begin rate limiting the tokens used for this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenLocalVar in tokenBaseLocalVars)
                             {
@@ -385,9 +385,9 @@ namespace Mivaza.Net.Api
 
                     List<TokenBase> tokenBaseLocalVars = [];
 
-                    var apiKeyTokenLocalVarXGITEAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXGITEAOTP);
-                    apiKeyTokenLocalVarXGITEAOTP.UseInHeader(httpRequestMessageLocalVar);
+                    var apiKeyTokenLocalVarXMIVAZAOTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(apiKeyTokenLocalVarXMIVAZAOTP);
+                    apiKeyTokenLocalVarXMIVAZAOTP.UseInHeader(httpRequestMessageLocalVar);
                     var apiKeyTokenLocalVarAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(apiKeyTokenLocalVarAuthorization);
                     apiKeyTokenLocalVarAuthorization.UseInHeader(httpRequestMessageLocalVar);
@@ -419,17 +419,13 @@ namespace Mivaza.Net.Api
                     // Only JSON is offered as the request content type.
                     string[] contentTypes = ["application/json"];
 
-                    string accept = "application/json";
-
                     String contentTypeLocalVar = ClientUtils.SelectHeaderContentType(contentTypes);
                     // Content type is applied only when content exists, so an unset body produces
                     // a POST with no Content-Type header.
                     if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
                         httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
 
-                    // The accept string is split on commas, so a list such as
-                    // "application/json,text/plain" would be offered as separate choices.
-                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(accept.Split(',')); 
+                    String acceptLocalVar = ClientUtils.SelectHeaderAccept("application/json");
                     if (acceptLocalVar != null)
                     {
                         httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
@@ -453,7 +449,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueCreateComment(apiResponseLocalVar);
 
                         // Begin rate limiting the tokens used for this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenLocalVar in tokenBaseLocalVars)
                             {

@@ -147,7 +147,7 @@ namespace Mivaza.Net.Api
 
                         // The response does not show which credential hit the limit, so every
                         // token used on this request is put into rate limiting.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
@@ -291,7 +291,7 @@ namespace Mivaza.Net.Api
 
                         // As above, a 429 pauses every token that contributed to this request, not
                         // only the one that caused it.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
@@ -387,7 +387,7 @@ namespace Mivaza.Net.Api
                     // is serialized as JSON with the shared options. When body is unset, Content
                     // stays null.
                     if (body.IsSet)
-                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream ? (HttpContent)new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
+                        httpRequestMessageLocalVar.Content = (body.Value as object) is System.IO.Stream stream ? new StreamContent(stream) : new StringContent(JsonSerializer.Serialize(body.Value, _jsonSerializerOptions));
 
                     List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
@@ -424,16 +424,16 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(tokenBasicTokenLocalVar);
                     tokenBasicTokenLocalVar.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    string? acceptLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
+                    string? contentTypeLocalVar = ClientUtils.SelectHeaderContentType(new string[] { "application/json" });
                     // A Content-Type header is set only when there is content. An unset body
                     // therefore sends a PATCH with no body and no content header.
-                    if (acceptLocalVar != null && httpRequestMessageLocalVar.Content != null)
-                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(acceptLocalVar);
+                    if (contentTypeLocalVar != null && httpRequestMessageLocalVar.Content != null)
+                        httpRequestMessageLocalVar.Content.Headers.ContentType = new MediaTypeHeaderValue(contentTypeLocalVar);
 
-                    string? contentTypeLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
+                    string? acceptLocalVar = ClientUtils.SelectHeaderAccept(new string[] { "application/json" });
                     // The Accept header is added regardless of whether a body is present.
-                    if (contentTypeLocalVar != null)
-                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(contentTypeLocalVar));
+                    if (acceptLocalVar != null)
+                        httpRequestMessageLocalVar.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
                     // The method is set last, but HttpClient reads it only on send, so the order
                     // within this block does not matter.
@@ -452,7 +452,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnIssueEditComment(apiResponseLocalVar);
 
                         // A 429 starts rate limiting on every token gathered for this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();

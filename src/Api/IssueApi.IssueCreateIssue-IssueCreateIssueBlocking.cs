@@ -67,26 +67,26 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
             // Header tokens are applied first. The query tokens follow, and then Basic
             // authentication.
-            ApiKeyToken tokenX_MIVAZA_OTP = (ApiKeyToken) await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
             tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenAuthorization = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenAuthorization);
             tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenSudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenSudo);
             tokenSudo.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenaccess_token = (ApiKeyToken) await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenaccess_token);
             tokenaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             // The query is rewritten after each query token so the next token sees the pairs
             // already added.
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            ApiKeyToken tokensudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokensudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokensudo);
             tokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            ApiKeyToken tokentoken = (ApiKeyToken) await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokentoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokentoken);
             tokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
@@ -96,7 +96,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
             // The Basic token is looked up with an empty name and applied as a header after the
             // URI is fixed.
-            BasicToken tokenBasic = (BasicToken) await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            BasicToken tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenBasic);
             tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -134,7 +134,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
                 // A 429 status is returned to the caller, not thrown. Each collected token is
                 // marked so that later requests back off.
-                if ((int)apiResponseLocalVar.StatusCode == 429) 
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests) 
                     foreach (var tokenBase in tokenBaseLocalVars)
                         tokenBase.BeginRateLimit();
 
@@ -269,39 +269,39 @@ public sealed partial class IssueApi : IIssueApi, IApi
             // disposed together with the request.
             MultipartFormDataContent multipartContentLocalVar = new MultipartFormDataContent();
             httpRequestMessageLocalVar.Content = multipartContentLocalVar;
-            List<KeyValuePair<string, string>> formParameterskeyValues = new List<KeyValuePair<string, string>>();
+            List<KeyValuePair<string, string>> formParameterLocalVars = new List<KeyValuePair<string, string>>();
             // An empty url-encoded part is added ahead of the file stream. The stream becomes the
             // second part.
-            multipartContentLocalVar.Add(new FormUrlEncodedContent(formParameterskeyValues));
+            multipartContentLocalVar.Add(new FormUrlEncodedContent(formParameterLocalVars));
             // The caller's stream is read when the request is sent, from its current position.
             multipartContentLocalVar.Add(new StreamContent(attachment), "attachment", "attachment");
 
             List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-            ApiKeyToken tokenX_MIVAZA_OTP = (ApiKeyToken) await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
             tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenAuthorization = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenAuthorization);
             tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenSudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenSudo);
             tokenSudo.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenaccess_token = (ApiKeyToken) await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenaccess_token);
             tokenaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            ApiKeyToken tokensudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokensudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokensudo);
             tokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            ApiKeyToken tokentoken = (ApiKeyToken) await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokentoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokentoken);
             tokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasic = (BasicToken) await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            BasicToken tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenBasic);
             tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -331,7 +331,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
                 // As with issue creation, a 429 response is returned to the caller, and every
                 // token used for this request begins rate limiting.
-                if ((int)apiResponseLocalVar.StatusCode == 429) 
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests) 
                     foreach (var tokenBase in tokenBaseLocalVars)
                         tokenBase.BeginRateLimit();
 
@@ -453,30 +453,30 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
             List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-            ApiKeyToken tokenX_MIVAZA_OTP = (ApiKeyToken) await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenX_MIVAZA_OTP = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenX_MIVAZA_OTP);
             tokenX_MIVAZA_OTP.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenAuthorization = (ApiKeyToken) await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenAuthorization = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenAuthorization);
             tokenAuthorization.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenSudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenSudo = await ApiKeyProvider.GetAsync("Sudo", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenSudo);
             tokenSudo.UseInHeader(httpRequestMessageLocalVar);
-            ApiKeyToken tokenaccess_token = (ApiKeyToken) await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokenaccess_token = await ApiKeyProvider.GetAsync("access_token", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenaccess_token);
             tokenaccess_token.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            ApiKeyToken tokensudo = (ApiKeyToken) await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokensudo = await ApiKeyProvider.GetAsync("sudo", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokensudo);
             tokensudo.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
-            ApiKeyToken tokentoken = (ApiKeyToken) await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
+            ApiKeyToken tokentoken = await ApiKeyProvider.GetAsync("token", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokentoken);
             tokentoken.UseInQuery(httpRequestMessageLocalVar, uriBuilderLocalVar, parseQueryStringLocalVar);
             uriBuilderLocalVar.Query = parseQueryStringLocalVar.ToString();
             httpRequestMessageLocalVar.RequestUri = uriBuilderLocalVar.Uri;
 
-            BasicToken tokenBasic = (BasicToken) await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
+            BasicToken tokenBasic = await BasicTokenProvider.GetAsync("", cancellationToken).ConfigureAwait(false);
             tokenBaseLocalVars.Add(tokenBasic);
             tokenBasic.UseInHeader(httpRequestMessageLocalVar, "");
 
@@ -505,7 +505,7 @@ public sealed partial class IssueApi : IIssueApi, IApi
 
                 Events.ExecuteOnIssueCreateIssueBlocking(apiResponseLocalVar);
 
-                if ((int)apiResponseLocalVar.StatusCode == 429) 
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests) 
                     foreach (var tokenBase in tokenBaseLocalVars)
                         tokenBase.BeginRateLimit();
 

@@ -80,10 +80,10 @@ namespace Mivaza.Net.Api
                     // the request also disposes these parts and the attachment stream they wrap.
                     MultipartFormDataContent multipartContentLocalVar = new MultipartFormDataContent();
                     httpRequestMessageLocalVar.Content = multipartContentLocalVar;
-                    List<KeyValuePair<string, string>> list = new List<KeyValuePair<string, string>>();
+                    List<KeyValuePair<string, string>> formParameterLocalVars = new List<KeyValuePair<string, string>>();
                     // An empty form part always goes before the file part, so the body has two
                     // parts even though no form fields are set.
-                    multipartContentLocalVar.Add(new FormUrlEncodedContent(list));
+                    multipartContentLocalVar.Add(new FormUrlEncodedContent(formParameterLocalVars));
 
                     // The stream is sent from its current position and is not rewound. A stream
                     // that has already been read to its end uploads no bytes. Because the request
@@ -175,7 +175,7 @@ namespace Mivaza.Net.Api
             // The 429 check comes after logging and events, so subscribers see the throttled
             // response before the tokens are put on hold. The response is still returned to the
             // caller and is not thrown.
-            if ((int)issueCreateIssueCommentAttachmentApiResponseLocalVar.StatusCode == 429)
+            if (issueCreateIssueCommentAttachmentApiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
             foreach(var item in tokenBaseLocalVars)
                 item.BeginRateLimit();
 
@@ -412,7 +412,7 @@ namespace Mivaza.Net.Api
 
             // On 429 the response is still returned to the caller, and the tokens only start their
             // rate-limit period for later calls.
-            if ((int)issueCreateIssueDependenciesApiResponseLocalVar.StatusCode == 429)
+            if (issueCreateIssueDependenciesApiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
             foreach(var item in tokenBaseLocalVars)
                 item.BeginRateLimit();
 
@@ -623,7 +623,7 @@ namespace Mivaza.Net.Api
 
             // A 429 does not throw. The tokens are put on hold and the response is returned
             // normally.
-            if ((int)issueCreateLabelApiResponseLocalVar.StatusCode == 429)
+            if (issueCreateLabelApiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
             foreach(var item in tokenBaseLocalVars)
                 item.BeginRateLimit();
 

@@ -94,11 +94,11 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenLocalVar1);
                     basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    String[] _contentTypes = new String[] {
+                    String[] _accepts = new String[] {
                         "application/json"
                     };
 
-                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(_contentTypes);
+                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(_accepts);
                     if (acceptLocalVar != null)
                         httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
@@ -127,7 +127,7 @@ namespace Mivaza.Net.Api
                         // A 429 does not say which credential hit the limit, so every token
                         // attached to this request is put into its rate-limit state. Any new
                         // credential must also be added to tokenBaseLocalVars to be covered here.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 
@@ -254,11 +254,11 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenLocalVar1);
                     basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    String[] _contentTypes = new String[] {
+                    String[] _accepts = new String[] {
                         "application/json"
                     };
 
-                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(_contentTypes);
+                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(_accepts);
                     if (acceptLocalVar != null)
                         httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
@@ -278,7 +278,7 @@ namespace Mivaza.Net.Api
                         // Every credential used for this request enters its rate-limit state on a
                         // 429, because the server response does not identify which one was
                         // limited.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 
@@ -404,11 +404,11 @@ namespace Mivaza.Net.Api
                     tokenBaseLocalVars.Add(basicTokenLocalVar1);
                     basicTokenLocalVar1.UseInHeader(httpRequestMessageLocalVar, "");
 
-                    String[] _contentTypes = new String[] {
+                    String[] _accepts = new String[] {
                         "application/json"
                     };
 
-                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(_contentTypes);
+                    String acceptLocalVar = ClientUtils.SelectHeaderAccept(_accepts);
                     if (acceptLocalVar != null)
                         httpRequestMessageLocalVar.Headers.Accept.Add(new System.Net.Http.Headers.MediaTypeWithQualityHeaderValue(acceptLocalVar));
 
@@ -427,7 +427,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 on a paged listing marks every attached token, not only the one
                         // that carried the request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 

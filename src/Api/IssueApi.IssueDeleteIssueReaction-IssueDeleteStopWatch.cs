@@ -68,9 +68,9 @@ public sealed partial class IssueApi : IIssueApi
 
                     // Header-based keys come first. They only touch request headers, so their
                     // order does not affect the URI.
-                    var tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
+                    var tokenApiKeyXMIVAZAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyXMIVAZAOTPLocalVar);
+                    tokenApiKeyXMIVAZAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
                     var tokenApiKeyAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationLocalVar);
                     tokenApiKeyAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar); 
@@ -138,7 +138,7 @@ public sealed partial class IssueApi : IIssueApi
 
                     // Only HTTP 429 triggers back-off. Other error statuses are still returned as
                     // a normal response, not thrown.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
 	                    foreach (var item in tokenBaseLocalVars)
 	                    {
@@ -249,9 +249,9 @@ public sealed partial class IssueApi : IIssueApi
                 // of them.
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    var tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
+                    var tokenApiKeyXMIVAZAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyXMIVAZAOTPLocalVar);
+                    tokenApiKeyXMIVAZAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
                     var tokenApiKeyAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationLocalVar);
                     tokenApiKeyAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar); 
@@ -297,7 +297,7 @@ public sealed partial class IssueApi : IIssueApi
                     Events.ExecuteOnIssueDeleteLabel(apiResponseLocalVar);
 
                     // Only 429 starts back-off. Other statuses are returned to the caller.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
 	                    foreach (var item in tokenBaseLocalVars)
 	                    {
@@ -400,9 +400,9 @@ public sealed partial class IssueApi : IIssueApi
                 // All applied tokens are kept for a shared back-off on 429.
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    var tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
+                    var tokenApiKeyXMIVAZAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyXMIVAZAOTPLocalVar);
+                    tokenApiKeyXMIVAZAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
                     var tokenApiKeyAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationLocalVar);
                     tokenApiKeyAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar); 
@@ -446,7 +446,7 @@ public sealed partial class IssueApi : IIssueApi
                     Events.ExecuteOnIssueDeleteMilestone(apiResponseLocalVar);
 
                     // Back-off on 429 only. The response is returned either way.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
 	                    foreach (var item in tokenBaseLocalVars)
 	                    {
@@ -546,9 +546,9 @@ public sealed partial class IssueApi : IIssueApi
                 // Tokens are collected so that a 429 response backs off all of them.
                 List<TokenBase> tokenBaseLocalVars = new List<TokenBase>();
 
-                    var tokenApiKeyXGITEAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
-                    tokenBaseLocalVars.Add(tokenApiKeyXGITEAOTPLocalVar);
-                    tokenApiKeyXGITEAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
+                    var tokenApiKeyXMIVAZAOTPLocalVar = await ApiKeyProvider.GetAsync("X-MIVAZA-OTP", cancellationToken).ConfigureAwait(false);
+                    tokenBaseLocalVars.Add(tokenApiKeyXMIVAZAOTPLocalVar);
+                    tokenApiKeyXMIVAZAOTPLocalVar.UseInHeader(httpRequestMessageLocalVar); 
                     var tokenApiKeyAuthorizationLocalVar = await ApiKeyProvider.GetAsync("Authorization", cancellationToken).ConfigureAwait(false);
                     tokenBaseLocalVars.Add(tokenApiKeyAuthorizationLocalVar);
                     tokenApiKeyAuthorizationLocalVar.UseInHeader(httpRequestMessageLocalVar); 
@@ -591,7 +591,7 @@ public sealed partial class IssueApi : IIssueApi
                     Events.ExecuteOnIssueDeleteStopWatch(apiResponseLocalVar);
 
                     // Only status 429 starts back-off on the collected tokens.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
 	                    foreach (var item in tokenBaseLocalVars)
 	                    {
