@@ -216,7 +216,7 @@ public sealed class ActivitypubApi : IActivitypubApi
 
                     // 429 is Too Many Requests. Every credential used in the request is paused,
                     // since all of them were sent together.
-                    if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {
@@ -356,7 +356,7 @@ public sealed class ActivitypubApi : IActivitypubApi
                     Events.ExecuteOnActivitypubPersonInbox(apiResponseLocalVar);
 
                     // On 429, every credential sent with this request is paused.
-                    if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {

@@ -273,7 +273,7 @@ namespace Mivaza.Net.Api
                         // The status is compared as an integer so that any value, named in
                         // HttpStatusCode or not, can be matched. No status code makes this method
                         // throw.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -441,7 +441,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 still returns the response to the caller. It also starts rate
                         // limiting on every token used.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -590,7 +590,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnGetLicenseTemplateInfo(apiResponseLocalVar);
 
                         // Any status other than 429 leaves the tokens untouched.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -724,7 +724,7 @@ namespace Mivaza.Net.Api
 
                         // Only 429 triggers rate limiting. Other error statuses come back as
                         // ordinary responses.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -857,7 +857,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnGetSigningKey(apiResponseLocalVar);
 
                         // A 429 marks every token used, as on the other routes.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -987,7 +987,7 @@ namespace Mivaza.Net.Api
 
                         // Only 429 starts rate limiting. The response is returned for every
                         // status.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -1118,7 +1118,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnListGitignoresTemplates(apiResponseLocalVar);
 
                         // A 429 starts rate limiting on all the tokens this request used.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -1247,7 +1247,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnListLabelTemplates(apiResponseLocalVar);
 
                         // Only 429 marks the tokens for rate limiting.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -1377,7 +1377,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 still returns the response. It also starts rate limiting on every
                         // token used.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -1547,7 +1547,7 @@ namespace Mivaza.Net.Api
 
                         // Only 429 marks the tokens. A 422 comes back as a response with
                         // IsUnprocessableContent set.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -1711,7 +1711,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRenderMarkdownRaw(apiResponseLocalVar);
 
                         // A 429 marks every token used. A 422 is returned like any other status.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -1875,7 +1875,7 @@ namespace Mivaza.Net.Api
 
                         // Only 429 starts rate limiting. A 422 reply sets IsUnprocessableContent
                         // on the response.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -278,7 +278,7 @@ public sealed class NotificationApi : INotificationApi
                     // 429 means the server is rate limiting. Every token used on this request
                     // starts backing off, not only the one that went into the Authorization
                     // header.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
@@ -486,7 +486,7 @@ public sealed class NotificationApi : INotificationApi
 
                     Events.ExecuteOnNotifyGetRepoList(apiResponseLocalVar);
 
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
@@ -618,7 +618,7 @@ public sealed class NotificationApi : INotificationApi
 
                     Events.ExecuteOnNotifyGetThread(apiResponseLocalVar);
 
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
@@ -734,7 +734,7 @@ public sealed class NotificationApi : INotificationApi
 
                     Events.ExecuteOnNotifyNewAvailable(apiResponseLocalVar);
 
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
@@ -899,7 +899,7 @@ public sealed class NotificationApi : INotificationApi
 
                     Events.ExecuteOnNotifyReadList(apiResponseLocalVar);
 
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
@@ -1076,7 +1076,7 @@ public sealed class NotificationApi : INotificationApi
 
                     Events.ExecuteOnNotifyReadRepoList(apiResponseLocalVar);
 
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
@@ -1219,7 +1219,7 @@ public sealed class NotificationApi : INotificationApi
 
                     Events.ExecuteOnNotifyReadThread(apiResponseLocalVar);
 
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();

@@ -114,7 +114,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnDeleteOrgRunner(apiResponseLocalVar);
                         // A 429 is not thrown. The response is still returned to the caller, and
                         // every token used for this request is put into its rate-limit pause.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBase in tokenBaseLocalVars)
                             {
@@ -256,7 +256,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnDeleteOrgSecret(apiResponseLocalVar);
                         // A rate-limit answer pauses all tokens collected for this call, and the
                         // response is still returned to the caller.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBase in tokenBaseLocalVars)
                             {
@@ -407,7 +407,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnDeleteOrgVariable(apiResponseLocalVar);
                         // On 429 every token used here is paused, but the response is still handed
                         // back rather than thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBase in tokenBaseLocalVars)
                             {
@@ -542,7 +542,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnGetOrgRunner(apiResponseLocalVar);
                         // A 429 pauses all tokens from this call, and the response is still
                         // returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBase in tokenBaseLocalVars)
                             {

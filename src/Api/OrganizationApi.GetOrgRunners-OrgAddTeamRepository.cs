@@ -115,7 +115,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 reply is still returned to the caller, not thrown. It only tells
                         // each token to begin its rate limit.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             tokenBaseLocalVars.ForEach(x => x.BeginRateLimit());
                         }
@@ -274,7 +274,7 @@ namespace Mivaza.Net.Api
 
                         // As elsewhere, a 429 reply marks every collected token as rate limited
                         // and is then returned unchanged.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             tokenBaseLocalVars.ForEach(x => x.BeginRateLimit());
                         }
@@ -426,7 +426,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnGetOrgVariablesList(apiResponseLocalVar);
 
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             tokenBaseLocalVars.ForEach(x => x.BeginRateLimit());
                         }
@@ -567,7 +567,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 on this PUT is handled the same way: the tokens are marked and the
                         // response is returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             tokenBaseLocalVars.ForEach(x => x.BeginRateLimit());
                         }

@@ -149,7 +149,7 @@ namespace Mivaza.Net.Api
                         // On rate limiting every credential used for this call is paused, not only
                         // the one the server objected to. The response is still returned to the
                         // caller, not thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -331,7 +331,7 @@ namespace Mivaza.Net.Api
 
                         // All credentials used on this call are paused together; the 429 response
                         // is still returned normally.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -528,7 +528,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 pauses every credential that was attached; the response itself is
                         // still returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -722,7 +722,7 @@ namespace Mivaza.Net.Api
 
                         // Every attached token is paused on 429, and the response is still handed
                         // back to the caller.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -177,7 +177,7 @@ namespace Mivaza.Net.Api
 
                         // Any 429 puts every credential used on this request under a rate limit,
                         // including those the server may not have counted.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -324,7 +324,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgCreateRunnerRegistrationToken(apiResponseLocalVar);
 
                         // A 429 rate-limits every credential that was attached to this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -493,7 +493,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgCreateTeam(apiResponseLocalVar);
 
                         // A 429 rate-limits every credential that was attached to this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -121,7 +121,7 @@ namespace Mivaza.Net.Api
 
                         // Only status 429 changes token state. Every other status, including
                         // errors, is returned to the caller without throwing.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -295,7 +295,7 @@ namespace Mivaza.Net.Api
 
                         // Only 429 triggers rate limiting. Other statuses are returned as they
                         // are.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -455,7 +455,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgDeleteHook(apiResponseLocalVar);
 
                         // Only 429 changes token state.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -610,7 +610,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgDeleteLabel(apiResponseLocalVar);
 
                         // A 429 status rate-limits every token sent with this request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

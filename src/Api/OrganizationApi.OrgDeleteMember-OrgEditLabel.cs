@@ -126,7 +126,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 does not throw. The response is still returned to the caller after
                         // every token used in this request is paused.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             // Every credential that was attached is paused, not just the one the
                             // server objected to, because the response does not say which one it
@@ -278,7 +278,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnOrgDeleteTeam(apiResponseLocalVar);
 
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var item in tokenBaseLocalVars)
                             {
@@ -455,7 +455,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnOrgEdit(apiResponseLocalVar);
 
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var item in tokenBaseLocalVars)
                             {
@@ -639,7 +639,7 @@ namespace Mivaza.Net.Api
 
                         // Same rate-limit rule as the other calls: every attached token is paused
                         // when the server returns 429.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var item in tokenBaseLocalVars)
                             {

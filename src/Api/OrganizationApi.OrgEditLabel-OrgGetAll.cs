@@ -187,7 +187,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
                     Events.ExecuteOnOrgEditLabel(apiResponseLocalVar);
                     // A 429 puts every token used on this request into rate limiting, not only
                     // one. The response is still returned to the caller, not thrown.
-                    if ((((int)httpResponseMessageLocalVar.StatusCode)==429))
+                    if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (var item in tokenBaseLocalVars)
                         {
@@ -356,7 +356,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
 
                     Events.ExecuteOnOrgEditTeam(apiResponseLocalVar);
                     // The same 429 handling applies: every token gathered for this call is paused.
-                    if ((((int)httpResponseMessageLocalVar.StatusCode)==429))
+                    if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (var item in tokenBaseLocalVars)
                         {
@@ -504,7 +504,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
 
                     Events.ExecuteOnOrgGet(apiResponseLocalVar);
                     // Rate limiting here also pauses every token, including the basic token.
-                    if ((((int)httpResponseMessageLocalVar.StatusCode)==429))
+                    if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (var item in tokenBaseLocalVars)
                         {

@@ -149,7 +149,7 @@ namespace Mivaza.Net.Api
                         // A 429 puts every credential gathered for this request into rate-limit
                         // mode, not just the one the server may have counted. Every token returned
                         // by the providers was added to the list, whether or not it was applied.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -337,7 +337,7 @@ namespace Mivaza.Net.Api
                         // This follows the same rule as the other calls: on 429, every token used
                         // for this request begins its rate limit. This happens after the response
                         // event has fired, so handlers see the 429 response first.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -504,7 +504,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, all tokens collected for this label request begin rate limiting.
                         // The response is still returned to the caller instead of being thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -662,7 +662,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, all tokens collected for the registration-token request begin
                         // rate limiting. The response is still returned normally.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -115,7 +115,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgGetTeam(apiResponseLocalVar);
                         // On 429, every credential sent with this request starts its rate-limit
                         // pause, not just the one the server may have counted against.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
@@ -258,7 +258,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnOrgGetUserPermissions(apiResponseLocalVar);
                         // A 429 puts every credential gathered for this request into rate-limit.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
@@ -386,7 +386,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnOrgIsMember(apiResponseLocalVar);
                         // A 429 puts every credential gathered for this request into rate-limit.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();
@@ -514,7 +514,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnOrgIsPublicMember(apiResponseLocalVar);
                         // A 429 puts every credential gathered for this request into rate-limit.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenLocalVar in tokenBaseLocalVars)
                                 tokenLocalVar.BeginRateLimit();

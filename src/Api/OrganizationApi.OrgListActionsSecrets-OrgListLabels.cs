@@ -161,7 +161,7 @@ namespace Mivaza.Net.Api
 
                         // Only a 429 status starts rate limiting. Other error statuses come back
                         // as a normal response and do not throw here.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             // Every token attached to this request is marked, header and query
                             // tokens alike, because the response does not show which credential
@@ -380,7 +380,7 @@ namespace Mivaza.Net.Api
 
                         // On a 429 response, every token used for this request enters its
                         // rate-limit state.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
@@ -566,7 +566,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgListCurrentUserOrgs(apiResponseLocalVar);
 
                         // A 429 response puts every token used for this call into rate limiting.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
@@ -768,7 +768,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgListHooks(apiResponseLocalVar);
 
                         // On a 429 status, every token used by this request begins rate limiting.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();

@@ -174,7 +174,7 @@ public sealed partial class OrganizationApi : IOrganizationApi
 
                     // 429 is Too Many Requests. Every token collected for this call is backed off,
                     // including ones the server may not have looked at.
-                    if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
@@ -348,7 +348,7 @@ public sealed partial class OrganizationApi : IOrganizationApi
                     Events.ExecuteOnOrgListMembers(apiResponseLocalVar);
 
                     // On 429 Too Many Requests every collected token begins rate limiting.
-                    if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
@@ -510,7 +510,7 @@ public sealed partial class OrganizationApi : IOrganizationApi
                     Events.ExecuteOnOrgListPublicMembers(apiResponseLocalVar);
 
                     // On 429 every token from this call begins rate limiting.
-                    if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();

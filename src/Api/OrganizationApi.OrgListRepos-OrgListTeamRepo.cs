@@ -152,7 +152,7 @@ namespace Mivaza.Net.Api
                         // A 429 marks every credential sent on this request, not only the one that
                         // might have caused the limit. This runs after the events, so handlers
                         // observe the response first.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 
@@ -318,7 +318,7 @@ namespace Mivaza.Net.Api
 
                         // Rate limiting applies to every credential used on this call, and only
                         // after handlers have run.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 
@@ -473,7 +473,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgListTeamMember(apiResponseLocalVar);
 
                         // On 429, every credential sent is marked, after the events have fired.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 
@@ -624,7 +624,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 marks every credential used on this request, after the handlers
                         // have run.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 

@@ -182,7 +182,7 @@ namespace Mivaza.Net.Api
 
                         // Only status 429 starts rate limiting. Other failure codes are returned
                         // to the caller without changing any token.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -358,7 +358,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgListTeamRepos(apiResponseLocalVar);
 
                         // Only 429 triggers rate limiting across all tokens used for this call.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -534,7 +534,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 response starts rate limiting on every token fetched for this
                         // request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -705,7 +705,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgListUserOrgs(apiResponseLocalVar);
 
                         // Status 429 puts every token used in this request into rate limiting.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -846,7 +846,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgPublicizeMember(apiResponseLocalVar);
 
                         // Status 429 puts every token used in this request into rate limiting.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -982,7 +982,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgRemoveTeamMember(apiResponseLocalVar);
 
                         // Status 429 puts every token used in this request into rate limiting.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -1124,7 +1124,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrgRemoveTeamRepository(apiResponseLocalVar);
 
                         // Status 429 puts every token used in this request into rate limiting.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {

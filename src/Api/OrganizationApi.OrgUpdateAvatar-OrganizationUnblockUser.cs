@@ -152,7 +152,7 @@ namespace Mivaza.Net.Api
                         // A 429 reply cannot be traced to one credential, so every token used on
                         // this request is marked as rate limited, including tokens that never
                         // reached the request.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -336,7 +336,7 @@ namespace Mivaza.Net.Api
 
                         // Any 429 marks all collected tokens as rate limited, whichever one caused
                         // the limit.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -492,7 +492,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnOrganizationCheckUserBlock(apiResponseLocalVar);
 
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -669,7 +669,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnOrganizationListBlocks(apiResponseLocalVar);
 
                         // A 429 on any page marks all of this call's tokens as rate limited.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                             {

@@ -171,7 +171,7 @@ namespace Mivaza.Net.Api
 
                         // Only status 429 starts rate limiting. Other error statuses are returned
                         // as a normal response and do not throw here.
-                        if ((int)organizationUnblockUserApiResponseLocalVar.StatusCode == 429)
+                        if (organizationUnblockUserApiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
@@ -358,7 +358,7 @@ namespace Mivaza.Net.Api
 
                         // All tokens gathered for this request are put into rate limiting, not
                         // just the one the server checked.
-                        if ((int)renameOrgApiResponseLocalVar.StatusCode == 429)
+                        if (renameOrgApiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
@@ -559,7 +559,7 @@ namespace Mivaza.Net.Api
 
                         // The rate-limit rule is the same as in the other calls: a 429 marks every
                         // token gathered for this search.
-                        if ((int)teamSearchApiResponseLocalVar.StatusCode == 429)
+                        if (teamSearchApiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();

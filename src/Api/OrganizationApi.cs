@@ -267,7 +267,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
                     // A 429 starts rate limiting on every token used for this call, including
                     // those whose values did not go into the request. The response is still
                     // returned to the caller and is not thrown.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {
@@ -446,7 +446,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
 
                     // A 429 rate-limits every token gathered for this request, and the response is
                     // still returned.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {
@@ -629,7 +629,7 @@ public sealed partial class OrganizationApi : IOrganizationApi, IApi
                     Events.ExecuteOnCreateOrgVariable(apiResponseLocalVar);
 
                     // A 429 starts rate limiting on all tokens used for this variable request.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {

@@ -265,7 +265,7 @@ public sealed class PackageApi : IPackageApi
                     // Only exactly 429 triggers this. Other failures such as 401, 403 or 503 leave
                     // the tokens untouched, and in every case the response is still returned to
                     // the caller, not thrown.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         // Reset last token used when 429 rate limit
                         foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars) {
@@ -419,7 +419,7 @@ public sealed class PackageApi : IPackageApi
 
                     // As elsewhere, only 429 puts the seven collected credentials into rate limit,
                     // and the response is returned either way.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         // Reset last token used when 429 rate limit
                         foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars) {
@@ -572,7 +572,7 @@ public sealed class PackageApi : IPackageApi
 
                     // Only 429 triggers rate limiting; every credential sent with this request is
                     // marked.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         // Reset last token used when 429 rate limit
                         foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars) {
@@ -718,7 +718,7 @@ public sealed class PackageApi : IPackageApi
                     Events.ExecuteOnLinkPackage(apiResponseLocalVar);
 
                     // Only 429 triggers rate limiting; the response is returned either way.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         // Reset last token used when 429 rate limit
                         foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars) {
@@ -865,7 +865,7 @@ public sealed class PackageApi : IPackageApi
                     Events.ExecuteOnListPackageFiles(apiResponseLocalVar);
 
                     // Only 429 triggers rate limiting of the collected credentials.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         // Reset last token used when 429 rate limit
                         foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars) {
@@ -1021,7 +1021,7 @@ public sealed class PackageApi : IPackageApi
                     Events.ExecuteOnListPackageVersions(apiResponseLocalVar);
 
                     // Only 429 triggers rate limiting; the response is returned either way.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         // Reset last token used when 429 rate limit
                         foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars) {
@@ -1185,7 +1185,7 @@ public sealed class PackageApi : IPackageApi
                     Events.ExecuteOnListPackages(apiResponseLocalVar);
 
                     // Only 429 triggers rate limiting; the response is returned either way.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         // Reset last token used when 429 rate limit
                         foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars) {
@@ -1319,7 +1319,7 @@ public sealed class PackageApi : IPackageApi
                     Events.ExecuteOnUnlinkPackage(apiResponseLocalVar);
 
                     // Only 429 triggers rate limiting; the response is returned either way.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         // Reset last token used when 429 rate limit
                         foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars) {

@@ -122,7 +122,7 @@ namespace Mivaza.Net.Api
 
                     // The server does not say which credential hit the limit, so every token used
                     // on this request is marked.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (var tokenBase in tokenBaseLocalVars)
                             tokenBase.BeginRateLimit();
@@ -297,7 +297,7 @@ namespace Mivaza.Net.Api
 
                     // Every token used on this request is marked, because the server does not say
                     // which credential hit the limit.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (var tokenBase in tokenBaseLocalVars)
                             tokenBase.BeginRateLimit();
@@ -458,7 +458,7 @@ namespace Mivaza.Net.Api
 
                     // Every credential that was attached is marked rate-limited, including
                     // providers whose tokens added nothing to the request.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (var tokenBase in tokenBaseLocalVars)
                             tokenBase.BeginRateLimit();
@@ -638,7 +638,7 @@ namespace Mivaza.Net.Api
 
                     // Every token used on this request is marked rate-limited, because the server
                     // does not say which credential hit the limit.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (var tokenBase in tokenBaseLocalVars)
                             tokenBase.BeginRateLimit();

@@ -194,7 +194,7 @@ CreateForkApiResponse apiResponseLocalVar = new CreateForkApiResponse(LoggerFact
 
                         // A 429 does not throw. The response is still returned to the caller,
                         // after every token used has begun its back-off.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -366,7 +366,7 @@ CreateRepoVariableApiResponse apiResponseLocalVar = new CreateRepoVariableApiRes
 
                         // Rate limiting is reported through the returned response, not as an
                         // exception. Every token used here starts backing off.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -517,7 +517,7 @@ DeleteArtifactApiResponse apiResponseLocalVar = new DeleteArtifactApiResponse(Lo
 
                         // A 429 puts every token used into back-off, and the response is still
                         // returned normally.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -136,7 +136,7 @@ namespace Mivaza.Net.Api
 
                         // Only status 429 starts the rate-limit pause. Other error codes are
                         // returned to the caller without any throttling.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -338,7 +338,7 @@ namespace Mivaza.Net.Api
 
                         // 429 is the only status that triggers the pause for every credential used
                         // in this call.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -544,7 +544,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnDeleteRepoVariable(apiResponseLocalVar);
 
                         // A 429 response pauses every credential collected above.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -732,7 +732,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnDownloadActionsRunJobLogs(apiResponseLocalVar);
 
                         // A 429 response pauses every credential used for this download.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -168,7 +168,7 @@ namespace Mivaza.Net.Api
 
                         // On 429 every credential gathered for this request is paused, because the
                         // server does not say which one hit the limit.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             tokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
                         }
@@ -391,7 +391,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 pauses every credential used, including the header, query and
                         // basic ones.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             tokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
                         }
@@ -595,7 +595,7 @@ namespace Mivaza.Net.Api
 
                         // The server rate-limited the request, so all credentials used in it are
                         // put into their rate-limit state.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             tokenBaseLocalVars.ForEach(tokenBaseLocalVar => tokenBaseLocalVar.BeginRateLimit());
                         }

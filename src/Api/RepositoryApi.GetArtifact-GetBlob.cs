@@ -142,7 +142,7 @@ namespace Mivaza.Net.Api
                     // A 429 status marks every token that was used in this request as
                     // rate-limited, not just one of them. The call still returns the response
                     // normally and does not throw.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
                     }
@@ -332,7 +332,7 @@ namespace Mivaza.Net.Api
 
                     // A 429 marks all tokens from this request as rate-limited. The response is
                     // still returned.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
                     }
@@ -509,7 +509,7 @@ namespace Mivaza.Net.Api
 
                     // A 429 marks every token used in this request as rate-limited. The response
                     // is still returned.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
                     }
@@ -679,7 +679,7 @@ namespace Mivaza.Net.Api
 
                     // A 429 marks all tokens from this request as rate-limited. The response is
                     // still returned.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         tokenBaseLocalVars.ForEach(t => t.BeginRateLimit());
                     }

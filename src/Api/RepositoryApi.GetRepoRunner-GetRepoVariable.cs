@@ -191,7 +191,7 @@ namespace Mivaza.Net.Api
                         // On a 429, every token used by this request is paused, including ones the
                         // server may not have counted. The response is still returned and not
                         // thrown.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 
@@ -340,7 +340,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 pauses every token used for this request, after the event handlers
                         // have run. The response is still returned.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 
@@ -501,7 +501,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 pauses every token gathered above, after the event handlers have
                         // run. The response is returned either way.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 

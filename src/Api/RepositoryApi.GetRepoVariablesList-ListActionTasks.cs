@@ -118,7 +118,7 @@ namespace Mivaza.Net.Api
                         // On 429, every token from this request is marked, both header and query
                         // ones, since it is not known which one hit the limit. The response is
                         // still returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var token in tokenBaseLocalVars)
                             {
@@ -339,7 +339,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 does not throw. The response is still returned to the caller after
                         // the tokens are marked.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var token in tokenBaseLocalVars)
                             {
@@ -527,7 +527,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 is returned as a normal response, and the tokens are marked after
                         // the event handlers have run.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var token in tokenBaseLocalVars)
                             {

@@ -135,7 +135,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 is not thrown. Every token used on this request begins rate
                         // limiting, and the response is still returned to the caller.
-                        if ((int)listForksApiResponse.StatusCode == 429)
+                        if (listForksApiResponse.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVarLoop in tokenBaseLocalVars)
                                 tokenLocalVarLoop.BeginRateLimit();
@@ -316,7 +316,7 @@ namespace Mivaza.Net.Api
 
                         // The response is returned even on 429, after all the tokens used have
                         // begun rate limiting.
-                        if ((int)rejectRepoTransferApiResponse.StatusCode == 429)
+                        if (rejectRepoTransferApiResponse.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVarLoop in tokenBaseLocalVars)
                                 tokenLocalVarLoop.BeginRateLimit();
@@ -511,7 +511,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 is handed back to the caller as a response, and every token used
                         // begins rate limiting.
-                        if ((int)repoAddCollaboratorApiResponse.StatusCode == 429)
+                        if (repoAddCollaboratorApiResponse.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVarLoop in tokenBaseLocalVars)
                                 tokenLocalVarLoop.BeginRateLimit();

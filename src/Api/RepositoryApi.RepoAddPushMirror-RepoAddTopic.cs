@@ -148,7 +148,7 @@ namespace Mivaza.Net.Api
                         // not just the one the server rejected, because the response does not say
                         // which credential hit the limit. Tokens are collected in the list as they
                         // are attached so that this loop covers exactly the set sent.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 
@@ -314,7 +314,7 @@ namespace Mivaza.Net.Api
                         // This is the same back-off rule as for push mirrors. Every token gathered
                         // for this request, both header and query tokens, enters back-off on a
                         // 429.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 
@@ -464,7 +464,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnRepoAddTopic(apiResponseLocalVar);
 
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                                 tokenBase.BeginRateLimit();
 

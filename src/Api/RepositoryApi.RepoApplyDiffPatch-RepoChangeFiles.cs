@@ -136,7 +136,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 does not throw. The response is still returned to the caller after
                         // every token used for this request has begun its rate limit.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -309,7 +309,7 @@ namespace Mivaza.Net.Api
 
                         // As in the other calls, a 429 marks every token used here as rate limited
                         // and is still returned, not thrown.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -487,7 +487,7 @@ namespace Mivaza.Net.Api
 
                         // A rate-limit reply starts the limit on every token collected for this
                         // request.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

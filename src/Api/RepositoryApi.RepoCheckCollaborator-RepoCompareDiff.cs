@@ -136,7 +136,7 @@ namespace Mivaza.Net.Api
                         // A 429 does not throw. The response is returned to the caller after every
                         // key sent with the request has been put into rate limiting, including
                         // keys that may not have caused the limit.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -343,7 +343,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 is returned rather than thrown, after every key sent with the
                         // request has been paused.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -542,7 +542,7 @@ namespace Mivaza.Net.Api
 
                         // A rate-limited response is still returned to the caller, after its keys
                         // have been paused.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {

@@ -151,7 +151,7 @@ public sealed partial class RepositoryApi : IRepositoryApi
                     // On 429 every token from this request is marked as limited, including any
                     // token sent only as a header. No single token is picked out as the one that
                     // triggered the limit.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
 
@@ -346,7 +346,7 @@ public sealed partial class RepositoryApi : IRepositoryApi
                     Events.ExecuteOnRepoCreateBranchProtection(apiResponseLocalVar);
 
                     // A 429 reply marks every collected token as rate limited.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
 
@@ -534,7 +534,7 @@ public sealed partial class RepositoryApi : IRepositoryApi
                     Events.ExecuteOnRepoCreateFile(apiResponseLocalVar);
 
                     // A 429 reply marks all seven collected tokens as rate limited.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             tokenBaseLocalVar.BeginRateLimit();
 

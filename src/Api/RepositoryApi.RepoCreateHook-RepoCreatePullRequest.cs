@@ -138,7 +138,7 @@ namespace Mivaza.Net.Api
 
                         // Only status 429 triggers backoff. Other error statuses are returned as a
                         // normal response, not thrown.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var b in tokenBaseLocalVars)
                             {
@@ -332,7 +332,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoCreateKey(apiResponseLocalVar);
 
                         // On 429, every credential used for this call enters rate limiting.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var b in tokenBaseLocalVars)
                             {
@@ -507,7 +507,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 response starts rate limiting on every token attached to this
                         // request.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var b in tokenBaseLocalVars)
                             {

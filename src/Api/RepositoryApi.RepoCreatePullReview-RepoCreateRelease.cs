@@ -167,7 +167,7 @@ namespace Mivaza.Net.Api
 
                         // 429 means the server is throttling. Every token used on this request
                         // begins its rate limit, not only the one that triggered it.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {
@@ -388,7 +388,7 @@ namespace Mivaza.Net.Api
 
                         // On 429 every token collected above begins its rate limit, so later
                         // requests using any of them back off.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {
@@ -599,7 +599,7 @@ namespace Mivaza.Net.Api
 
                         // The same back-off rule applies: a 429 puts every token used here into
                         // its rate limit.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {

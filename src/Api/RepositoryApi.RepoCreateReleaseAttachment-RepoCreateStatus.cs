@@ -158,7 +158,7 @@ namespace Mivaza.Net.Api
                         // A 429 reply puts every token collected for this request into a rate
                         // limit, including ones that added nothing to the request, because the
                         // code cannot tell which credential the server counted against.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -306,7 +306,7 @@ namespace Mivaza.Net.Api
 
                         // As in the other calls, a 429 puts every token used for this request into
                         // a rate limit.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -475,7 +475,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoCreateStatus(apiResponseLocalVar);
 
                         // A 429 here marks the header, query and basic tokens alike.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {

@@ -171,7 +171,7 @@ namespace Mivaza.Net.Api
 
                     // 429 means the server is rate-limiting. Every credential used in this call is
                     // paused, not only the one that may have triggered it.
-                    if (apiResponseLocalVar.StatusCode == (HttpStatusCode) 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (var tokenBase in tokenBaseLocalVars)
                         {
@@ -356,7 +356,7 @@ namespace Mivaza.Net.Api
 
                     // On 429, all credentials from this call enter their rate-limit state
                     // together.
-                    if (apiResponseLocalVar.StatusCode == (HttpStatusCode) 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (var tokenBase in tokenBaseLocalVars)
                         {
@@ -538,7 +538,7 @@ namespace Mivaza.Net.Api
 
                     // A rate-limit reply pauses every credential that was attached to this
                     // request.
-                    if (apiResponseLocalVar.StatusCode == (HttpStatusCode) 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (var tokenBase in tokenBaseLocalVars)
                         {

@@ -153,7 +153,7 @@ namespace Mivaza.Net.Api
 
                         // Only status 429 triggers rate limiting. Other error statuses leave the
                         // tokens usable.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -346,7 +346,7 @@ namespace Mivaza.Net.Api
 
                         // All tokens collected for this request are marked on 429, whichever one
                         // the server limited.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -526,7 +526,7 @@ namespace Mivaza.Net.Api
 
 
                         // Marks every token used on this request as rate-limited.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -704,7 +704,7 @@ namespace Mivaza.Net.Api
 
 
                         // Every token used on this request is marked rate-limited on 429.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                             {

@@ -122,7 +122,7 @@ namespace Mivaza.Net.Api
 
                         // Only 429 triggers back-off. Other failure codes are returned to the
                         // caller as a normal response object.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -327,7 +327,7 @@ namespace Mivaza.Net.Api
 
                         // Every token that was applied enters back-off together, since it is not
                         // known which of them the server counted.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -490,7 +490,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoDeleteGitHook(apiResponseLocalVar);
 
                         // On 429, every applied token begins its rate limit.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -645,7 +645,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoDeleteHook(apiResponseLocalVar);
 
                         // On 429, every applied token begins its rate limit.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 

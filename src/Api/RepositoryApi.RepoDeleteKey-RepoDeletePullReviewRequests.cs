@@ -194,7 +194,7 @@ namespace Mivaza.Net.Api
                         // On 429 every token that took part is backed off, not only the one the
                         // server may have counted against. This runs after the event, so handlers
                         // still see the response before any back-off starts.
-                        if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -360,7 +360,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoDeletePullReview(apiResponseLocalVar);
 
                         // A 429 backs off every token used by this request.
-                        if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -539,7 +539,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoDeletePullReviewRequests(apiResponseLocalVar);
 
                         // On 429 every token used for this request is backed off.
-                        if (apiResponseLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -147,7 +147,7 @@ namespace Mivaza.Net.Api
                         // On 429 every credential used in this call starts its rate-limit pause,
                         // not only the one the server limited. The response is still returned, not
                         // thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -349,7 +349,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 pauses every credential collected above, and the response is still
                         // returned to the caller.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -543,7 +543,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 pauses all credentials used here, and the response is returned
                         // normally.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -729,7 +729,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoDeleteReleaseByTag(apiResponseLocalVar);
 
                         // Every credential collected for this call is paused on 429.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach(TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 

@@ -207,7 +207,7 @@ namespace Mivaza.Net.Api
 
                         // Only status 429 starts rate limiting. Other error codes are returned
                         // without touching the credentials.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -447,7 +447,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoDeleteTagProtection(apiResponseLocalVar);
 
                         // A 429 starts rate limiting after the event has been raised.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -681,7 +681,7 @@ namespace Mivaza.Net.Api
 
                         // Only 429 triggers rate limiting. It starts after subscribers have been
                         // notified.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -912,7 +912,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 begins rate limiting on every credential used, after the event has
                         // fired.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {

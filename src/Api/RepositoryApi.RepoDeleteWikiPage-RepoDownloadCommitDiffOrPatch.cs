@@ -171,7 +171,7 @@ namespace Mivaza.Net.Api
 
                         // Only status 429 starts rate limiting. Other error codes are returned to
                         // the caller unchanged.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             // Every collected token is throttled, not just the one the server may
                             // have counted.
@@ -386,7 +386,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoDismissPullReview(apiResponseLocalVar);
 
                         // Only status 429 triggers rate limiting on the tokens used for this call.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -572,7 +572,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoDownloadCommitDiffOrPatch(apiResponseLocalVar);
 
                         // A 429 answer throttles every token collected for this call.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                             {

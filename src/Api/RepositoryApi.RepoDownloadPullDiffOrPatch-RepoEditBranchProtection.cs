@@ -135,7 +135,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 puts every credential used on this request into rate limiting, not
                         // just the one that triggered it.
-                        if ((int)responseLocalVar.StatusCode == 429)
+                        if (responseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -345,7 +345,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoEdit(responseLocalVar);
 
                         // A rate-limited response marks every credential used on this call.
-                        if ((int)responseLocalVar.StatusCode == 429)
+                        if (responseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -559,7 +559,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoEditBranchProtection(responseLocalVar);
 
                         // On 429, every credential gathered for this request enters rate limiting.
-                        if ((int)responseLocalVar.StatusCode == 429)
+                        if (responseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 

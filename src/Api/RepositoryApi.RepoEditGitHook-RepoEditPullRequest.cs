@@ -149,7 +149,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 puts every token from this request into its rate-limit pause. The
                         // response is still returned to the caller and is not thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tk in tokenBaseLocalVars)
                                 tk.BeginRateLimit();
@@ -362,7 +362,7 @@ namespace Mivaza.Net.Api
 
                         // The tokens are paused, but the 429 response is still returned to the
                         // caller as a normal result.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tk in tokenBaseLocalVars)
                                 tk.BeginRateLimit();
@@ -569,7 +569,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 pauses all of this request's credentials, and the response is
                         // still returned to the caller.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tk in tokenBaseLocalVars)
                                 tk.BeginRateLimit();

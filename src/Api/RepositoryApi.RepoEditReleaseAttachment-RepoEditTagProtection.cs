@@ -188,7 +188,7 @@ namespace Mivaza.Net.Api
                         // Only 429 starts back-off. Every token used on this request is marked,
                         // including header, query and basic tokens. The response is still returned
                         // to the caller rather than thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -380,7 +380,7 @@ namespace Mivaza.Net.Api
                         
                         // A 429 response starts back-off on every token used, and the response is
                         // still returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -536,7 +536,7 @@ namespace Mivaza.Net.Api
                         
                         // A 429 response puts all tokens used on this call into back-off, and the
                         // response is still returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {

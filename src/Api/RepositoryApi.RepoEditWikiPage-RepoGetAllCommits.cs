@@ -140,7 +140,7 @@ namespace Mivaza.Net.Api
 
                         // On HTTP 429, every token used for this request is marked as rate
                         // limited, not only the one that caused the limit.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(i => i.BeginRateLimit());
 
                         return apiResponseLocalVar;
@@ -293,7 +293,7 @@ namespace Mivaza.Net.Api
 
                         // On HTTP 429, every token used for this request is marked as rate
                         // limited.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(i => i.BeginRateLimit());
 
                         return apiResponseLocalVar;
@@ -500,7 +500,7 @@ namespace Mivaza.Net.Api
 
                         // On HTTP 429, every token used for this request is marked as rate
                         // limited.
-                        if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             tokenBaseLocalVars.ForEach(i => i.BeginRateLimit());
 
                         return apiResponseLocalVar;

@@ -141,7 +141,7 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
                     Events.ExecuteOnRepoGetArchive(repoGetArchiveApiResponseLocalVar);
 
                     // Only status 429 starts rate limiting. Other errors leave the tokens usable.
-                    if ((int)repoGetArchiveApiResponseLocalVar.StatusCode == 429)
+                    if (repoGetArchiveApiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                         {
@@ -312,7 +312,7 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
 
                     // A rate-limit reply marks every token used for this request, and the response
                     // is still returned to the caller.
-                    if ((int)repoGetAssigneesApiResponseLocalVar.StatusCode == 429)
+                    if (repoGetAssigneesApiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                         {
@@ -478,7 +478,7 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
 
                     // Status 429 puts each token collected above into rate limiting, and the
                     // response is returned either way.
-                    if ((int)repoGetBranchApiResponseLocalVar.StatusCode == 429)
+                    if (repoGetBranchApiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                         {
@@ -642,7 +642,7 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
 
                     // Rate limiting begins for every token involved in the request when the server
                     // replies with 429.
-                    if ((int)repoGetBranchProtectionApiResponseLocalVar.StatusCode == 429)
+                    if (repoGetBranchProtectionApiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                         {

@@ -130,7 +130,7 @@ namespace Mivaza.Net.Api
 
                 // Only status 429 starts rate limiting. Other error codes are returned to the
                 // caller unchanged, with no effect on the tokens.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                 {
                     foreach (var token in tokenBaseLocalVars)
                         token.BeginRateLimit();
@@ -320,7 +320,7 @@ namespace Mivaza.Net.Api
 
                 // All tokens used for this call enter rate limiting on a 429, which affects later
                 // calls that share these providers.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                 {
                     foreach (var token in tokenBaseLocalVars)
                         token.BeginRateLimit();
@@ -478,7 +478,7 @@ namespace Mivaza.Net.Api
 
                 // A 429 here rate-limits every token gathered above, including the basic
                 // authentication token.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                 {
                     foreach (var token in tokenBaseLocalVars)
                         token.BeginRateLimit();

@@ -128,7 +128,7 @@ namespace Mivaza.Net.Api
                         // A 429 marks every token used on this request as rate limited, not just
                         // one, because the request does not show which credential the server
                         // counted against.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (var token in tokenBaseLocalVars)
                                 token.BeginRateLimit();
 
@@ -284,7 +284,7 @@ namespace Mivaza.Net.Api
 
                         // Same rule as for the other calls: every token used on this request
                         // begins its rate limit on a 429.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (var token in tokenBaseLocalVars)
                                 token.BeginRateLimit();
 
@@ -430,7 +430,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoGetEditorConfig(apiResponseLocalVar);
 
                         // A 429 puts every token used on this request into its rate-limit state.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (var token in tokenBaseLocalVars)
                                 token.BeginRateLimit();
 

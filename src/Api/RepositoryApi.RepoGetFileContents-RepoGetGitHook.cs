@@ -140,7 +140,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 does not throw. The response is still returned to the caller, and
                         // each credential used is marked so later calls back off.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -338,7 +338,7 @@ namespace Mivaza.Net.Api
 
                         // The same back-off rule applies here: only status 429 starts rate
                         // limiting, and other errors are returned as responses.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -502,7 +502,7 @@ namespace Mivaza.Net.Api
 
                         // Every collected token begins rate limiting on 429, including any that
                         // added nothing to the request.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -137,7 +137,7 @@ namespace Mivaza.Net.Api
                         // A 429 puts every credential used on this call into its rate-limit state,
                         // not just one of them. The response is still returned to the caller, not
                         // thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             tokenBaseLocalVars.ForEach(x => x.BeginRateLimit());
                         }
@@ -304,7 +304,7 @@ namespace Mivaza.Net.Api
 
                         // Every token in the list is marked, including header, query and basic
                         // credentials alike.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             tokenBaseLocalVars.ForEach(x => x.BeginRateLimit());
                         }
@@ -455,7 +455,7 @@ namespace Mivaza.Net.Api
 
                         // Status 429 is handled by marking tokens, not by throwing. Callers must
                         // check the status themselves.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             tokenBaseLocalVars.ForEach(x => x.BeginRateLimit());
                         }
@@ -615,7 +615,7 @@ namespace Mivaza.Net.Api
 
                         // Marking happens after event handlers run, so handlers see the response
                         // before the tokens are limited.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             tokenBaseLocalVars.ForEach(x => x.BeginRateLimit());
                         }

@@ -134,7 +134,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 does not throw. The response is still returned to the caller, and
                         // every token used on this request is put into its rate-limit pause first.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -316,7 +316,7 @@ namespace Mivaza.Net.Api
 
                         // The response is returned even on 429. The pause is applied to every
                         // token that was sent, not just the one the server objected to.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -484,7 +484,7 @@ namespace Mivaza.Net.Api
 
                         // Status 429 is handled by pausing tokens rather than by throwing. The
                         // caller still receives the response.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -683,7 +683,7 @@ namespace Mivaza.Net.Api
 
                         // Every token used on this call, including the basic token, is paused on
                         // 429. The response is still returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {

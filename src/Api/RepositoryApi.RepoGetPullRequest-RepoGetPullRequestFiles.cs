@@ -182,7 +182,7 @@ namespace Mivaza.Net.Api
                         // A 429 marks every token used on this call as rate limited, including
                         // tokens that only carried a header. The response is still returned to the
                         // caller rather than thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -367,7 +367,7 @@ namespace Mivaza.Net.Api
 
                         // Only 429 starts rate limiting. Other error codes are returned without
                         // touching the tokens.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -561,7 +561,7 @@ namespace Mivaza.Net.Api
 
                         // The paging query tokens share the same rate limit trigger as the header
                         // tokens.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {

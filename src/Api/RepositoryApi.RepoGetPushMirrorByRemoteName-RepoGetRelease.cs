@@ -147,7 +147,7 @@ namespace Mivaza.Net.Api
 
                         // Only status 429 triggers this. Every token collected above begins rate
                         // limiting, including tokens of schemes the server may not have checked.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -364,7 +364,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, every token used here begins rate limiting, the same as in the
                         // other calls.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -568,7 +568,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoGetRawFileOrLFS(apiResponseLocalVar);
 
                         // A 429 here puts every collected token into rate limiting.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 

@@ -143,9 +143,9 @@ namespace Mivaza.Net.Api
 
                         // Only 429 gets special handling. Any other status, including error codes,
                         // is returned to the caller without an exception.
-                        switch ((int)apiResponseLocalVar.StatusCode)
+                        switch (apiResponseLocalVar.StatusCode)
                         {
-                            case 429:
+                            case System.Net.HttpStatusCode.TooManyRequests:
                                 foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 {
                                     // A 429 response means too many requests were sent, so rate limiting starts for every token used.
@@ -329,9 +329,9 @@ namespace Mivaza.Net.Api
 
                         // Statuses other than 429 pass through untouched. The caller must check
                         // the status on the returned object.
-                        switch ((int)apiResponseLocalVar.StatusCode)
+                        switch (apiResponseLocalVar.StatusCode)
                         {
-                            case 429:
+                            case System.Net.HttpStatusCode.TooManyRequests:
                                 foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 {
                                     // A 429 response means too many requests were sent, so rate limiting starts for every token used.
@@ -497,9 +497,9 @@ namespace Mivaza.Net.Api
 
                         // Only a 429 status changes token state. Any other status is returned
                         // unchanged.
-                        switch ((int)apiResponseLocalVar.StatusCode)
+                        switch (apiResponseLocalVar.StatusCode)
                         {
-                            case 429:
+                            case System.Net.HttpStatusCode.TooManyRequests:
                                 foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 {
                                     // A 429 response means too many requests were sent, so rate limiting starts for every token used.
@@ -665,9 +665,9 @@ namespace Mivaza.Net.Api
 
                         // Only a 429 begins rate limiting. Other statuses are returned as ordinary
                         // results.
-                        switch ((int)apiResponseLocalVar.StatusCode)
+                        switch (apiResponseLocalVar.StatusCode)
                         {
-                            case 429:
+                            case System.Net.HttpStatusCode.TooManyRequests:
                                 foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 {
                                     // A 429 response means too many requests were sent, so rate limiting starts for every token used.

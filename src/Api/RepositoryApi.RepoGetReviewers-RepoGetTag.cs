@@ -220,7 +220,7 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
                     // A 429 status puts every token used on this request into its rate-limit
                     // state, not just one of them. The response is still returned to the caller
                     // rather than thrown.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         foreach (TokenBase localVariableBaseToken in tokenBaseLocalVars)
                             localVariableBaseToken.BeginRateLimit();
 
@@ -395,7 +395,7 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
                     Events.ExecuteOnRepoGetRunnerRegistrationToken(apiResponseLocalVar);
 
                     // A 429 status marks all the credentials used as rate limited.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         foreach (TokenBase localVariableBaseToken in tokenBaseLocalVars)
                             localVariableBaseToken.BeginRateLimit();
 
@@ -611,7 +611,7 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
                     AfterRepoGetSingleCommitDefaultImplementation(apiResponseLocalVar, owner, repo, sha, stat, verification, files);
                     Events.ExecuteOnRepoGetSingleCommit(apiResponseLocalVar);
 
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         foreach (TokenBase localVariableBaseToken in tokenBaseLocalVars)
                             localVariableBaseToken.BeginRateLimit();
 

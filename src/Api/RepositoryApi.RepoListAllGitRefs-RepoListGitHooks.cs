@@ -125,7 +125,7 @@ namespace Mivaza.Net.Api
                         // A 429 status pauses every token used on this request, including the
                         // Basic token. It does not throw; the response is still returned to the
                         // caller.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(var item in tokenBaseLocalVars)
                                 item.BeginRateLimit();
@@ -280,7 +280,7 @@ namespace Mivaza.Net.Api
 
                         // On a 429 response every token collected for this call is paused, and the
                         // response is still returned.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(var item in tokenBaseLocalVars)
                                 item.BeginRateLimit();
@@ -442,7 +442,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnRepoListBranches(apiResponseLocalVar);
 
                         // On a 429 response, every token used on this request is paused.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(var item in tokenBaseLocalVars)
                                 item.BeginRateLimit();
@@ -601,7 +601,7 @@ namespace Mivaza.Net.Api
 
                         // On a 429 response, all tokens used for this call are paused, and the
                         // response is still returned.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(var item in tokenBaseLocalVars)
                                 item.BeginRateLimit();

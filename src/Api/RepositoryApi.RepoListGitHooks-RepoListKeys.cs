@@ -170,7 +170,7 @@ namespace Mivaza.Net.Api
                         // A 429 status puts every credential used on this request into rate-limit
                         // state, because the response does not say which credential hit the limit.
                         // The response is still returned, not thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -328,7 +328,7 @@ namespace Mivaza.Net.Api
 
                         // On 429 every credential gathered for this call is marked rate-limited,
                         // including header and basic credentials.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -486,7 +486,7 @@ namespace Mivaza.Net.Api
 
                         // The status check runs after logging and the event, so handlers see the
                         // response before its credentials are marked rate-limited.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 

@@ -148,7 +148,7 @@ namespace Mivaza.Net.Api
 
                         // The client cannot tell which credential the server throttled, so a 429
                         // puts every token used on this request into rate limiting.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -320,7 +320,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 puts every credential used on this request into backoff, not just
                         // one of them.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -484,7 +484,7 @@ namespace Mivaza.Net.Api
 
                         // Backoff is started for all tokens, because the response does not say
                         // which credential hit the limit.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();

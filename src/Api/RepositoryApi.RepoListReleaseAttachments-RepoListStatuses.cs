@@ -104,7 +104,7 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
 
                     Events.ExecuteOnRepoListReleaseAttachments(apiResponseLocalVar);
 
-                    if((int)apiResponseLocalVar.StatusCode == 429) {
+                    if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests) {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {
                             tokenBase.BeginRateLimit();
@@ -262,7 +262,7 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
 
                     Events.ExecuteOnRepoListReleases(apiResponseLocalVar);
 
-                    if((int)apiResponseLocalVar.StatusCode == 429) {
+                    if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests) {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {
                             tokenBase.BeginRateLimit();
@@ -412,7 +412,7 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
 
                     Events.ExecuteOnRepoListStargazers(apiResponseLocalVar);
 
-                    if((int)apiResponseLocalVar.StatusCode == 429) {
+                    if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests) {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {
                             tokenBase.BeginRateLimit();

@@ -156,7 +156,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 does not retry or throw here. It only marks each credential as
                         // rate limited, and the response is still returned.
-                        if((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if(httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -368,7 +368,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 only marks the credentials as rate limited. The response is still
                         // returned to the caller.
-                        if((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if(httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -558,7 +558,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 marks the credentials as rate limited, and the response is still
                         // returned.
-                        if((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if(httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -759,7 +759,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 marks the credentials as rate limited without throwing or
                         // retrying.
-                        if((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if(httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -941,7 +941,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 marks every credential used here as rate limited. The response is
                         // still returned, not thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -1118,7 +1118,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 marks every credential used here as rate limited. The response is
                         // still returned, not thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -1279,7 +1279,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 marks every credential used here as rate limited. The response is
                         // still returned, not thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();

@@ -175,7 +175,7 @@ namespace Mivaza.Net.Api
 
                 // Any 429 puts every credential used on this request into rate limiting, because
                 // the code cannot tell which one the limit applies to.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                 {
                     foreach (Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                         tokenBaseLocalVar.BeginRateLimit();
@@ -351,7 +351,7 @@ namespace Mivaza.Net.Api
                 Events.ExecuteOnRepoNewPinAllowed(apiResponseLocalVar);
 
                 // A 429 pauses every token that was used on this request.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                 {
                     foreach (Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                         tokenBaseLocalVar.BeginRateLimit();
@@ -514,7 +514,7 @@ namespace Mivaza.Net.Api
                 Events.ExecuteOnRepoPullRequestIsMerged(apiResponseLocalVar);
 
                 // A 429 pauses every credential used on this request.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                 {
                     foreach (Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                         tokenBaseLocalVar.BeginRateLimit();
@@ -670,7 +670,7 @@ namespace Mivaza.Net.Api
                 Events.ExecuteOnRepoPushMirrorSync(apiResponseLocalVar);
 
                 // A 429 pauses every token that was used.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                 {
                     foreach (Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                         tokenBaseLocalVar.BeginRateLimit();

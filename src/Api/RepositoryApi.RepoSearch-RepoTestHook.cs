@@ -275,7 +275,7 @@ namespace Mivaza.Net.Api
                         // A 429 puts every token gathered for this request into rate-limit mode,
                         // whether or not that token carried a value. The response is still
                         // returned to the caller rather than thrown.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -430,7 +430,7 @@ namespace Mivaza.Net.Api
                         AfterRepoSigningKeyDefaultImplementation(apiResponseLocalVar, owner, repo);
                         Events.ExecuteOnRepoSigningKey(apiResponseLocalVar);
 
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -611,7 +611,7 @@ namespace Mivaza.Net.Api
 
                         // Like the other calls, a 429 marks all six API-key tokens and the basic
                         // token as rate-limited before the response is handed back.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {

@@ -194,7 +194,7 @@ namespace Mivaza.Net.Api
 
                         // On HTTP 429, every token gathered for this request is put into rate
                         // limit, including tokens that did not add anything to the request.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -439,7 +439,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 puts all tokens gathered for this call into rate limit, whichever
                         // of them the server actually counted.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -643,7 +643,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 on a transfer marks every token used for this call, in the same
                         // way as the other endpoints.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

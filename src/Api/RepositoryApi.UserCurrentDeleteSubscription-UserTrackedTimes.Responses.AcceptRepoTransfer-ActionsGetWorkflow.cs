@@ -126,7 +126,7 @@ namespace Mivaza.Net.Api
                         // 429 is the Too Many Requests status. Every credential used on this call
                         // starts its rate limit, not only the one that may have caused it. Other
                         // statuses are returned as they are, without throwing.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -308,7 +308,7 @@ namespace Mivaza.Net.Api
 
                         // On 429 each collected token, whether header, query or basic, begins its
                         // rate limit before the response is returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -495,7 +495,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 reply still returns normally. The caller receives the response
                         // after the tokens have been marked.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();

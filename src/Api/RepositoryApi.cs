@@ -244,7 +244,7 @@ namespace Mivaza.Net.Api
                     // A 429 response is still returned to the caller as a normal response and is
                     // not thrown. The only side effect is that every token used here begins its
                     // rate limit.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {
@@ -412,7 +412,7 @@ namespace Mivaza.Net.Api
 
                     // A 429 answer puts every token used for this request into rate limiting, and
                     // the response is still returned.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {
@@ -598,7 +598,7 @@ namespace Mivaza.Net.Api
 
                     // Every token added above, including the basic token, begins its rate limit on
                     // a 429 answer.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {

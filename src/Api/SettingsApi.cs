@@ -203,7 +203,7 @@ namespace Mivaza.Net.Api
                         // A 429 does not throw. The response is still returned to the caller, and
                         // the only side effect is that all tokens used on this request enter rate
                         // limiting.
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -407,7 +407,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnGetGeneralAttachmentSettings(apiResponseLocalVar);
                         // A 429 is returned to the caller rather than thrown, after marking every
                         // used token as rate-limited.
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -596,7 +596,7 @@ namespace Mivaza.Net.Api
                         AfterGetGeneralRepositorySettingsDefaultImplementation(apiResponseLocalVar);
                         Events.ExecuteOnGetGeneralRepositorySettings(apiResponseLocalVar);
                         // A 429 is returned, not thrown, and all tokens used enter rate limiting.
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -784,7 +784,7 @@ namespace Mivaza.Net.Api
                         AfterGetGeneralUISettingsDefaultImplementation(apiResponseLocalVar);
                         Events.ExecuteOnGetGeneralUISettings(apiResponseLocalVar);
                         // A 429 is returned, not thrown, and all tokens used enter rate limiting.
-                        if (httpResponseMessageLocalVar.StatusCode == (System.Net.HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase tokenBase in tokenBaseLocalVars)
                             {

@@ -121,7 +121,7 @@ namespace Mivaza.Net.Api
                         // On 429 every credential used for this call begins its rate-limit pause,
                         // not just the one the server objected to. The response is still returned
                         // to the caller.
-                        if (((int)apiResponseLocalVar.StatusCode) == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -293,7 +293,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnDeleteUserVariable(apiResponseLocalVar);
                         // A 429 pauses every credential attached above. The response is still
                         // returned, not thrown.
-                        if (((int)apiResponseLocalVar.StatusCode) == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -455,7 +455,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnGetUserRunner(apiResponseLocalVar);
                         // Rate limiting pauses all credentials from this call; the response still
                         // reaches the caller.
-                        if (((int)apiResponseLocalVar.StatusCode) == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -591,7 +591,7 @@ namespace Mivaza.Net.Api
                                 AfterGetUserRunnersDefaultImplementation(apiResponseLocalVar);
                         Events.ExecuteOnGetUserRunners(apiResponseLocalVar);
                         // On 429 every credential used here starts its pause.
-                        if (((int)apiResponseLocalVar.StatusCode) == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBaseLocalVar in tokenBaseLocalVars)
                             {

@@ -113,7 +113,7 @@ public sealed partial class UserApi : IUserApi
             // A 429 puts every credential used on this request into rate-limit state, not only the
             // one the server may have objected to. Any other status, including other failures, is
             // returned to the caller without throwing.
-            if ((int)apiResponseLocalVar.StatusCode == 429)
+            if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                 foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                     tokenBaseLocalVar.BeginRateLimit();
                 
@@ -256,7 +256,7 @@ public sealed partial class UserApi : IUserApi
             Events.ExecuteOnGetUserVariable(apiResponseLocalVar);
             // Rate-limit state is applied after the success event, so event handlers see the 429
             // response before the tokens are marked.
-            if ((int)apiResponseLocalVar.StatusCode == 429)
+            if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                 foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                     tokenBaseLocalVar.BeginRateLimit();
                 
@@ -382,7 +382,7 @@ public sealed partial class UserApi : IUserApi
             AfterGetUserVariablesListDefaultImplementation(apiResponseLocalVar, page, limit);
 
             Events.ExecuteOnGetUserVariablesList(apiResponseLocalVar);
-            if ((int)apiResponseLocalVar.StatusCode == 429)
+            if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                 foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                     tokenBaseLocalVar.BeginRateLimit();
                 
@@ -498,7 +498,7 @@ public sealed partial class UserApi : IUserApi
             AfterGetVerificationTokenDefaultImplementation(apiResponseLocalVar);
 
             Events.ExecuteOnGetVerificationToken(apiResponseLocalVar);
-            if ((int)apiResponseLocalVar.StatusCode == 429)
+            if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                 foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                     tokenBaseLocalVar.BeginRateLimit();
                 

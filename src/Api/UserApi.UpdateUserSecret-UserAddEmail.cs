@@ -140,7 +140,7 @@ namespace Mivaza.Net.Api
 
                         // On HTTP 429, backoff starts on every credential gathered for this
                         // request, including those that added nothing to it.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -324,7 +324,7 @@ namespace Mivaza.Net.Api
 
                         // Backoff is started on all credentials for this call, the same as for the
                         // other endpoints.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -499,7 +499,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, every credential used for this request enters backoff before the
                         // response is returned.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {

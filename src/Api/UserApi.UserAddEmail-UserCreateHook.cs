@@ -149,7 +149,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserAddEmail(apiResponseLocalVar);
 
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -322,7 +322,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserBlockUser(apiResponseLocalVar);
 
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -492,7 +492,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserCheckFollowing(apiResponseLocalVar);
 
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {
@@ -654,7 +654,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserCheckUserBlock(apiResponseLocalVar);
 
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenBase in tokenBaseLocalVars)
                             {

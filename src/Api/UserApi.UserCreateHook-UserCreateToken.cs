@@ -121,7 +121,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnUserCreateHook(apiResponseLocalVar);
                         // Throttling marks all credentials sent with this request. The response is
                         // still returned normally.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -298,7 +298,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnUserCreateOAuth2Application(apiResponseLocalVar);
                         // On 429, every collected credential starts its rate-limit period. The
                         // response is still returned to the caller, not thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
@@ -428,7 +428,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserCreateRunnerRegistrationToken(apiResponseLocalVar);
                         // A 429 here marks every collected credential as rate-limited.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();

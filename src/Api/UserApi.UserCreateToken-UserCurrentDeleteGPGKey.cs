@@ -124,7 +124,7 @@ public sealed partial class UserApi : IUserApi, IApi
                     Events.ExecuteOnUserCreateToken(apiResponseLocalVar);
                     // A 429 does not throw. The response is still returned, and every token used
                     // on this request starts its rate-limit period.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(var t in tokenBaseLocalVars)
                         {
@@ -280,7 +280,7 @@ public sealed partial class UserApi : IUserApi, IApi
                     Events.ExecuteOnUserCurrentCheckFollowing(apiResponseLocalVar);
                     // The status check uses the numeric value 429, so no named enum member is
                     // needed.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(var t in tokenBaseLocalVars)
                         {
@@ -438,7 +438,7 @@ public sealed partial class UserApi : IUserApi, IApi
                     Events.ExecuteOnUserCurrentCheckStarring(apiResponseLocalVar);
                     // On 429, every token in the list starts rate limiting, even tokens that had
                     // no value in the request.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(var t in tokenBaseLocalVars)
                         {
@@ -587,7 +587,7 @@ public sealed partial class UserApi : IUserApi, IApi
                     Events.ExecuteOnUserCurrentDeleteFollow(apiResponseLocalVar);
                     // A 429 is returned to the caller as a normal response after the tokens start
                     // rate limiting.
-                    if((int)apiResponseLocalVar.StatusCode == 429)
+                    if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach(var t in tokenBaseLocalVars)
                         {

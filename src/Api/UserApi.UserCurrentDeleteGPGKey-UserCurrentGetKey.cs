@@ -108,7 +108,7 @@ namespace Mivaza.Net.Api
                         // On a 429 reply every credential sent with this request is put into its
                         // rate-limit state, not just the one the server may have counted. The
                         // response is still returned to the caller rather than thrown.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {
@@ -233,7 +233,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 reply pauses every credential collected above. The reply itself is
                         // still returned normally.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {
@@ -366,7 +366,7 @@ namespace Mivaza.Net.Api
 
                         // On a 429 reply, all credentials sent with this request enter the
                         // rate-limit state.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {
@@ -490,7 +490,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 reply pauses every credential used here, and the response is still
                         // returned.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {

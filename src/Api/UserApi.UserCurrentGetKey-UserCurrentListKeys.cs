@@ -134,7 +134,7 @@ namespace Mivaza.Net.Api
                         // On HTTP 429, every token used for this request enters its rate-limit
                         // state. The response is still returned to the caller and nothing is
                         // thrown.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -311,7 +311,7 @@ namespace Mivaza.Net.Api
 
                         // On HTTP 429, every token used for this request enters its rate-limit
                         // state, and the response is still returned normally.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -471,7 +471,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 response puts every token used on this request into rate limiting,
                         // and the response is still returned.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -628,7 +628,7 @@ namespace Mivaza.Net.Api
 
                         // HTTP 429 starts rate limiting on every token used for this request, and
                         // the response is still returned.
-                        if ((int)httpResponseMessageLocalVar.StatusCode == 429)
+                        if (httpResponseMessageLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (Mivaza.Net.Client.TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                             {

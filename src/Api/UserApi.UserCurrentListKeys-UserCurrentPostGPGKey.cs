@@ -160,7 +160,7 @@ namespace Mivaza.Net.Api
                 // A 429 status does not throw: the response is still returned to the caller, and
                 // the event handlers have already seen it before the credentials are put into rate
                 // limiting.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                 {
                     // Every credential in the list is marked, including those sent in the query
                     // string and the basic credential.
@@ -339,7 +339,7 @@ namespace Mivaza.Net.Api
 
                 // A 429 is returned to the caller as a normal response after the credentials are
                 // put into rate limiting.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                 {
                     foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                         tokenBaseLocalVar.BeginRateLimit();
@@ -496,7 +496,7 @@ namespace Mivaza.Net.Api
 
                 // The status check comes after logging and events, and the response is returned
                 // rather than thrown.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                 {
                     foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                         tokenBaseLocalVar.BeginRateLimit();
@@ -650,7 +650,7 @@ namespace Mivaza.Net.Api
                 Events.ExecuteOnUserCurrentListSubscriptions(apiResponseLocalVar);
 
                 // A 429 is still returned to the caller after all credentials enter rate limiting.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                 {
                     foreach (var tokenBaseLocalVar in tokenBaseLocalVars)
                         tokenBaseLocalVar.BeginRateLimit();

@@ -150,7 +150,7 @@ namespace Mivaza.Net.Api
 
                         // Every token gathered for this request is paused on 429, including the
                         // basic token. The response does not show which credential hit the limit.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {
@@ -328,7 +328,7 @@ namespace Mivaza.Net.Api
 
                         // On 429, all tokens used for this request, basic included, are put into
                         // rate limiting.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {
@@ -485,7 +485,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 pauses every token collected for this request, since the response
                         // does not say which one was limited.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {
@@ -650,7 +650,7 @@ namespace Mivaza.Net.Api
 
                         // Every token used, including the basic one, enters rate limiting on a
                         // 429.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase token in tokenBaseLocalVars)
                             {

@@ -187,7 +187,7 @@ namespace Mivaza.Net.Api
                         // On 429 every token used for this request starts its rate limit, not just
                         // the one the server may have counted, because the response does not say
                         // which credential was throttled.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -349,7 +349,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserDeleteAccessToken(apiResponseLocalVar);
 
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -472,7 +472,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserDeleteAvatar(apiResponseLocalVar);
 
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {
@@ -624,7 +624,7 @@ namespace Mivaza.Net.Api
 
                         Events.ExecuteOnUserDeleteEmail(apiResponseLocalVar);
 
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach (var tokenBase in tokenBaseLocalVars)
                             {

@@ -149,7 +149,7 @@ namespace Mivaza.Net.Api
 
                 // A 429 reply starts the rate limit on every token sent with this request, not
                 // just one. The response is still returned to the caller afterwards.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                 {
                     foreach (var tok in tokenBaseLocalVars)
                     {
@@ -276,7 +276,7 @@ namespace Mivaza.Net.Api
 
                 // On 429, every token used for this call is put into its rate-limit state before
                 // the response is returned.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                 {
                     foreach (var tok in tokenBaseLocalVars)
                     {
@@ -430,7 +430,7 @@ namespace Mivaza.Net.Api
                 Events.ExecuteOnUserEditHook(apiResponseLocalVar);
 
                 // A 429 reply pauses every token that took part in this request.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                 {
                     foreach (var tok in tokenBaseLocalVars)
                     {
@@ -570,7 +570,7 @@ namespace Mivaza.Net.Api
                 Events.ExecuteOnUserGet(apiResponseLocalVar);
 
                 // On 429, every token used for this lookup begins its rate limit.
-                if ((int)apiResponseLocalVar.StatusCode == 429)
+                if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                 {
                     foreach (var tok in tokenBaseLocalVars)
                     {

@@ -131,7 +131,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 starts backoff on every token used in this request, not just one,
                         // because the reply does not say which credential hit the limit.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -314,7 +314,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnUserGetHeatmapData(apiResponseLocalVar);
 
                         // A 429 puts every token gathered for this request into backoff.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -469,7 +469,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnUserGetHook(apiResponseLocalVar);
 
                         // A 429 puts every token gathered for this request into backoff.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBaseLocalVar in tokenBaseLocalVars)
                             {
@@ -623,7 +623,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnUserGetOAuth2Application(apiResponseLocalVar);
 
                         // A 429 puts every token gathered for this request into backoff.
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(var tokenBaseLocalVar in tokenBaseLocalVars)
                             {

@@ -134,7 +134,7 @@ public sealed partial class UserApi : IUserApi, IApi
 
             // A 429 status puts every token used in this request into rate limiting, including
             // tokens whose provider may not have applied any value.
-            if((int)apiResponseLocalVar.StatusCode == 429)
+            if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
             {
                 foreach(Client.TokenBase tokenLocalVar in tokenBaseLocalVars)
                     tokenLocalVar.BeginRateLimit();
@@ -259,7 +259,7 @@ public sealed partial class UserApi : IUserApi, IApi
             Events.ExecuteOnUserGetRunnerRegistrationToken(apiResponseLocalVar);
 
             // Rate limiting is applied to all collected tokens, as in the other calls.
-            if((int)apiResponseLocalVar.StatusCode == 429)
+            if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
             {
                 foreach(Client.TokenBase tokenLocalVar in tokenBaseLocalVars)
                     tokenLocalVar.BeginRateLimit();
@@ -394,7 +394,7 @@ public sealed partial class UserApi : IUserApi, IApi
 
             // A 429 response marks the tokens as rate limited, yet the response is still returned
             // to the caller.
-            if((int)apiResponseLocalVar.StatusCode == 429)
+            if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
             {
                 foreach(Client.TokenBase tokenLocalVar in tokenBaseLocalVars)
                     tokenLocalVar.BeginRateLimit();
@@ -547,7 +547,7 @@ public sealed partial class UserApi : IUserApi, IApi
             Events.ExecuteOnUserGetTokens(apiResponseLocalVar);
 
             // A 429 status flags every token collected for this request.
-            if((int)apiResponseLocalVar.StatusCode == 429)
+            if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
             {
                 foreach(Client.TokenBase tokenLocalVar in tokenBaseLocalVars)
                     tokenLocalVar.BeginRateLimit();

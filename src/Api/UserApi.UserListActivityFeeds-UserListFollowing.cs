@@ -146,7 +146,7 @@ namespace Mivaza.Net.Api
                         // A 429 status is not turned into an exception. The response is returned
                         // as usual, but every credential used on this call is first put into its
                         // rate-limit pause, so later calls can back off.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVar in tokenBaseLocalVars)
                             {
@@ -296,7 +296,7 @@ namespace Mivaza.Net.Api
 
                         // On 429 every credential used is paused, and the response is still
                         // returned to the caller.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVar in tokenBaseLocalVars)
                             {
@@ -432,7 +432,7 @@ namespace Mivaza.Net.Api
 
                         // On 429 every credential used is paused, and the response is still
                         // returned to the caller.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVar in tokenBaseLocalVars)
                             {
@@ -596,7 +596,7 @@ namespace Mivaza.Net.Api
 
                         // On 429 every credential used is paused, and the response is returned
                         // rather than thrown.
-                        if((int)apiResponseLocalVar.StatusCode == 429)
+                        if(apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                         {
                             foreach (TokenBase tokenLocalVar in tokenBaseLocalVars)
                             {

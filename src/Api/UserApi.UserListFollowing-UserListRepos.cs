@@ -141,7 +141,7 @@ namespace Mivaza.Net.Api
                         // A 429 is not turned into an exception. Every token gathered for this
                         // request starts its rate limit, and the response is still returned so the
                         // caller can inspect it.
-                        if (httpResponseMessageLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -314,7 +314,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 still returns the response and does not throw. The side effect is
                         // that every token used here starts its rate limit.
-                        if (httpResponseMessageLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -461,7 +461,7 @@ namespace Mivaza.Net.Api
 
                         // On a 429 the response is still returned. All collected tokens begin
                         // their rate limit.
-                        if (httpResponseMessageLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 
@@ -627,7 +627,7 @@ namespace Mivaza.Net.Api
 
                         // A 429 is returned, not thrown. Every token fetched for this call starts
                         // its rate limit.
-                        if (httpResponseMessageLocalVar.StatusCode == (HttpStatusCode)429)
+                        if (httpResponseMessageLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                             foreach (TokenBase tokenBaseLocalVar in tokenBaseLocalVars)
                                 tokenBaseLocalVar.BeginRateLimit();
 

@@ -181,7 +181,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnUserSearch(apiResponseLocalVar);
 
                         // rate limited, begin rate limit on all tokens
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             // Every token attached to the request is throttled, because a 429
                             // response does not say which credential triggered it. That includes
@@ -331,7 +331,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnUserUnblockUser(apiResponseLocalVar);
 
                         // rate limited, begin rate limit on all tokens
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase token in tokenBaseLocalVars)
                                 token.BeginRateLimit();
@@ -477,7 +477,7 @@ namespace Mivaza.Net.Api
                         Events.ExecuteOnUserUpdateAvatar(apiResponseLocalVar);
 
                         // rate limited, begin rate limit on all tokens
-                        if ((int)apiResponseLocalVar.StatusCode == 429)
+                        if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                         {
                             foreach(TokenBase token in tokenBaseLocalVars)
                                 token.BeginRateLimit();

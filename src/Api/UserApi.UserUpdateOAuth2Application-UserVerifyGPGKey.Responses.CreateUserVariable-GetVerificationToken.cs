@@ -137,7 +137,7 @@ public sealed partial class UserApi : IUserApi, IApi
 
                     // A 429 puts every token used for this request under a rate limit, not only
                     // the one the server might have counted against.
-                    if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {
@@ -281,7 +281,7 @@ public sealed partial class UserApi : IUserApi, IApi
                     Events.ExecuteOnUserVerifyGPGKey(apiResponseLocalVar);
 
                     // A 429 puts every token used for this request under a rate limit.
-                    if (apiResponseLocalVar.StatusCode == (HttpStatusCode)429)
+                    if (apiResponseLocalVar.StatusCode == HttpStatusCode.TooManyRequests)
                     {
                         foreach (TokenBase tokenBase in tokenBaseLocalVars)
                         {

@@ -272,7 +272,7 @@ namespace Mivaza.Net.Api
                     // On a 429 every token used for this request is marked, including the basic
                     // one, not just the one that caused the limit. This runs after logging and
                     // events, so handlers see the response before the tokens are marked.
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (Mivaza.Net.Client.TokenBase tokenBase in tokenBaseLocalVars)
                         {
@@ -472,7 +472,7 @@ namespace Mivaza.Net.Api
 
                     Events.ExecuteOnCreateUserVariable(apiResponseLocalVar);
 
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (Mivaza.Net.Client.TokenBase tokenBase in tokenBaseLocalVars)
                         {
@@ -649,7 +649,7 @@ namespace Mivaza.Net.Api
 
                     Events.ExecuteOnDeleteUserRunner(apiResponseLocalVar);
 
-                    if ((int)apiResponseLocalVar.StatusCode == 429)
+                    if (apiResponseLocalVar.StatusCode == System.Net.HttpStatusCode.TooManyRequests)
                     {
                         foreach (Mivaza.Net.Client.TokenBase tokenBase in tokenBaseLocalVars)
                         {
