@@ -17,4 +17,9 @@ public partial interface IRepoGetArchiveApiResponse : IApiResponse
     /// Returns <c>true</c> if Not Found
     /// </summary>
     bool IsNotFound { get; }
+
+    /// <summary>
+    /// The archive's bytes as they came
+    /// </summary>
+    byte[] ContentBytes { get; }
 }

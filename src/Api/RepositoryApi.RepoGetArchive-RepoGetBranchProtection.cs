@@ -131,8 +131,10 @@ public sealed partial class RepositoryApi : IRepositoryApi, IApi
                     // The body is read fully before the response object is built, because the
                     // using block disposes the HTTP response when the method returns.
                     var responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                    // The archive is binary, so its bytes are kept too: read as text, they would be lost.
+                    var responseBytesLocalVar = await httpResponseMessageLocalVar.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
 
-                    RepositoryApi.RepoGetArchiveApiResponse repoGetArchiveApiResponseLocalVar = new RepositoryApi.RepoGetArchiveApiResponse(LoggerFactory.CreateLogger<RepositoryApi.RepoGetArchiveApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/archive/{archive}", requestedAtLocalVar, _jsonSerializerOptions);
+                    RepositoryApi.RepoGetArchiveApiResponse repoGetArchiveApiResponseLocalVar = new RepositoryApi.RepoGetArchiveApiResponse(LoggerFactory.CreateLogger<RepositoryApi.RepoGetArchiveApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/archive/{archive}", requestedAtLocalVar, _jsonSerializerOptions) { ContentBytes = responseBytesLocalVar };
 
                     // The log hook and then the event run for every status code. A non-success
                     // reply is returned, not thrown, here.

@@ -353,11 +353,12 @@ namespace Mivaza.Net.Api
 
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
-                        // The body is read as text even though octet-stream is requested. Binary
-                        // content is decoded through the string read.
+                        // The body is read as text and, since octet-stream is requested, also as
+                        // bytes: a binary file read only as text would be lost.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        byte[] responseBytesLocalVar = await httpResponseMessageLocalVar.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
 
-                        RepoGetRawFileApiResponse apiResponseLocalVar = new RepoGetRawFileApiResponse(LoggerFactory.CreateLogger<RepoGetRawFileApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/raw/{filepath}", requestedAtLocalVar, _jsonSerializerOptions);
+                        RepoGetRawFileApiResponse apiResponseLocalVar = new RepoGetRawFileApiResponse(LoggerFactory.CreateLogger<RepoGetRawFileApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/raw/{filepath}", requestedAtLocalVar, _jsonSerializerOptions) { ContentBytes = responseBytesLocalVar };
                         AfterRepoGetRawFileDefaultImplementation(apiResponseLocalVar, owner, repo, filepath, varRef);
 
                         Events.ExecuteOnRepoGetRawFile(apiResponseLocalVar);
@@ -559,10 +560,12 @@ namespace Mivaza.Net.Api
 
                     using (HttpResponseMessage httpResponseMessageLocalVar = await HttpClient.SendAsync(httpRequestMessageLocalVar, cancellationToken).ConfigureAwait(false))
                     {
-                        // The body is buffered whole as a string before the response is disposed.
+                        // The body is buffered whole, as a string and as the file's own bytes, before
+                        // the response is disposed.
                         string responseContentLocalVar = await httpResponseMessageLocalVar.Content.ReadAsStringAsync().ConfigureAwait(false);
+                        byte[] responseBytesLocalVar = await httpResponseMessageLocalVar.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
 
-                        RepoGetRawFileOrLFSApiResponse apiResponseLocalVar = new RepoGetRawFileOrLFSApiResponse(LoggerFactory.CreateLogger<RepoGetRawFileOrLFSApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/media/{filepath}", requestedAtLocalVar, _jsonSerializerOptions);
+                        RepoGetRawFileOrLFSApiResponse apiResponseLocalVar = new RepoGetRawFileOrLFSApiResponse(LoggerFactory.CreateLogger<RepoGetRawFileOrLFSApiResponse>(), httpRequestMessageLocalVar, httpResponseMessageLocalVar, responseContentLocalVar, "/repos/{owner}/{repo}/media/{filepath}", requestedAtLocalVar, _jsonSerializerOptions) { ContentBytes = responseBytesLocalVar };
                         AfterRepoGetRawFileOrLFSDefaultImplementation(apiResponseLocalVar, owner, repo, filepath, varRef);
 
                         Events.ExecuteOnRepoGetRawFileOrLFS(apiResponseLocalVar);

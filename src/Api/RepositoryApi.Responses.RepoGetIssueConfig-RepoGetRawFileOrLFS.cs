@@ -723,7 +723,7 @@ namespace Mivaza.Net.Api
                     if (!IsOk)
                         return null;
 
-                    return new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(RawContent)); // the file itself, not JSON
+                    return new System.IO.MemoryStream(ContentBytes); // the file itself, not JSON
             }
 
             /// <summary>

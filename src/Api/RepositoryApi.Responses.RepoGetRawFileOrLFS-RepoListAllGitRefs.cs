@@ -23,7 +23,7 @@ public sealed partial class RepositoryApi : IRepositoryApi
         public RepoGetRawFileOrLFSApiResponse(Microsoft.Extensions.Logging.ILogger<RepoGetRawFileOrLFSApiResponse> logger, System.Net.Http.HttpRequestMessage httpRequestMessage, System.Net.Http.HttpResponseMessage httpResponseMessage, string rawContent, string path, System.DateTime requestedAt, System.Text.Json.JsonSerializerOptions jsonSerializerOptions) : base(httpRequestMessage, httpResponseMessage, rawContent, path, requestedAt, jsonSerializerOptions)
         {
             // Kept for the deserialization error log. The other arguments go to the base
-            // constructor, and Ok later reads them back as RawContent and _jsonSerializerOptions.
+            // constructor, and Ok later reads the content's bytes, which the caller sets as ContentBytes.
             Logger = logger;
         }
 
@@ -38,10 +38,10 @@ public sealed partial class RepositoryApi : IRepositoryApi
         public System.IO.Stream? Ok()
         {
             // The test is for exactly 200, not the whole 2xx range, so any other status returns
-            // null without RawContent being parsed.
+            // null without the content being read.
             if (!IsOk) return null;
             // The body is the file itself, not JSON: it is handed back as a stream of its bytes.
-            return new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(RawContent));
+            return new System.IO.MemoryStream(ContentBytes);
         }
 
 

@@ -152,6 +152,11 @@ namespace Mivaza.Net.Client
         public DateTime DownloadedAt { get; } = DateTime.UtcNow;
 
         /// <summary>
+        /// The bytes of the content as they came, for a call whose content is a file rather than text; null for the others.
+        /// </summary>
+        public byte[] ContentBytes { get; init; }
+
+        /// <summary>
         /// Construct the response using an HttpResponseMessage
         /// </summary>
         public ApiResponse(HttpRequestMessage httpRequestMessage, HttpResponseMessage httpResponseMessage, string rawContent, string path, DateTime requestedAt, JsonSerializerOptions jsonSerializerOptions)

@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
+using System.Threading;
 using System.Threading.Tasks;
+using Microsoft.Extensions.DependencyInjection;
 using Mivaza.Net.Api;
 using Mivaza.Net.Model;
 using Xunit;
@@ -18,6 +20,15 @@ namespace Mivaza.Net.Test
         private const string O = "alice", R = "repo1";
 
         private static Task Store(StandIn standIn, string path, string json) => standIn.Http.PutAsync(path, new StringContent(json));
+
+        /// <summary>Answers every call with the bytes of a binary file, which the stand-in's JSON store cannot hold.</summary>
+        private sealed class BinaryFile : DelegatingHandler
+        {
+            public static readonly byte[] Bytes = { 0x50, 0x4B, 0x03, 0x04, 0xFF, 0xFE, 0x00, 0x80 };
+
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken) =>
+                Task.FromResult(new HttpResponseMessage(System.Net.HttpStatusCode.OK) { Content = new ByteArrayContent(Bytes) });
+        }
 
         [Fact]
         public async Task RepositoriesAreCreatedReadEditedForkedTransferredAndDeleted()
@@ -67,6 +78,13 @@ namespace Mivaza.Net.Test
             Assert.Equal("\"# demo\"", new StreamReader((await api.RepoGetRawFileOrLFSAsync(O, R, "README.md", "main")).Ok()).ReadToEnd());
             Assert.True((await api.RepoGetArchiveAsync(O, R, "main.zip")).IsOk);
             Assert.True((await api.RepoGetEditorConfigAsync(O, R, "README.md")).IsOk);
+            using (var binary = new StandIn(builder => builder.AddHttpMessageHandler(() => new BinaryFile())))
+            {
+                var files = binary.Api<IRepositoryApi>();
+                Assert.Equal(BinaryFile.Bytes, ((MemoryStream)(await files.RepoGetRawFileAsync(O, R, "logo.png")).Ok()).ToArray());
+                Assert.Equal(BinaryFile.Bytes, ((MemoryStream)(await files.RepoGetRawFileOrLFSAsync(O, R, "logo.png")).Ok()).ToArray());
+                Assert.Equal(BinaryFile.Bytes, (await files.RepoGetArchiveAsync(O, R, "main.zip")).ContentBytes);
+            }
 
             Assert.Equal("Add notes", (await api.RepoCreateFileAsync(O, R, "notes.md", new CreateFileOptions("aGk=", message: "Add notes"))).Created().Commit.Message);
             var exists = await api.RepoCreateFileAsync(O, R, "README.md", new CreateFileOptions("aGk="));
