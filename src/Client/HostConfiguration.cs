@@ -273,11 +273,12 @@ namespace Mivaza.Net.Client
             Action<HttpClient> client = null,
             Action<IHttpClientBuilder> builder = null)
         {
-            // The default base path is used only when no client action is given. A caller-supplied
-            // action replaces it entirely, so that action must set BaseAddress itself. Typed
-            // clients built by the factory do not keep a BaseAddress that is never set.
+            // The default base address, the API's path on this machine, is used only when no client
+            // action is given. A caller-supplied action replaces it entirely, so that action must
+            // set BaseAddress itself. Typed clients built by the factory do not keep a BaseAddress
+            // that is never set.
             if (client == null)
-                client = c => c.BaseAddress = new Uri("/api/v1");
+                client = c => c.BaseAddress = new Uri("http://localhost/api/v1");
 
             // The builders are collected so the optional builder action below can be applied to
             // all ten clients the same way.

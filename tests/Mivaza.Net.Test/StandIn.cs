@@ -24,7 +24,7 @@ namespace Mivaza.Net.Test
 
         private readonly ServerStandIn _server;
 
-        public StandIn(Action<IHttpClientBuilder> builder = null)
+        public StandIn(Action<IHttpClientBuilder> builder = null, bool defaultBaseAddress = false)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -37,7 +37,7 @@ namespace Mivaza.Net.Test
             var services = new ServiceCollection();
             services.AddApi(options =>
             {
-                options.AddApiHttpClients(client => client.BaseAddress = new Uri(BaseUrl), builder);
+                options.AddApiHttpClients(defaultBaseAddress ? null : client => client.BaseAddress = new Uri(BaseUrl), builder);
                 options.AddTokens(new[]
                 {
                     new ApiKeyToken("secret", ClientUtils.ApiKeyHeader.Authorization, "token "),

@@ -56,6 +56,11 @@ namespace Mivaza.Net.Test
             Assert.Equal("123456", string.Join(",", request.Headers.GetValues("X-MIVAZA-OTP")));
             Assert.Equal("?access_token=secret&sudo=admin&token=secret", request.RequestUri.Query);
 
+            var defaultRecorder = new Recorder();
+            using var byDefault = new StandIn(builder => builder.AddHttpMessageHandler(() => defaultRecorder), defaultBaseAddress: true);
+            await byDefault.Api<IMiscellaneousApi>().GetVersionAsync();
+            Assert.Equal("http://localhost/api/v1/version", defaultRecorder.Requests[0].RequestUri.GetLeftPart(UriPartial.Path));
+
             recorder.Answer = HttpStatusCode.TooManyRequests;
             await Task.Delay(100);
             Assert.Equal(HttpStatusCode.TooManyRequests, (await api.GetVersionAsync()).StatusCode);
