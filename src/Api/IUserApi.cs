@@ -339,12 +339,12 @@ public interface IUserApi : IApi
     /// <br />
     /// <see cref="IUserUpdateOAuth2ApplicationApiResponse.Ok()"/> returns <see cref="Mivaza.Net.Model.OAuth2Application"/><br />
     /// </returns>
-    System.Threading.Tasks.Task<IUserUpdateOAuth2ApplicationApiResponse> UserUpdateOAuth2ApplicationAsync(Mivaza.Net.Model.CreateOAuth2ApplicationOptions? body = default, System.Threading.CancellationToken cancellationToken = default);
+    System.Threading.Tasks.Task<IUserUpdateOAuth2ApplicationApiResponse> UserUpdateOAuth2ApplicationAsync(long id, Mivaza.Net.Model.CreateOAuth2ApplicationOptions? body = default, System.Threading.CancellationToken cancellationToken = default);
     /// <example>
     /// 
     /// <code>
     /// 
-    /// var result = await api.UserUpdateOAuth2ApplicationOrDefaultAsync(body);
+    /// var result = await api.UserUpdateOAuth2ApplicationOrDefaultAsync(id, body);
     /// // nullable Mivaza.Net.Model.OAuth2Application
     /// var result?.Model;
     /// 
@@ -356,7 +356,7 @@ public interface IUserApi : IApi
     /// <br />
     /// <see cref="IUserUpdateOAuth2ApplicationApiResponse.Ok()"/> returns <see cref="Mivaza.Net.Model.OAuth2Application"/><br />
     /// </returns>
-    Task<IUserUpdateOAuth2ApplicationApiResponse?> UserUpdateOAuth2ApplicationOrDefaultAsync(Mivaza.Net.Model.CreateOAuth2ApplicationOptions? body = default, CancellationToken cancellationToken = default);
+    Task<IUserUpdateOAuth2ApplicationApiResponse?> UserUpdateOAuth2ApplicationOrDefaultAsync(long id, Mivaza.Net.Model.CreateOAuth2ApplicationOptions? body = default, CancellationToken cancellationToken = default);
     /// <summary>
     /// Verify a GPG key
     /// </summary>
